@@ -1,0 +1,35 @@
+using System.IO.Compression;
+using System.Windows.Forms;
+using SELDAVIK.DeviceComponents;
+using SELDAVIK.Framework.AddIns.Contracts;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.Code;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.Extensions;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.Helpers;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.Languages;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.Modules.Profinet2GSD;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.Resources;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.UserInterface;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
+
+namespace SELDAVIK.QuantumX_Assistant.BusinessTier
+    {
+    /// <summary>
+    /// Returns the conversion through ref parameters, so callers should set offset and factor to
+    /// neutral values first.
+    /// </summary>
+    public delegate void GetUnitConversionParametersDelegate(int unitIdFrom, int unitIdTo, ref double offset, ref double factor);
+
+    public delegate void SetAccessRightsDelegate(bool isEditable);
+
+    public delegate void SetSignalDataDelegate(int rowNo, SignalData signalData);
+
+    public enum eAdapterPosition
+        {
+        /// <summary>
+        /// -1 marks a position that has not been determined; the real positions start at 0.
+        /// </summary>
+        UNKNOWN = -1,
+        BackplaneSide = 0,
+        FrontSide = 1
+        }
+    }
