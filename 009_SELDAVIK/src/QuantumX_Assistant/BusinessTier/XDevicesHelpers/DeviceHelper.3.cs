@@ -754,7 +754,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
                     // The PDFs are written next to the downloaded zip file. A null result from
                     // CreatePdfFromZip becomes an empty array, so the output is an empty array
                     // rather than null.
-                    files.AddRange(DRALARA.XPDF.CreatePdfFromZip(content, Read.CalDataToXpdf(), Path.GetDirectoryName(tempFileName)) ?? Array.Empty<string>());
+                    files.AddRange(DRALARA.XPDF.CreatePdfFromZip(content, Read.CalDataToXpdf(), Path.GetDirectoryName(tempFileName), false) ?? Array.Empty<string>());
 
                     pdfFiles = Sort(files);
 
@@ -921,7 +921,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
             string xml = GenerateXMLInMemory();
             try
             {
-                 DRALARA.XPDF.CreatePdf(xml, Properties.Resources.SystemOverviewToXPDF_xslt, pdfFile);                
+                 DRALARA.XPDF.CreatePdf(xml, Properties.Resources.SystemOverviewToXPDF_xslt, pdfFile, false);                
             }
             catch (Exception ex)
             {

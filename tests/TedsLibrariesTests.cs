@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Text;
+using DRALARA;
+using SELDAVIK.TEDSDllSupport;
+using SELDAVIK.TEDSEditorSupport;
+using Xunit;
+
+/// <summary>
+/// The small libraries of the main program: 005 TedsDll (native TEDS library), 006 TedsHelper (TEDS editor)
+/// and 008 XPDF (PDF renderer), each through its stand-in partner.
+/// </summary>
+public class TedsLibrariesTests
+{
+	private static TedsDll NewTeds()
+	{
+		TedsDll teds = new TedsDll();
+		teds.New("TID-0815", TedsDll.eManufacturerIDs.SELDAVIK, TedsDll.eModelIDs.NoTypeGiven, 4711, 'A', 1);
+		return teds;
+	}
+
+	[Fact]
+	public void TedsDll_BuildsImageWithChannelNameAndUnit_AndReadsThemBack()
+	{
+		TedsDll teds = NewTeds();
+		teds.SetSELDAVIKChannelName("Druck Düse");
+		teds.SetSELDAVIKOutputUnit(12);
+		byte[] image = teds.GetTeds();
+
+		teds.Reset();
+		teds.LoadTeds(image);
+
+		Assert.Equal("Druck Duese", teds.GetProperty(TedsDll.eTedsProperties.MDEF_Ucc));
+		double val, min, max;
+		string unit;
+		Assert.Equal("12", teds.GetProperty(TedsDll.eTedsProperties.MDEF_OutputUnit, out val, out min, out max, out unit));
+		Assert.Equal(teds.GetUnitFromId(12), unit);
+	}
+
+	[Fact]
+	public void TedsDll_ReportsOverRange()
+	{
+		TedsDll teds = NewTeds();
+
+		Assert.Equal(-44, teds.GetTemplateID(TedsDll.eManufacturerIDs.SELDAVIK, TedsDll.eTemplateIDs.SELDAVIK_Signal_Conditioning));
+		Assert.False(teds.SetSELDAVIKSignalConditioningLPFreq(1000));
+		TedsDllSupportException ex = Assert.Throws<TedsDllSupportException>(() => teds.SetSELDAVIKChannelName(new string('x', 40)));
+		Assert.Equal(-44, ex.ErrorCode);
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void TedsHelper_EditTeds_ReadsAndUnlessReadOnlyWritesBack(bool isReadOnly)
+	{
+		byte[] sheet = { 0x31, 0x00, 0x07, 0x42 };
+		byte[] written = null;
+		int reads = 0;
+		TedsHelper helper = new TedsHelper();
+		helper.ReadTeds = () => { reads++; return sheet; };
+		helper.WriteTeds = b => written = b;
+
+		helper.EditTeds("TID-0815", string.Empty, string.Empty, isReadOnly);
+
+		Assert.Equal(1, reads);
+		Assert.Equal(isReadOnly ? null : sheet, written);
+	}
+
+	[Fact]
+	public void Xpdf_CreatePdf_WritesPdfHoldingTheText()
+	{
+		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
+		string xslt = "<?xml version=\"1.0\"?><xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\">"
+			+ "<xsl:template match=\"/\"><xsl:value-of select=\"//Name\"/></xsl:template></xsl:stylesheet>";
+		try
+		{
+			XPDF.CreatePdf("<?xml version=\"1.0\" encoding=\"utf-8\"?><overview><device><Name>MX840B (Werk 3)</Name></device></overview>", xslt, file, false);
+
+			string pdf = File.ReadAllText(file, Encoding.ASCII);
+			Assert.StartsWith("%PDF-", pdf);
+			Assert.Contains(@"(MX840B \(Werk 3\))", pdf);
+			Assert.Throws<XpdfException>(() => XPDF.CreatePdf("<?xml version=\"1.0\"?><a><b></a>", file, false));
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
+}
