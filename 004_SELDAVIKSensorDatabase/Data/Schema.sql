@@ -1,0 +1,108 @@
+-- Schema of a sensor database (.sdb), the tables and columns that 004 DatabaseUtils names, with
+-- the Jet type names of its column list (AssertDatabaseCompatibility). The .sdb files beside this
+-- are SQLite files, built with the sqlite3 program from the <name>.sql files, which read this one:
+--   for n in UserSensorDatabase_D UserSensorDatabase_E SELDAVIKSensorDatabase; do rm -f $n.sdb; sqlite3 $n.sdb < $n.sql; done
+-- Text is compared without regard to case, as Jet does.
+
+PRAGMA page_size = 1024;
+
+CREATE TABLE About (
+	Version TEXT(8) COLLATE NOCASE
+);
+INSERT INTO About (Version) VALUES ('20210907');
+
+CREATE TABLE Groups (
+	GroupIndex INTEGER NOT NULL PRIMARY KEY,
+	ParentIndex INTEGER,
+	PositionIndex INTEGER,
+	Name TEXT(255) COLLATE NOCASE
+);
+
+CREATE TABLE SenPara (
+	Description TEXT(50) COLLATE NOCASE,
+	GenericType SMALLINT,
+	Type TEXT(50) COLLATE NOCASE,
+	SensorType SMALLINT,
+	ElectrUnit TEXT(8) COLLATE NOCASE,
+	EngUnit TEXT(8) COLLATE NOCASE,
+	GageFactor REAL,
+	BridgeFactor REAL,
+	SADPara SMALLINT,
+	Excitation REAL,
+	ScaleType SMALLINT,
+	P1X REAL,
+	P1Y REAL,
+	P2X REAL,
+	P2Y REAL,
+	Range REAL,
+	ScaleData1 MEMO COLLATE NOCASE,
+	ScaleData2 MEMO COLLATE NOCASE,
+	ScaleData3 MEMO COLLATE NOCASE,
+	ScaleData4 MEMO COLLATE NOCASE,
+	ScaleData5 MEMO COLLATE NOCASE,
+	TID TEXT(32) NOT NULL PRIMARY KEY COLLATE NOCASE,
+	SNR TEXT(50) COLLATE NOCASE,
+	GroupIndex INTEGER,
+	PositionIndex INTEGER,
+	Comment TEXT(50) COLLATE NOCASE,
+	Store TEXT(50) COLLATE NOCASE,
+	CalDate DATETIME,
+	CalExpiration DATETIME,
+	[Descriptor] TEXT(255) COLLATE NOCASE,
+	CAN_ID INTEGER,
+	CAN_FrameFormat SMALLINT,
+	CAN_ByteOrder SMALLINT,
+	CAN_ByteCount SMALLINT,
+	CAN_RawValueFormat SMALLINT,
+	CAN_SigType SMALLINT,
+	CAN_StartBit SMALLINT,
+	CAN_BitCount SMALLINT,
+	CAN_ScaleFac REAL,
+	CAN_Offset REAL,
+	CAN_MinVal REAL,
+	CAN_MaxVal REAL,
+	CAN_Unit TEXT(8) COLLATE NOCASE,
+	CAN_ModeSig SMALLINT,
+	CAN_ModeByteOrder SMALLINT,
+	CAN_ModeMode SMALLINT,
+	CAN_ModeStartBit SMALLINT,
+	CAN_ModeBitCount SMALLINT,
+	ExcitationFrequency DOUBLE,
+	SSIClockFrequency INTEGER,
+	SSIResolution INTEGER,
+	SSICoding INTEGER,
+	Resistance INTEGER,
+	Wiring INTEGER,
+	Manufacturer TEXT(50) COLLATE NOCASE,
+	ActiveSupplyVoltage REAL,
+	CounterIndexEnabled INTEGER,
+	CounterIndexDivisor INTEGER,
+	PulsesPerRound INTEGER,
+	LastModified DATETIME,
+	GapPosition TEXT(255) COLLATE NOCASE,
+	CounterSlope SMALLINT,
+	CounterIndexPosition REAL,
+	CounterIndexShift REAL,
+	CounterIndexSlope BIT,
+	CounterInterpolEnabled BIT,
+	CalInitials TEXT(8) COLLATE NOCASE,
+	ActiveSupply REAL,
+	Supply DOUBLE,
+	CAN_MaxRepTime REAL,
+	ExpectedShuntValue REAL,
+	GlitchFilter SMALLINT,
+	Polarity SMALLINT,
+	CAN_ActiveQueryEnabled SMALLINT,
+	CAN_ActiveQuery TEXT(255) COLLATE NOCASE,
+	CAN_ActiveQueryRate REAL,
+	MeasRangeMicroStrain INTEGER,
+	RangeMin REAL,
+	IsUnique BIT,
+	NeedsAdaptation BIT,
+	ChannelName TEXT(255) COLLATE NOCASE,
+	IRIGFormat INTEGER,
+	BridgeResistanceFloat REAL,
+	LongComment TEXT(255) COLLATE NOCASE,
+	ElecRangeMin DOUBLE,
+	ElecRangeMax DOUBLE
+);
