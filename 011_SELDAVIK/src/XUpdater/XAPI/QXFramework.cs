@@ -650,7 +650,7 @@ namespace SELDAVIK.XUpdater.XAPI {
     [DllImport("SELDAVIK_QX_Framework.dll", EntryPoint = "SELDAVIK_XCTRL_SetLedMode", ExactSpelling = false)]
     public static extern int SELDAVIK_XCTRL_SetLedMode(ulong DevUUID, uint LedNr, uint Mode);
 
-    [DllImport("framework.dll", EntryPoint = "SELDAVIK_XCTRL_ExecuteXMLPars", ExactSpelling = false)]
+    [DllImport("SELDAVIK_QX_Framework.dll", EntryPoint = "SELDAVIK_XCTRL_ExecuteXMLPars", ExactSpelling = false)]
     public static extern int SELDAVIK_XCTRL_ExecuteXMLPars(System.UInt64 UUID, string pControl, System.UInt64 Timestamp, string pXMLPars);
 
     /// <summary>
