@@ -1,0 +1,119 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using SELDAVIK.Graph.Interfaces;
+using SELDAVIK.Graph.TeeChartGraph;
+using Xunit;
+
+/// <summary>
+/// The scope graph (003): its curves keep a rolling window of values, its axes scale, and the graph saves
+/// the values it shows.
+/// </summary>
+public class GraphTests
+{
+	private static ICurve NewCurve(IAxis xAxis, IAxis yAxis, string caption, double range)
+	{
+		ICurve curve = new Curve();
+		curve.HorizontalAxis = xAxis;
+		curve.VerticalAxis = yAxis;
+		curve.VisibleRangeInXAxisUnits = range;
+		curve.Caption = caption;
+		return curve;
+	}
+
+	[Fact]
+	public void Curve_keeps_the_values_of_the_visible_window()
+	{
+		ICurve curve = NewCurve(new Axis(), new Axis(), "s1", 2);
+
+		curve.AppendValues(new double[] { 0, 1, 2, 3 }, new double[] { 10, 11, 12, 13 }, 3);
+		Assert.Equal(new double[] { 1, 2, 3 }, curve.XValues);
+
+		curve.AppendValues(new double[] { 4, 5 }, new double[] { 14, 15 }, 5);
+		Assert.Equal(new double[] { 3, 4, 5 }, curve.XValues);
+		Assert.Equal(new double[] { 13, 14, 15 }, curve.YValues);
+	}
+
+	[Fact]
+	public void Ranged_axis_recentres_only_when_the_newest_value_leaves_it()
+	{
+		IAxis yAxis = new Axis();
+		yAxis.AutoScaleMode = eAutoScaleMode.Range;
+		yAxis.AutoScaleRange = 10;
+		yAxis.Min = 0;
+		yAxis.Max = 10;
+		ICurve curve = NewCurve(new Axis(), yAxis, "s1", 5);
+
+		curve.AppendValues(new double[] { 0, 1 }, new double[] { 50, 5 }, 1);
+		Assert.Equal(0, yAxis.Min);
+		Assert.Equal(10, yAxis.Max);
+
+		curve.AppendValues(new double[] { 2 }, new double[] { 42 }, 2);
+		Assert.Equal(37, yAxis.Min);
+		Assert.Equal(47, yAxis.Max);
+		Assert.Equal(eAutoScaleMode.Ranged, yAxis.AutoScaleMode);
+	}
+
+	[Fact]
+	public void Automatic_axis_follows_the_curve_values_and_manual_axis_keeps_its_limits()
+	{
+		Graph graph = new Graph();
+		IAxis xAxis = new Axis();
+		IAxis autoAxis = new Axis();
+		IAxis manualAxis = new Axis();
+		autoAxis.AutoScaleMode = eAutoScaleMode.Automatic;
+		manualAxis.AutoScaleMode = eAutoScaleMode.Manual;
+		manualAxis.Min = -1;
+		manualAxis.Max = 1;
+		ICurve autoCurve = NewCurve(xAxis, autoAxis, "a", 10);
+		ICurve manualCurve = NewCurve(xAxis, manualAxis, "m", 10);
+		graph.AddCurveToGraph(autoCurve);
+		graph.AddCurveToGraph(manualCurve);
+
+		autoCurve.AppendValues(new double[] { 0, 1, 2 }, new double[] { 5, 9, 7 }, 2);
+		manualCurve.AppendValues(new double[] { 0, 1, 2 }, new double[] { 5, 9, 7 }, 2);
+		graph.UpdateAxes();
+
+		Assert.Equal(eAutoScaleMode.Off, autoAxis.AutoScaleMode);
+		Assert.Equal(5, autoAxis.Min);
+		Assert.Equal(9, autoAxis.Max);
+		Assert.Equal(eAutoScaleMode.Auto, manualAxis.AutoScaleMode);
+		Assert.Equal(-1, manualAxis.Min);
+		Assert.Equal(1, manualAxis.Max);
+	}
+
+	[Fact]
+	public void Graph_saves_the_values_of_the_curves_shown_in_the_legend()
+	{
+		Graph graph = new Graph();
+		IAxis xAxis = new Axis();
+		ICurve dummy = NewCurve(xAxis, new Axis(), "dummy1", 10);
+		dummy.ShowInLegend = false;
+		ICurve curve = NewCurve(xAxis, new Axis(), "s1", 10);
+		curve.XUnit = "s";
+		curve.YUnit = "V";
+		graph.AddCurveToGraph(dummy);
+		graph.AddCurveToGraph(curve);
+		dummy.AppendValues(new double[] { 0, 0 }, new double[] { -1, 1 }, 0);
+		curve.AppendValues(new double[] { 0.5, 1.5 }, new double[] { 2.25, -3 }, 1.5);
+		string file = Path.Combine(Path.GetTempPath(), "graph-" + Guid.NewGuid().ToString("N") + ".txt");
+
+		try
+		{
+			graph.SaveAs(file);
+			string[] lines = File.ReadAllLines(file);
+			Assert.Equal(new[] { "s1 [s]\ts1 [V]", F(0.5) + "\t" + F(2.25), F(1.5) + "\t" + F(-3) }, lines);
+			Assert.Throws<NotSupportedException>(() => graph.SaveAs(Path.ChangeExtension(file, ".xyz")));
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
+
+	private static string F(double value)
+	{
+		return value.ToString(CultureInfo.CurrentCulture);
+	}
+}
