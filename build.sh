@@ -6,7 +6,7 @@ mkdir -p bin/native
 for src in stubs/native/*.c; do
   [ -e "$src" ] || continue
   name=$(basename "$src" .c)
-  gcc -shared -fPIC -O1 -o "bin/native/lib$name.so" "$src"
+  gcc -shared -fPIC -O1 -I/usr/include/libxml2 -o "bin/native/lib$name.so" "$src" -lxslt -lxml2
 done
 dotnet build SELDAVIK.slnx -c Release -v q -nologo
 if [ "${1:-}" = "test" ]; then

@@ -71,14 +71,14 @@ public class TedsLibrariesTests
 	{
 		string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pdf");
 		string xslt = "<?xml version=\"1.0\"?><xsl:stylesheet version=\"1.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\">"
-			+ "<xsl:template match=\"/\"><xsl:value-of select=\"//Name\"/></xsl:template></xsl:stylesheet>";
+			+ "<xsl:template match=\"/\">Module: <xsl:value-of select=\"//Name\"/></xsl:template></xsl:stylesheet>";
 		try
 		{
 			XPDF.CreatePdf("<?xml version=\"1.0\" encoding=\"utf-8\"?><overview><device><Name>MX840B (Werk 3)</Name></device></overview>", xslt, file, false);
 
 			string pdf = File.ReadAllText(file, Encoding.ASCII);
 			Assert.StartsWith("%PDF-", pdf);
-			Assert.Contains(@"(MX840B \(Werk 3\))", pdf);
+			Assert.Contains(@"(Module: MX840B \(Werk 3\))", pdf);
 			Assert.Throws<XpdfException>(() => XPDF.CreatePdf("<?xml version=\"1.0\"?><a><b></a>", file, false));
 		}
 		finally

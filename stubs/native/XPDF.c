@@ -1,8 +1,8 @@
 /* Stand-in for XPDF.dll, the native XML-to-PDF renderer that 008 DRALARA.XPDF calls. Plain: it
- * loads the XML (and the XSLT, which must be an XSL stylesheet), parses the XML (well-formed,
- * matching tags) and writes a simple valid PDF (Helvetica, A4) that lists the XML's text, one line
- * per text node. Not done: the XSLT's layout is not applied (the text is kept as it stands in
- * the XML), the passwords are not applied (no encryption), no XML export.
+ * loads the XML (and the XSLT, which must be an XSL stylesheet), applies the XSLT to the XML
+ * (libxslt) and writes a simple valid PDF (Helvetica, A4) that lists the result's text, one line
+ * per text node. Not done: layout (formatting objects are not laid out), the passwords (no
+ * encryption), no XML export.
  * Every function returns 0 on success, -1 on failure with the reason in XPDF_GetLastError. */
 #include <spawn.h>
 #include <stdarg.h>
@@ -10,6 +10,9 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <libxml/parser.h>
+#include <libxslt/transform.h>
+#include <libxslt/xsltutils.h>
 
 #define LINES_PER_PAGE 60
 #define CHARS_PER_LINE 90
@@ -145,109 +148,58 @@ int XPDF_LoadXSLTTextW(const uint16_t *text)
 	return set_xslt(b.p);
 }
 
-static void flush_text(struct buf *text)
+/* adds the text s, trimmed, as a line when anything is left */
+static void add_line(const char *s)
 {
-	size_t s = 0, e = text->n;
-	while (s < e && strchr(" \t\r\n", text->p[s]))
-		s++;
-	while (e > s && strchr(" \t\r\n", text->p[e - 1]))
+	size_t e = strlen(s);
+	while (*s && strchr(" \t\r\n", *s))
+		s++, e--;
+	while (e > 0 && strchr(" \t\r\n", s[e - 1]))
 		e--;
-	if (e > s) {
+	if (e > 0) {
 		lines = realloc(lines, sizeof *lines * (nlines + 1));
-		lines[nlines] = malloc(e - s + 1);
-		memcpy(lines[nlines], text->p + s, e - s);
-		lines[nlines++][e - s] = 0;
+		lines[nlines++] = strndup(s, e);
 	}
-	text->n = 0;
-	if (text->p)
-		text->p[0] = 0;
 }
 
-/* parses the XML: checks that it is well-formed and collects its text nodes as lines */
+/* collects the text nodes under node, in document order, as lines */
+static void collect_text(xmlNodePtr node)
+{
+	for (; node; node = node->next) {
+		if (node->type == XML_TEXT_NODE || node->type == XML_CDATA_SECTION_NODE)
+			add_line((const char *)node->content);
+		collect_text(node->children);
+	}
+}
+
+/* parses the XML (libxml2), applies the XSLT where one is loaded (libxslt) and keeps the text of
+ * the result as lines */
 int XPDF_ParseXML(void)
 {
-	static const char *ent[][2] = { { "lt;", "<" }, { "gt;", ">" }, { "amp;", "&" }, { "quot;", "\"" }, { "apos;", "'" } };
-	char *stack[256];
-	int depth = 0, elements = 0, rc = 0;
-	struct buf text = { 0 };
-	const char *p = xml;
+	xmlDocPtr doc, style_doc, result = NULL;
+	xsltStylesheetPtr style = NULL;
+	int rc = 0;
 
 	if (xml == NULL)
 		return fail("No XML loaded", NULL);
 	for (int i = 0; i < nlines; i++)
 		free(lines[i]);
 	nlines = parsed = 0;
-	if ((unsigned char)p[0] == 0xEF && (unsigned char)p[1] == 0xBB && (unsigned char)p[2] == 0xBF)
-		p += 3;
-	while (*p && rc == 0) {
-		const char *end;
-		if (strncmp(p, "<!--", 4) == 0 || strncmp(p, "<?", 2) == 0 || strncmp(p, "<![CDATA[", 9) == 0) {
-			const char *close = p[1] == '?' ? "?>" : p[2] == '-' ? "-->" : "]]>";
-			if ((end = strstr(p, close)) == NULL)
-				rc = fail("Unterminated %s", close);
-			else if (p[2] == '[')
-				add(&text, p + 9, (size_t)(end - p - 9));
-			p = end ? end + strlen(close) : p;
-		} else if (strncmp(p, "<!", 2) == 0) {
-			int brackets = 0;
-			for (p += 2; *p && (*p != '>' || brackets); p++)
-				brackets += (*p == '[') - (*p == ']');
-			p += *p != 0;
-		} else if (*p == '<') {
-			int closing = p[1] == '/';
-			const char *name = p + 1 + closing;
-			size_t len = strcspn(name, " \t\r\n/>");
-			char quote = 0;
-			for (end = name + len; *end && (quote || *end != '>'); end++)
-				quote = quote ? (*end == quote ? 0 : quote) : (*end == '"' || *end == '\'' ? *end : 0);
-			if (len == 0 || *end == 0) {
-				rc = fail("Malformed tag in XML", NULL);
-				break;
-			}
-			flush_text(&text);
-			if (closing) {
-				if (depth == 0 || strlen(stack[depth - 1]) != len || strncmp(stack[depth - 1], name, len) != 0)
-					rc = fail("Closing tag does not match: %.40s", p);
-				else
-					free(stack[--depth]);
-			} else if (end[-1] != '/') {
-				if (depth == 256)
-					rc = fail("XML nested too deep", NULL);
-				else
-					stack[depth++] = strndup(name, len), elements++;
-			} else
-				elements++;
-			p = end + 1;
-		} else if (*p == '&') {
-			int k = 0;
-			if (p[1] == '#') {
-				char *e;
-				unsigned long c = p[2] == 'x' ? strtoul(p + 3, &e, 16) : strtoul(p + 2, &e, 10);
-				if (*e != ';')
-					rc = fail("Bad character reference in XML", NULL);
-				add_utf8(&text, c);
-				p = e + 1;
-				continue;
-			}
-			while (k < 5 && strncmp(p + 1, ent[k][0], strlen(ent[k][0])) != 0)
-				k++;
-			if (k == 5)
-				rc = fail("Unknown entity in XML: %.12s", p);
-			else
-				add(&text, ent[k][1], 1), p += 1 + strlen(ent[k][0]);
-		} else {
-			size_t n = strcspn(p, "<&");
-			add(&text, p, n);
-			p += n;
-		}
+	if ((doc = xmlReadMemory(xml, (int)strlen(xml), NULL, NULL, XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING)) == NULL)
+		return fail("The XML is not well-formed", NULL);
+	if (xslt != NULL) {
+		style_doc = xmlReadMemory(xslt, (int)strlen(xslt), NULL, NULL, XML_PARSE_NONET | XML_PARSE_NOERROR | XML_PARSE_NOWARNING);
+		if (style_doc == NULL || (style = xsltParseStylesheetDoc(style_doc)) == NULL) {
+			xmlFreeDoc(style_doc);
+			rc = fail("The XSLT is not a valid stylesheet", NULL);
+		} else if ((result = xsltApplyStylesheet(style, doc, NULL)) == NULL)
+			rc = fail("The XSLT could not be applied", NULL);
 	}
-	if (rc == 0 && depth != 0)
-		rc = fail("Element <%s> not closed", stack[depth - 1]);
-	if (rc == 0 && elements == 0)
-		rc = fail("The XML has no element", NULL);
-	while (depth > 0)
-		free(stack[--depth]);
-	free(text.p);
+	if (rc == 0)
+		collect_text(result ? result->children : doc->children);
+	xmlFreeDoc(result);
+	xsltFreeStylesheet(style);
+	xmlFreeDoc(doc);
 	parsed = rc == 0;
 	return rc;
 }
