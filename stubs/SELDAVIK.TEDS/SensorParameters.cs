@@ -63,7 +63,7 @@ namespace SELDAVIK.TEDS.Data_Types
 		public double ExcitationFreq { get; set; }
 		public double Impedance { get; set; }
 		public bool IndexEnable { get; set; }
-		public bool S2Enable { get; set; }
+		public SELDAVIK.DeviceComponents.eS2Enable S2Enable { get; set; }
 		public bool F4Enable { get; set; }
 		public string ElecUnit { get; set; }
 		public string PhysUnit { get; set; }

@@ -65,7 +65,7 @@ namespace SELDAVIK.TEDS
 				writer.Write(sensor.ExcitationFreq);
 				writer.Write(sensor.Impedance);
 				writer.Write(sensor.IndexEnable);
-				writer.Write(sensor.S2Enable);
+				writer.Write((int)sensor.S2Enable);
 				writer.Write(sensor.F4Enable);
 				WriteText(writer, sensor.ElecUnit);
 				WriteText(writer, sensor.PhysUnit);
@@ -132,7 +132,7 @@ namespace SELDAVIK.TEDS
 					sensor.ExcitationFreq = reader.ReadDouble();
 					sensor.Impedance = reader.ReadDouble();
 					sensor.IndexEnable = reader.ReadBoolean();
-					sensor.S2Enable = reader.ReadBoolean();
+					sensor.S2Enable = (SELDAVIK.DeviceComponents.eS2Enable)reader.ReadInt32();
 					sensor.F4Enable = reader.ReadBoolean();
 					sensor.ElecUnit = ReadText(reader);
 					sensor.PhysUnit = ReadText(reader);
