@@ -7,7 +7,7 @@ namespace SELDAVIK.AddinLibrary.SDB
 	/// The sensor database as the main program and its add-ins use it: its tree, its sensors and
 	/// the conversions between sensors, TEDS images and units.
 	/// </summary>
-	public interface IAppAddInSensorDB
+	public interface IAppAddInSensorDB : IAppAddIn
 	{
 		ImageList SensorImageListLarge { get; }
 

@@ -1008,6 +1008,15 @@ namespace DevComponents.AdvTree
 
 		public new Node GetNodeAt(Point point) { return GetNodeAt(point.X, point.Y); }
 
+		/// <summary>The node whose row holds the vertical position y.</summary>
+		public Node GetNodeAt(int y)
+		{
+			for (TreeNode view = TopNode; view != null; view = view.NextVisibleNode)
+				if (y >= view.Bounds.Top && y < view.Bounds.Bottom)
+					return view.Tag as Node;
+			return null;
+		}
+
 		public Point GetLayoutPosition(MouseEventArgs e) { return new Point(e.X, e.Y); }
 		public Point GetLayoutPosition(Point point) { return point; }
 

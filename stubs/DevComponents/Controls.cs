@@ -59,6 +59,15 @@ namespace DevComponents.DotNetBar
 
 	/// <summary>Tooltips of controls and items. A control's tooltip shows as a plain tooltip of its
 	/// header and body text; BeforeTooltipDisplay runs before it shows and can change or cancel it.</summary>
+	/// <summary>The tooltip being shown: the control it is shown on, and its footer text.</summary>
+	public class SuperTooltipControl
+	{
+		public SuperTooltipControl(Control control, string footerText) { Control = control; FooterText = footerText; }
+
+		public Control Control { get; }
+		public string FooterText { get; }
+	}
+
 	public class SuperTooltip : Component
 	{
 		readonly Hashtable m_Infos = new Hashtable();
@@ -81,7 +90,7 @@ namespace DevComponents.DotNetBar
 		public bool PositionBelowControl { get; set; } = true;
 		public bool AntiAlias { get; set; }
 		public bool ShowTooltipForFocusedControl { get; set; }
-		public Control SuperTooltipControl { get; private set; }
+		public SuperTooltipControl SuperTooltipControl { get; private set; }
 
 		public bool Enabled
 		{
@@ -136,7 +145,7 @@ namespace DevComponents.DotNetBar
 				return;
 			Control control = component as Control ?? (component as BaseItem)?.ContainerControl as Control;
 			m_Shown = component;
-			SuperTooltipControl = control;
+			SuperTooltipControl = control == null ? null : new SuperTooltipControl(control, args.TooltipInfo.FooterText);
 			if (control != null && control.IsHandleCreated)
 			{
 				Point point = control.PointToClient(args.Location);
@@ -146,8 +155,8 @@ namespace DevComponents.DotNetBar
 
 		public void HideTooltip()
 		{
-			if (SuperTooltipControl != null && !SuperTooltipControl.IsDisposed)
-				m_ToolTip.Hide(SuperTooltipControl);
+			if (SuperTooltipControl != null && !SuperTooltipControl.Control.IsDisposed)
+				m_ToolTip.Hide(SuperTooltipControl.Control);
 			m_Shown = null;
 			SuperTooltipControl = null;
 		}

@@ -464,7 +464,7 @@ namespace DevComponents.DotNetBar
 		public int ImagePaddingVertical { get; set; }
 		public eHotTrackingStyle HotTrackingStyle { get; set; }
 		public int SubItemsExpandWidth { get; set; }
-		public int FixedSize { get; set; }
+		public Size FixedSize { get; set; }
 		public bool FontBold { get; set; }
 		public Color ForeColor { get; set; }
 		public Color NotificationMarkColor { get; set; }

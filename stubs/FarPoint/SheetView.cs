@@ -324,7 +324,13 @@ namespace FarPoint.Win.Spread
 			return PreferredWidth(m_Data.ColumnAt(column), m_Data);
 		}
 
-		internal float PreferredWidth(Column col, Area area)
+		/// <summary>The same, the header cells left out where ignoreHeaders is set.</summary>
+		public float GetPreferredColumnWidth(int column, bool ignoreHeaders)
+		{
+			return PreferredWidth(m_Data.ColumnAt(column), m_Data, ignoreHeaders);
+		}
+
+		internal float PreferredWidth(Column col, Area area, bool ignoreHeaders = false)
 		{
 			float w = 0;
 			using (Bitmap bmp = new Bitmap(1, 1))
@@ -333,7 +339,7 @@ namespace FarPoint.Win.Spread
 				int c = area.ColumnList.IndexOf(col);
 				for (int r = 0; r < area.RowList.Count; r++)
 					w = Math.Max(w, MeasureCell(g, area, r, c).Width);
-				if (area == m_Data)
+				if (area == m_Data && !ignoreHeaders)
 					for (int r = 0; r < m_HeaderRows.Count; r++)
 						if (m_ColumnHeader.SpanAt(r, c) == null)
 							w = Math.Max(w, MeasureCell(g, m_ColumnHeader, r, c).Width);
@@ -544,6 +550,8 @@ namespace FarPoint.Win.Spread
 		}
 
 		/// <summary>Pastes tab separated clipboard text from the active cell on, into unlocked cells inside the sheet.</summary>
+		public void ClipboardPaste() { ClipboardPaste(ClipboardPasteOptions.Values); }
+
 		public void ClipboardPaste(ClipboardPasteOptions options)
 		{
 			if (!Clipboard.ContainsText() || ActiveRowIndex < 0 || ActiveColumnIndex < 0)
