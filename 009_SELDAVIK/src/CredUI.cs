@@ -216,5 +216,14 @@ namespace SELDAVIK
         /// of the message box.
         /// </Description>
         YesNo = (int)MessageBoxButtons.YesNo,
+        /// <Description>
+        /// Push buttons labeled "Yes", "No" and "Cancel"; returns DialogResult.Yes, No or Cancel.
+        /// </Description>
+        YesNoCancel = (int)MessageBoxButtons.YesNoCancel,
+        /// <Description>
+        /// Other spellings of OK used by callers.
+        /// </Description>
+        Okay = OK,
+        OkOnly = OK,
         }
     }

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Security.Permissions;
 using System.Threading;
 using System.Windows.Forms;
+using SELDAVIK.Modules;
 using Timer = System.Windows.Forms.Timer;
 
 namespace SELDAVIK

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Reflection;
 using System.Resources;
 using System.Windows.Forms;
-using SELDAVIK.XUpdater;
 
 namespace SELDAVIK
 {
@@ -111,14 +110,14 @@ namespace SELDAVIK
                     if (test == null)
                     {
                         // no ResX localization supplied
-                        rm = SELDAVIK.XUpdater.Properties.Resources.ResourceManager;
+                        rm = GetPropertiesResources(typeof(EnumType).Assembly);
                     }
 
                 }
                 catch
                 {
                     // no ResX-generated resources file
-                    rm = SELDAVIK.XUpdater.Properties.Resources.ResourceManager;
+                    rm = GetPropertiesResources(typeof(EnumType).Assembly);
                 }
 
                 // try to find enum item
@@ -141,6 +140,15 @@ namespace SELDAVIK
 
             // When no localized text matches, the base converter parses member names instead.
             return base.ConvertFrom(context, culture, value);
+        }
+
+        /// <summary>
+        /// The "*.Properties.Resources" of the enum's assembly (as ConvertTo uses), or null.
+        /// </summary>
+        private static ResourceManager GetPropertiesResources(Assembly assembly)
+        {
+            string name = assembly.GetManifestResourceNames().FirstOrDefault(s => s.EndsWith(".Properties.Resources.resources"));
+            return name == null ? null : new ResourceManager(name.Substring(0, name.LastIndexOf(".")), assembly);
         }
     }
 }

@@ -5,11 +5,12 @@ using System.Media;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
+using SELDAVIK.Modules;
 using SELDAVIK.QuantumX.Lib.Base.Localization;
 
 namespace SELDAVIK.GUI
 {
-    internal class frmMsgBox : Office2007Form
+    public class frmMsgBox : Office2007Form
     {
         protected bool m_IsClosedOk;
         private bool m_OkButtonOnly;
@@ -326,6 +327,18 @@ namespace SELDAVIK.GUI
                         frmMsgBox.OKDialogResult = DialogResult.Yes;
                         frmMsgBox.CancelDialogResult = DialogResult.No;
                         break;
+                    case eMsgBoxButtons.YesNoCancel:
+                        // A "No" button takes the place of "Yes", which moves one place to the left.
+                        frmMsgBox.OKText = buttonTexts[0];
+                        frmMsgBox.CancelText = buttonTexts[2];
+                        frmMsgBox.OKDialogResult = DialogResult.Yes;
+                        frmMsgBox.CancelDialogResult = DialogResult.Cancel;
+                        int buttonStep = frmMsgBox.btnCancel.Left - frmMsgBox.btnOk.Left;
+                        ButtonX btnNo = new ButtonX { Text = buttonTexts[1], DialogResult = DialogResult.No, Size = frmMsgBox.btnOk.Size, Location = frmMsgBox.btnOk.Location, Anchor = frmMsgBox.btnOk.Anchor, ColorTable = frmMsgBox.btnOk.ColorTable };
+                        frmMsgBox.btnOk.Left -= buttonStep;
+                        frmMsgBox.tpnlButtonPanel.Controls.Add((Control) btnNo);
+                        frmMsgBox.MinimumSize = new Size(frmMsgBox.MinimumSize.Width + buttonStep, frmMsgBox.MinimumSize.Height);
+                        break;
                     default:
                         // OK, and any unknown value, show a single button. OkButtonOnly is set
                         // before the text so that OK moves to Cancel's position.
@@ -403,7 +416,7 @@ namespace SELDAVIK.GUI
             this.pic = new PictureBox();
             this.tpnlButtonPanel.SuspendLayout();
             this.pnlDisplay.SuspendLayout();
-            this.pic.BeginInit();
+            ((ISupportInitialize) this.pic).BeginInit();
             this.SuspendLayout();
             this.btnCancel.AccessibleRole = AccessibleRole.PushButton;
             this.btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
@@ -584,7 +597,7 @@ namespace SELDAVIK.GUI
             this.LocationChanged += new EventHandler(this.frmMsgBox_LocationChanged);
             this.tpnlButtonPanel.ResumeLayout(false);
             this.pnlDisplay.ResumeLayout(false);
-            this.pic.EndInit();
+            ((ISupportInitialize) this.pic).EndInit();
             this.ResumeLayout(false);
         }
     }

@@ -8,7 +8,7 @@ using SELDAVIK.Framework;
 
 namespace SELDAVIK.Modules
 {
-	internal class RecentHelper
+	public class RecentHelper
 	{
 		ItemPanel m_FilesItemPanel;
 		ItemPanel m_PlacesItemPanel;

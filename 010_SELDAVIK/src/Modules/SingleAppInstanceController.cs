@@ -15,7 +15,7 @@ using System.Windows.Forms;
 namespace SELDAVIK.Modules
 {
 	[Serializable]
-	internal class SingleAppInstanceController : MarshalByRefObject, IRemotingObject
+	public class SingleAppInstanceController : MarshalByRefObject, IRemotingObject
 	{
 		public delegate void ReceiveDelegate(string[] args);
 		private delegate void VoidDelegate();
@@ -34,7 +34,7 @@ namespace SELDAVIK.Modules
 			m_Uri = Application.ProductName.Replace(' ', '_');
 			m_Uri += "_Streaming";
 			m_PortName = m_Uri;  
-			m_Url = string.Format("IPC://{0}/{1}", m_PortName, m_Uri);
+			m_Url = string.Format("ipc://{0}/{1}", m_PortName, m_Uri); // lower case: Mono takes only "ipc://"
 		}
 
 		void IRemotingObject.DoReceive(string[] s)
@@ -107,7 +107,9 @@ namespace SELDAVIK.Modules
 			m_OldMutex = new Mutex(false, name);
 			if (m_OldMutex.WaitOne(10, true))
 			{
-                CreateInstanceChannel("localhost:9091", Application.ProductName.Replace(' ', '_'));
+                // Mono's IPC channel serves one port per process: there only the port Send uses is opened.
+                if (Type.GetType("Mono.Runtime") == null)
+                    CreateInstanceChannel("localhost:9091", Application.ProductName.Replace(' ', '_'));
             }
             else
             {

@@ -43,6 +43,32 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
         }
 
         /// <summary>
+        /// What may be typed: any text, an integer, a floating-point number or hex digits.
+        /// </summary>
+        public enum eInputType { String, Integer, FloatingPoint, Hex }
+
+        public eInputType InputType { get; set; } = eInputType.String;
+
+        /// <summary>
+        /// Drops the keys that can't belong to the InputType.
+        /// </summary>
+        private void textBox1_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            switch (InputType)
+            {
+                case eInputType.Integer:
+                    SELDAVIK.Modules.CUtil.HandleKeyPressIntegerValue(sender, e);
+                    break;
+                case eInputType.FloatingPoint:
+                    SELDAVIK.Modules.CUtil.HandleKeyPressDoubleValue(sender, e);
+                    break;
+                case eInputType.Hex:
+                    e.Handled = !char.IsControl(e.KeyChar) && Uri.IsHexDigit(e.KeyChar) == false;
+                    break;
+            }
+        }
+
+        /// <summary>
         /// Docking is laid out from the back of the z-order, so this order puts the text box at the
         /// very bottom, the spacer above it, and lets the filling label take the space left.
         /// </summary>
@@ -95,6 +121,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             textBox1.Name = "textBox1";
             textBox1.Size = new Size(259, 20);
             textBox1.TabIndex = 3;
+            textBox1.KeyPress += new KeyPressEventHandler(textBox1_KeyPress);
             //
             // panel2
             //

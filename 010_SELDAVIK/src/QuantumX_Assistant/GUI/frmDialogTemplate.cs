@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
 using SELDAVIK.Modules;
-using SELDAVIK.QuantumX_Assistant.Properties;
+using Settings = SELDAVIK.Modules.DialogWindowSettings;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI
 {
@@ -489,7 +489,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 		/// </summary>
 		/// <param name="sender">The source of the event.</param>
 		/// <param name="e">The <see cref="System.Windows.Forms.DragEventArgs"/> instance containing the event data.</param>
-		internal void ctrl_DragEnter(object sender, DragEventArgs e)
+		protected internal void ctrl_DragEnter(object sender, DragEventArgs e)
 		{
 			Point pt = PointToClient(new Point(e.X, e.Y));
 			// The offset turns client coordinates into window coordinates, which the ImageList
@@ -503,7 +503,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 		/// </summary>
 		/// <param name="sender">The source of the event.</param>
 		/// <param name="e">The <see cref="System.Windows.Forms.DragEventArgs"/> instance containing the event data.</param>
-		internal void ctrl_DragOver(object sender, DragEventArgs e)
+		protected internal void ctrl_DragOver(object sender, DragEventArgs e)
 		{
 			Point pt = PointToClient(new Point(e.X, e.Y));
 			pt.Offset(this.m_ClientOffset);
@@ -519,7 +519,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 		/// </summary>
 		/// <param name="sender">The source of the event.</param>
 		/// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
-		internal void ctrl_DragLeave(object sender, EventArgs e)
+		protected internal void ctrl_DragLeave(object sender, EventArgs e)
 		{
 			DragDropAPI.ImageList_DragLeave(Handle);
 		}
@@ -680,18 +680,18 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 		//
 		// Some workarounds:
 		//
-		internal void BeginInitialization()
+		protected internal void BeginInitialization()
 		{
 			// because we need DragEnter/DragLeave/DragOver events we have
 			// to reset the proposed location --> now the form has the correct
 			// initial location
 			Location = new Point(WIDTH_INIT_PHASE, WIDTH_INIT_PHASE);
 		}
-		internal void EndInitialization()
+		protected internal void EndInitialization()
 		{
 			LoadFormSizeAndLocation(true);
 		}
-		internal void CancelClosing()
+		protected internal void CancelClosing()
 		{
 			// Undoes the panel disabling done in FormClosing when a derived dialog vetoes the
 			// close.
@@ -710,7 +710,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 		////////////////////////////////////////////////////////////////////////////
 		// progress bar functions
 		//
-		internal void InitProgressBar(int max)
+		protected internal void InitProgressBar(int max)
 		{
 			if (this.progressBarItem1.Visible == false)
 				this.progressBarItem1.Visible = true;
@@ -719,7 +719,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 			this.progressBarItem1.Maximum = max;
 			this.statusBar1.Refresh();
 		}
-		internal void SetProgress(int value)
+		protected internal void SetProgress(int value)
 		{
 			if (this.progressBarItem1.Visible == false)
 				InitProgressBar(100);
@@ -737,11 +737,15 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 				this.progressBarItem1.Value = value;
 			this.statusBar1.Refresh();
 		}
-		internal void IncrementProgress()
+		protected internal void IncrementProgress()
 		{
 			IncrementProgress(1);
 		}
-		internal void IncrementProgress(int increment)
+		protected internal void IncrementProgressBar()
+		{
+			IncrementProgress(1);
+		}
+		protected internal void IncrementProgress(int increment)
 		{
 			// Increments are ignored while the bar is hidden, unlike SetProgress. Increments past
 			// Maximum stop at Maximum.
@@ -754,7 +758,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 				this.progressBarItem1.Value = this.progressBarItem1.Maximum;
 			this.statusBar1.Refresh();
 		}
-		internal void HideProgressBar()
+		protected internal void HideProgressBar()
 		{
 			// Resets the bar to a range of 0 to 100 so that the next SetProgress call starts from
 			// a known state.
@@ -766,7 +770,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 				this.progressBarItem1.Visible = false;
 			this.statusBar1.Refresh();
 		}
-		internal bool IsProgressMax
+		protected internal bool IsProgressMax
 		{
 			get { return (this.progressBarItem1.Value == this.progressBarItem1.Maximum); }
 		}
@@ -978,7 +982,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 			this.btnHelp.AccessibleRole = System.Windows.Forms.AccessibleRole.PushButton;
 			resources.ApplyResources(this.btnHelp, "btnHelp");
 			this.btnHelp.ColorTable = DevComponents.DotNetBar.eButtonColor.Office2007WithBackground;
-			this.btnHelp.Image = global::SELDAVIK.QuantumX_Assistant.Properties.Resources.Question2;
+			this.btnHelp.Image = global::SELDAVIK.Modules.Common_Resources.Question2;
 			this.btnHelp.Name = "btnHelp";
 			this.btnHelp.VisibleChanged += new System.EventHandler(this.btn_VisibleChanged);
 			this.btnHelp.Click += new System.EventHandler(this.btnHelp_Click);
