@@ -49,7 +49,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         /// </summary>
         public bool IsFirstAdapterUnknown()
         {
-            return m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN;
+            return (eAdapterPosition)m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN;
         }
         /// <summary>
         /// An adapter whose position is UNKNOWN in the first slot is treated as ETH0, so
@@ -59,10 +59,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         {
             foreach (Ethernet eth in m_Network.Ethernets)
             {
-                if (eth.ConnectorPosition == position) return true;
+                if ((eAdapterPosition)eth.ConnectorPosition == position) return true;
             }
 
-            if (position == eAdapterPosition.ETH0 && m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN) return true;
+            if (position == eAdapterPosition.ETH0 && (eAdapterPosition)m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN) return true;
 
             return false;
         }
@@ -75,10 +75,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         {
             foreach (var eth in m_Network.Ethernets)
             {
-                if (eth.ConnectorPosition == position) return eth.Config == eCommConfig.DHCP;
+                if ((eAdapterPosition)eth.ConnectorPosition == position) return eth.Config == eCommConfig.DHCP;
             }
 
-            if (position == eAdapterPosition.ETH0 && m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
+            if (position == eAdapterPosition.ETH0 && (eAdapterPosition)m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
             {
                 return m_Network.Ethernets[0].Config == eCommConfig.DHCP;
             }
@@ -98,14 +98,14 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         {
             foreach (Ethernet eth in m_Network.Ethernets)
             {
-                if (eth.ConnectorPosition == position)
+                if ((eAdapterPosition)eth.ConnectorPosition == position)
                 {
                     eth.Config = isDhcp ? eCommConfig.DHCP : eCommConfig.MANUAL;
                     return;
                 }
             }
 
-            if (position == eAdapterPosition.ETH0 && m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
+            if (position == eAdapterPosition.ETH0 && (eAdapterPosition)m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
             {
                 m_Network.Ethernets[0].Config = isDhcp ? eCommConfig.DHCP : eCommConfig.MANUAL;
             }
@@ -121,13 +121,13 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         {
             foreach (Ethernet eth in m_Network.Ethernets)
             {
-                if (eth.ConnectorPosition == position)
+                if ((eAdapterPosition)eth.ConnectorPosition == position)
                 {
                     return eth.IpAddress;
                 }
             }
 
-            if (position == eAdapterPosition.ETH0 && m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
+            if (position == eAdapterPosition.ETH0 && (eAdapterPosition)m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
             {
                 return m_Network.Ethernets[0].IpAddress;
             }
@@ -143,14 +143,14 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         {
             foreach (var eth in m_Network.Ethernets)
             {
-                if (eth.ConnectorPosition == position)
+                if ((eAdapterPosition)eth.ConnectorPosition == position)
                 {
                     eth.IpAddress = ipAddress;
                     return;
                 }
             }
 
-            if (position == eAdapterPosition.ETH0 && m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
+            if (position == eAdapterPosition.ETH0 && (eAdapterPosition)m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
             {
                 m_Network.Ethernets[0].IpAddress = ipAddress;
             }
@@ -166,13 +166,13 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         {
             foreach (var eth in m_Network.Ethernets)
             {
-                if (eth.ConnectorPosition == position)
+                if ((eAdapterPosition)eth.ConnectorPosition == position)
                 {
                     return eth.SubNetMask;
                 }
             }
 
-            if (position == eAdapterPosition.ETH0 && m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
+            if (position == eAdapterPosition.ETH0 && (eAdapterPosition)m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
             {
                 return m_Network.Ethernets[0].SubNetMask;
             }
@@ -191,14 +191,14 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         {
             foreach (var eth in m_Network.Ethernets)
             {
-                if (eth.ConnectorPosition == position)
+                if ((eAdapterPosition)eth.ConnectorPosition == position)
                 {
                     eth.SubNetMask = subnetMask;
                     return;
                 }
             }
 
-            if (position == eAdapterPosition.ETH0 && m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
+            if (position == eAdapterPosition.ETH0 && (eAdapterPosition)m_Network.Ethernets[0].ConnectorPosition == eAdapterPosition.UNKNOWN)
             {
                 m_Network.Ethernets[0].SubNetMask = subnetMask;
             }

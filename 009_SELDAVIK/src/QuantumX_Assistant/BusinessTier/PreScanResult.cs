@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using SELDAVIK.DeviceComponents;
-using SELDAVIK.Framework.DataTypes.NUnit;
 using SELDAVIK.QuantumX;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers.UpdateHelper;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers.UpdateHelper.SELDAVIKUpdateDll;
+using static SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers.UpdateHelper;
+using static SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers.UpdateHelper.SELDAVIKUpdateDll;
 
 namespace SELDAVIK.QuantumX_Assistant.BusinessTier
 {

@@ -11,7 +11,7 @@ using SELDAVIK.GUI.UserControls;
 using SELDAVIK.DeviceComponents;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.Extensions;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
-using SELDAVIK.TedsBinary;
+using Math = SELDAVIK.DeviceComponents.Math;
 
 namespace SELDAVIK.QuantumX_Assistant.BusinessTier
 {
@@ -441,7 +441,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
 
         public eDataRateDomain SampleRateDomain
         {
-            get { return Device.System.SampleRateDomain.CurrentState; }
+            get { return (eDataRateDomain)Device.System.SampleRateDomain.CurrentState; }
         }
 
         #endregion

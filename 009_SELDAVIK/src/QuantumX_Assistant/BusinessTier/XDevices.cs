@@ -15,11 +15,12 @@ using System.Xml;
 using System.Xml.Serialization;
 using FarPoint.Win.Spread;
 using SELDAVIK.AddinLibrary.QXA;
+using Action = System.Action;
 using SELDAVIK.DeviceComponents;
 using SELDAVIK.DeviceComponents.BaseClasses;
 using SELDAVIK.DeviceComponents.Tools;
 using SELDAVIK.QuantumX;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.Licensing;
+using Licensing;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
 using SELDAVIK.QuantumX_Assistant.GUI;
 using SELDAVIK.TEDSEditorSupport;
@@ -428,6 +429,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
       }
     }
 
+    /// <summary>
+    /// The unit converter of the sensor database add-in (its GetUnitConversionParameters), set by the
+    /// main program when the add-in is loaded; ConvertValue needs it.
+    /// </summary>
     public static GetUnitConversionParametersDelegate GetUnitConversionParameters
     {
       private get { return m_GetUnitConversionParameters; }
@@ -3235,6 +3240,38 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         return null;
       }
       return device;
+    }
+    /// <summary>
+    /// The configuration of one module as XML: the module as read by the device library, and on
+    /// request the titles (signal path and name) of its signals.
+    /// </summary>
+    public XmlDocument GetModuleConfigurationFileXml(ulong uuid, bool includeTitles)
+    {
+      Device device = QXSystem.ReadDevice(uuid);
+      XmlDocument doc = new XmlDocument();
+      XmlElement root = doc.CreateElement("ModuleConfiguration");
+      root.SetAttribute("UUID", SignalData.GetUuidInHex12(uuid));
+      root.SetAttribute("ModuleType", device.System.ModuleType);
+      root.SetAttribute("ModuleName", device.System.ModuleName);
+      root.SetAttribute("FirmwareVersion", device.System.Platform?.FirmwareVersion ?? device.System.FirmwareVersion);
+      doc.AppendChild(root);
+      XmlDocumentFragment fragment = doc.CreateDocumentFragment();
+      fragment.InnerXml = device.ConvertToXML();
+      root.AppendChild(fragment);
+      if (includeTitles)
+      {
+        XmlElement titles = doc.CreateElement("Titles");
+        foreach (SignalData signalData in m_SignalDatas.Concat(m_AdditionalSignalDatas).Concat(m_FunctionalSignalDatas).Concat(m_DigitalIOSignalDatas))
+        {
+          if (signalData.UUID != uuid) continue;
+          XmlElement title = doc.CreateElement("Title");
+          title.SetAttribute("Path", signalData.SignalPath);
+          title.InnerText = signalData.SignalName ?? string.Empty;
+          titles.AppendChild(title);
+        }
+        root.AppendChild(titles);
+      }
+      return doc;
     }
     /// <summary>
     /// Copies a file from the module into the system temp folder, loads it as XML with external

@@ -1,14 +1,8 @@
 using System.IO.Compression;
 using System.Windows.Forms;
 using SELDAVIK.DeviceComponents;
-using SELDAVIK.Framework.AddIns.Contracts;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.Code;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.Extensions;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.Helpers;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.Languages;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.Modules.Profinet2GSD;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.Resources;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.UserInterface;
+using static SELDAVIK.QuantumX_Assistant.BusinessTier.Modules.Profinet2GSD;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
 
 namespace SELDAVIK.QuantumX_Assistant.BusinessTier
@@ -30,6 +24,8 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         /// </summary>
         UNKNOWN = -1,
         BackplaneSide = 0,
-        FrontSide = 1
+        ETH0 = BackplaneSide,
+        FrontSide = 1,
+        ETH1 = FrontSide
         }
     }

@@ -7,10 +7,10 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using SELDAVIK.DeviceComponents;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.Code;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.Modules.Profinet2GSD;
+using static SELDAVIK.QuantumX_Assistant.BusinessTier.Modules.Profinet2GSD;
 using DevComponents.DotNetBar;
 using FarPoint.Win.Spread;
+using Math = System.Math;
 
 
     namespace SELDAVIK.QuantumX_Assistant.BusinessTier.Extensions

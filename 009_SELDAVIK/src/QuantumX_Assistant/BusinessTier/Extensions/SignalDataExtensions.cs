@@ -1,6 +1,7 @@
 using SELDAVIK.DeviceComponents;
 using SELDAVIK.Modules;
 using SELDAVIK.QuantumX;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.Modules;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
 using System;
 using System.Collections.Generic;

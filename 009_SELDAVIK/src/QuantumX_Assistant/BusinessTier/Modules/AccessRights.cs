@@ -1,6 +1,5 @@
 namespace SELDAVIK.QuantumX_Assistant.BusinessTier.Modules
 {
-	using SELDAVIK.FamilyX.HI;
 	using System;
 	using System.IO;
 	using System.Text;

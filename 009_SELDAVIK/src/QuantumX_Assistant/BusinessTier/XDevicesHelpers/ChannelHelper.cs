@@ -11,6 +11,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using Math = SELDAVIK.DeviceComponents.Math;
 
 namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
 {
@@ -1990,7 +1991,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
         public static object GetCanTransmissionSourceTypeMeasVal(SignalData signalData)
         {
             CanTransmitMappingSource mappingSource = signalData?.CanTransmitMappingSources?.FirstOrDefault();
-            if (eCanTransmissionSourceType.MeasVal != mappingSource?.Type.ActiveType)
+            if (eCanTransmissionSourceTypes.MeasVal != mappingSource?.Type.ActiveType)
             {
                 return null;
             }

@@ -12,8 +12,8 @@ using SELDAVIK.DeviceComponents;
 using SELDAVIK.QuantumX;
 using static SELDAVIK.QuantumX.QXSystem;
 
-using QuantumX_Assistant.DataTier;
 using System.Windows.Forms;
+using Math = System.Math;
 
 
 #endregion

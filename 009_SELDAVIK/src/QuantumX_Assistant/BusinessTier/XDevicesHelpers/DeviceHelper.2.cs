@@ -15,7 +15,6 @@ using SELDAVIK.QuantumX;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.Modules;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.Properties;
 using DevComponents.DotNetBar.Rendering;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.Operations;
 
 // ReSharper disable once CheckNamespace
 

@@ -1,7 +1,6 @@
 using DevComponents.AdvTree;
 using SELDAVIK.DeviceComponents;
 using SELDAVIK.QuantumX;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.BT_Classes.GUIHelpers;
 using DRALARA;
 using System;
 using System.Collections.Generic;
@@ -13,7 +12,7 @@ using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using static SELDAVIK.QuantumX_Assistant.BusinessTier.Xslt;
+using Xslt;
 
 namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
 {

@@ -1,6 +1,5 @@
 using SELDAVIK.DeviceComponents;
 using SELDAVIK.QuantumX;
-using SELDAVIK.QuantumX_Assistant.BusinessTier.Settings;
 using Microsoft.Win32;
 using System;
 using System.Collections;

@@ -13,6 +13,8 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
     using DeviceComponents;
     using SELDAVIK.QuantumX_Assistant.BusinessTier.Properties;
     using SELDAVIK.QuantumX;
+    using Math = System.Math;
+    using CUtil = SELDAVIK.Modules.CUtil;
 
     /// <summary>
     /// Runs an iPerf3 link test between exactly two modules: the one with a nonzero ParentUuid acts

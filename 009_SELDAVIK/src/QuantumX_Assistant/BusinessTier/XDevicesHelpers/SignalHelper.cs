@@ -12,6 +12,7 @@ using SELDAVIK.DeviceComponents.BaseClasses;
 using SELDAVIK.Modules;
 using SELDAVIK.QuantumX;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.Extensions;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.Modules;
 using Math = SELDAVIK.DeviceComponents.Math;
 
 namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
@@ -48,7 +49,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
             XcpOnEthernet = 4,
             DigitalOut = 5,
             OtherNonOff = 6,
-            PeakModes = 7
+            PeakModes = 7,
+            OnlyPhysicalInputs = 8,
+            Both = 9,
+            Passive = 10
         }
 
         public enum eCanFDDataPhaseSpeed
@@ -458,7 +462,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
                     // The boxed value must be a bool for these IDs and an eTedsValidation for
                     // TEDS; any other type throws InvalidCastException here.
                     bool isConnected = (bool)value;
-                    signalDatas.ForEach(sd => (sd.IsSensorConnected = isConnected));
+                    signalDatas.ForEach(sd => sd.IsSensorConnected = isConnected);
                     break;
                 case eModuleStatusIDs.TEDS:
                     eTedsValidation tedsValidation = (eTedsValidation)value;
@@ -468,23 +472,23 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
                     break;
                 case eModuleStatusIDs.MeasRangeInvalid:
                     bool isInvalid = (bool)value;
-                    signalDatas.ForEach(sd => (sd.IsMeasValInvalid = isInvalid));
+                    signalDatas.ForEach(sd => sd.IsMeasValInvalid = isInvalid);
                     break;
                 case eModuleStatusIDs.MeasRangeExceeded:
                     bool isOverflow = (bool)value;
-                    signalDatas.ForEach(sd => (sd.IsMeasValOverflow = isOverflow));
+                    signalDatas.ForEach(sd => sd.IsMeasValOverflow = isOverflow);
                     break;
                 case eModuleStatusIDs.ResetChargeAmpActive:
                     bool isResetChargeAmpActive = (bool)value;
-                    signalDatas.ForEach(sd => (sd.IsChargeAmpResetControlEnabled = isResetChargeAmpActive));
+                    signalDatas.ForEach(sd => sd.IsChargeAmpResetControlEnabled = isResetChargeAmpActive);
                     break;
                 case eModuleStatusIDs.ExtCalSigActive:
                     bool isExtCalSigActive = (bool)value;
-                    signalDatas.ForEach(sd => (sd.IsExtCalControlEnabled = isExtCalSigActive));
+                    signalDatas.ForEach(sd => sd.IsExtCalControlEnabled = isExtCalSigActive);
                     break;
                 case eModuleStatusIDs.ShuntActive:
                     bool isShuntActive = (bool)value;
-                    signalDatas.ForEach(sd => (sd.IsShuntCalControlEnabled = isShuntActive));
+                    signalDatas.ForEach(sd => sd.IsShuntCalControlEnabled = isShuntActive);
                     break;
             }
         }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
-using SELDAVIK.TedsEditorSupport;
+using SELDAVIK.TEDSEditorSupport;
 using SELDAVIK.QuantumX;
 
 namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
