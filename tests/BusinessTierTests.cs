@@ -160,6 +160,33 @@ namespace Tests
 		}
 
 		[Fact]
+		public void XcpAndProfinetOutputsAreExportedAsA2lAndGsdml()
+		{
+			using (Form form = new Form())
+			{
+				XDevices x = Connect(form);
+				List<SignalData> xcp = x.Channel.GetActiveXcpOnEthernetMemoryMappings(x.ListTree.AdditionalSignalDatas.First(sd => sd.IsXcpMemoryMapping));
+				List<SignalData> sources = x.Signal.GetAvailableSources(xcp, out int inaccessible);
+				Assert.False(string.IsNullOrEmpty(XCPtoA2L.Init(xcp[0].UUID)));
+				x.ListTree.GetIpAndPort(xcp[0].UUID, out string ip, out int port);
+				string a2l = Path.Combine(Path.GetTempPath(), "BusinessTierTests.a2l");
+				Assert.Equal(xcp.Count, sources.Count);
+				Assert.True(XCPtoA2L.BuildA2L(xcp, sources, ip, port, DateTime.Now, a2l));
+				Assert.Contains(ip, File.ReadAllText(a2l));
+				Assert.Contains(SELDAVIK.Modules.CUtil.GetAdaptedSignalName(sources[0].SignalName), File.ReadAllText(a2l));
+
+				List<SignalData> profinet = x.Channel.GetActiveProfinetChannels(x.ListTree.AdditionalSignalDatas.First(sd => sd.IsProfinetTransmitChannel));
+				Assert.False(string.IsNullOrEmpty(Profinet2GSD.Init(profinet[0].UUID)));
+				string gsdml = Path.Combine(Path.GetTempPath(), "BusinessTierTests.gsdml.xml");
+				Assert.True(Profinet2GSD.BuildGSDML(profinet, x.Signal.GetAvailableSources(profinet, out inaccessible), gsdml, "2024-01-01 00:00:00"));
+				Assert.True(new FileInfo(gsdml).Length > 0);
+				File.Delete(a2l);
+				File.Delete(gsdml);
+				x.Device.Disconnect();
+			}
+		}
+
+		[Fact]
 		public void LiveValuesArriveThroughTheMeasuringThread()
 		{
 			using (Form form = new Form())

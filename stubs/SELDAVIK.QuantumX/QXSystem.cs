@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -368,16 +369,36 @@ namespace SELDAVIK.QuantumX
 			return Call(uuid, "ReadErrorStatus", m => new List<ErrorStatus>());
 		}
 
-		/// <summary>Copies a file of the module (given in the simulated system) into a local folder.</summary>
+		/// <summary>
+		/// Copies a file of the module (given in the simulated system: its text, or a data file) into
+		/// a local folder; a .zip file the module holds is the data file packed into an archive.
+		/// </summary>
 		public static void ReadFile(ulong uuid, string fileName, string modulePath, string localFolder)
 		{
 			Call(uuid, "ReadFile", m =>
 			{
-				if (!m.Files.TryGetValue(fileName, out string content))
+				if (!m.Files.TryGetValue(SimulatedSystem.FilePath(modulePath, fileName), out XElement file))
 				{
-					throw new FileNotFoundException("The module has no file " + fileName + ".", fileName);
+					throw new FileNotFoundException("The module has no file " + SimulatedSystem.FilePath(modulePath, fileName) + ".", fileName);
 				}
-				File.WriteAllText(Path.Combine(localFolder, fileName), content);
+				string target = Path.Combine(localFolder, fileName);
+				string data = (string)file.Attribute("data");
+				if (data == null)
+				{
+					File.WriteAllText(target, file.Value);
+					return;
+				}
+				data = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(SimulatedSystem.DataFile)), data);
+				if (!fileName.EndsWith(".zip", StringComparison.OrdinalIgnoreCase))
+				{
+					File.Copy(data, target, true);
+					return;
+				}
+				File.Delete(target);
+				using (ZipArchive zip = ZipFile.Open(target, ZipArchiveMode.Create))
+				{
+					zip.CreateEntryFromFile(data, Path.GetFileName(data));
+				}
 			});
 		}
 

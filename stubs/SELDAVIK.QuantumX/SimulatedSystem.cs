@@ -25,7 +25,7 @@ namespace SELDAVIK.QuantumX
 		public eDeviceNotificationTypes Notifications;
 		public readonly Dictionary<int, byte[]> Teds = new Dictionary<int, byte[]>();
 		public readonly Dictionary<int, eLedMode> Leds = new Dictionary<int, eLedMode>();
-		public readonly Dictionary<string, string> Files = new Dictionary<string, string>();
+		public readonly Dictionary<string, XElement> Files = new Dictionary<string, XElement>();
 		public readonly Dictionary<string, double> Generators = new Dictionary<string, double>();
 		public readonly Dictionary<string, string> UserData = new Dictionary<string, string>();
 		public readonly HashSet<int> ShuntActive = new HashSet<int>();
@@ -205,8 +205,33 @@ namespace SELDAVIK.QuantumX
 					case "MaxCount":
 						device.MaxCounts.Add(Text(part, "connector", "*") + ":" + Text(part, "element") + "=" + Text(part, "count"));
 						break;
+					case "Profinet":
+						Profinet profinet = new Profinet { DeviceName = Text(part, "deviceName") };
+						profinet.TransmitChannels = part.Elements("Transmit").Select((t, i) => new ProfinetTransmitChannel
+						{
+							Number = i,
+							Active = eActive.On,
+							Slot = (int)Number(t, "slot", 1),
+							Subslot = (int)Number(t, "subslot", i + 1),
+							Input = NewInput(t)
+						}).ToArray();
+						additional.Add(new AdditionalConnector { Number = additional.Count, ActiveType = eAdditionalConnectorTypes.Profinet, Profinet = profinet });
+						break;
+					case "XcpOnEthernet":
+						device.XcpOnEthernet = new XcpOnEthernet
+						{
+							Active = eActive.On,
+							MemoryMaps = part.Elements("MemoryMap").Select((map, i) => new MemoryMap
+							{
+								Number = i,
+								Active = eActive.On,
+								Address = (int)Number(map, "address", 4 * i),
+								Input = NewInput(map)
+							}).ToArray()
+						};
+						break;
 					case "File":
-						module.Files[Text(part, "name")] = part.Value;
+						module.Files[FilePath(Text(part, "path"), Text(part, "name"))] = part;
 						break;
 				}
 			}
@@ -254,6 +279,18 @@ namespace SELDAVIK.QuantumX
 				module.ScanResult.Services.Add(new KeyValuePair<string, int>(Text(service, "type"), (int)Number(service, "port", 0)));
 			}
 			return module;
+		}
+
+		/// <summary>The input of an output part: the module and signal reference the description names.</summary>
+		private static Input NewInput(XElement part)
+		{
+			return new Input { ModuleReference = Text(part, "module"), SignalReference = Text(part, "signal") };
+		}
+
+		/// <summary>A file's path in a module (the folder's trailing slash does not matter).</summary>
+		public static string FilePath(string folder, string name)
+		{
+			return (folder ?? string.Empty).TrimEnd('/') + "/" + name;
 		}
 
 		private static Output NewOutput(SimModule module, string reference, double amplitude, double frequency)

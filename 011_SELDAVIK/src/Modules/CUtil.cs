@@ -1279,7 +1279,7 @@ namespace SELDAVIK.Modules
         public static string GetAdaptedSignalName(string signalName)
         {
             if (string.IsNullOrEmpty(signalName))
-                return string.Empty;
+                return signalName;
             StringBuilder sb = new StringBuilder(signalName.Length + 1);
             foreach (char c in signalName)
                 sb.Append((c < 128 && char.IsLetterOrDigit(c)) || c == '_' ? c : '_');
@@ -1290,7 +1290,7 @@ namespace SELDAVIK.Modules
 
         /// <summary>
         /// UUID of a module reference: a reference that holds a UUID (ulong, or its hex text with or
-        /// without "0x") gives it; none (null, 0, empty) gives the given module's own UUID.
+        /// without "0x" or "UUID=") gives it; none (null, 0, empty) gives the given module's own UUID.
         /// </summary>
         public static ulong GetUuid(object moduleReference, ulong ownUuid)
         {
@@ -1299,6 +1299,8 @@ namespace SELDAVIK.Modules
             if (moduleReference is ulong)
                 return (ulong)moduleReference == 0 ? ownUuid : (ulong)moduleReference;
             string text = Convert.ToString(moduleReference, CultureInfo.InvariantCulture).Trim();
+            if (text.StartsWith("UUID=", StringComparison.OrdinalIgnoreCase))
+                text = text.Substring(5);
             if (text.StartsWith("0x", StringComparison.OrdinalIgnoreCase))
                 text = text.Substring(2);
             ulong uuid;
