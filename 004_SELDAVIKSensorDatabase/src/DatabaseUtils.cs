@@ -12,6 +12,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
+using Math = System.Math;
 
 namespace SELDAVIK.SensorDatabase
 {
@@ -35,8 +36,8 @@ namespace SELDAVIK.SensorDatabase
 		/// empty, and a search on the root database would then produce "NOT  AND ...".
 		/// </summary>
 		private static string m_HiddenSeldavikGroupIDsFilter = string.Empty;
-		private static readonly LocalizedEnumConverter<ePhysicalUnits> m_LocalizedUnitConverter =
-			new LocalizedEnumConverter<ePhysicalUnits>();
+		private static readonly SELDAVIK.DeviceComponents.LocalizedEnumConverter<ePhysicalUnits> m_LocalizedUnitConverter =
+			new SELDAVIK.DeviceComponents.LocalizedEnumConverter<ePhysicalUnits>();
 
 		/// <summary>
 		/// Caches, per sensor class, the private ElecRange field that SetElectricalRange writes
@@ -176,7 +177,7 @@ namespace SELDAVIK.SensorDatabase
 			} //SensorTypes
 		} //InfoTag
 
-		private static class IFP
+		internal static class IFP
 		{
 			/// <summary>
 			/// Invariant "." decimal separator, used for every number written into SQL or into the
@@ -1960,7 +1961,7 @@ namespace SELDAVIK.SensorDatabase
 		/// thermocouple gets its table entry. Sensors with MaxElectrical get ±|MaxElectrical|: a
 		/// MaxElectrical of −3 gives −3 to 3. Everything else gets 0 to 0.
 		/// </summary>
-		private static void SetElectricalRange(ISensorCommons sensorCommons, double maxElectricalValue,
+		internal static void SetElectricalRange(ISensorCommons sensorCommons, double maxElectricalValue,
 		                                       double minElectricalValue = double.NaN)
 		{
 			if (minElectricalValue >= maxElectricalValue)

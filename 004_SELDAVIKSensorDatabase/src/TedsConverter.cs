@@ -39,7 +39,7 @@ namespace SELDAVIK.SensorDatabase
    /// object held in m_Teds. That object also keeps the image last loaded with SetBinTeds, which
    /// the signal-conditioning update, LoadBinTeds and SaveBinTeds work on.
    /// </summary>
-   internal class TedsConverter
+   public class TedsConverter
    {
       #region ------------------------------------------------------- Fields, private --
 
@@ -189,11 +189,11 @@ namespace SELDAVIK.SensorDatabase
          // CalDate stays unset instead of holding the minimum date.
          if (sensor.Identification.CalDate.Ticks != 0)
          {
-            parameters.Identification.CalDate = sensor.Identification.CalDate.ToString(IFP.Point);
+            parameters.Identification.CalDate = sensor.Identification.CalDate.ToString(DatabaseUtils.IFP.Point);
          }
          parameters.Identification.CalPeriod = sensor.Identification.CalPeriod.ToString();
          parameters.Identification.CalInitials = sensor.Identification.CalInitials;
-         parameters.Identification.LocationId = parameters.Identification.LocationId;
+         parameters.Identification.LocationId = sensor.Identification.Location;
       }
 
 
@@ -304,7 +304,7 @@ namespace SELDAVIK.SensorDatabase
             case eSensorTypes.Pt:
                GetPtSensorSpecifics(parameters, sensor);
                break;
-            case eSensorTypes.Pwm:
+            case eSensorTypes.PWM:
                GetPwmSensorSpecifics(parameters, sensor);
                break;
             case eSensorTypes.Resistor:
@@ -711,7 +711,7 @@ namespace SELDAVIK.SensorDatabase
          }
          else if (Enum.IsDefined(typeof(ePWMMode), parameters.Sensor.GenericType))
          {
-            sensor.SensorType.ActiveType = eSensorTypes.Pwm;
+            sensor.SensorType.ActiveType = eSensorTypes.PWM;
          }
          else
          {
@@ -766,7 +766,7 @@ namespace SELDAVIK.SensorDatabase
             case eSensorTypes.Pt:
                GetPtSensorSpecifics(sensor, parameters);
                break;
-            case eSensorTypes.Pwm:
+            case eSensorTypes.PWM:
                GetPwmSensorSpecifics(sensor, parameters);
                break;
             case eSensorTypes.Resistor:
@@ -1365,7 +1365,7 @@ namespace SELDAVIK.SensorDatabase
          // the sensor name.
          if (string.IsNullOrEmpty((sensor.Identification.SensorName)))
          {
-            LocalizedEnumConverter<eSensorTypes> converter = new LocalizedEnumConverter<eSensorTypes>();
+            SELDAVIK.DeviceComponents.LocalizedEnumConverter<eSensorTypes> converter = new SELDAVIK.DeviceComponents.LocalizedEnumConverter<eSensorTypes>();
             sensor.Identification.SensorName = (string)converter.ConvertTo(sensor.SensorType.ActiveType, typeof(string));
          }
          }

@@ -24,5 +24,6 @@ namespace SELDAVIK.SensorDatabase
         CutClipboard = 169,
         CopyClipboard = 169,
         Default = 90,
+        MainHelpPage = 90,
     }
 }

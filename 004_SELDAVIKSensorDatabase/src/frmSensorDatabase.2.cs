@@ -525,7 +525,7 @@ namespace SELDAVIK.SensorDatabase
 					{
 						case "Bridge":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewBridgeSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.SGBridge;
+							sensor.SensorType.ActiveType = eSensorTypes.Bridge;
 							sensor.ScalingType.ActiveType = eScalingTypes.ZeroSpan;
 							// Zero-span scaling maps 0 to 2 electrical onto 0 to 100 kg. At a
 							// factor of 50, an electrical value of 1 gives 50 kg.
@@ -537,7 +537,7 @@ namespace SELDAVIK.SensorDatabase
 							break;
 						case "InductiveBridge":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewIndBridgeSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.InductiveSensor;
+							sensor.SensorType.ActiveType = eSensorTypes.IndBridge;
 							sensor.ScalingType.ActiveType = eScalingTypes.ZeroSpan;
 							sensor.ScalingType.ZeroSpan.ElectricalSpan = 100;
 							break;
@@ -555,24 +555,24 @@ namespace SELDAVIK.SensorDatabase
 							break;
 						case "Counter":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewCounterSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.Inductive;
+							sensor.SensorType.ActiveType = eSensorTypes.Counter;
 							sensor.ScalingType.ActiveType = eScalingTypes.ZeroSpan;
 							sensor.ScalingType.ZeroSpan.ElectricalSpan = 100;
 							break;
 						case "Frequency":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewFrequencySensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.InductivePeriod;
+							sensor.SensorType.ActiveType = eSensorTypes.Frequency;
 							sensor.ScalingType.ActiveType = eScalingTypes.ZeroSpan;
 							sensor.ScalingType.ZeroSpan.ElectricalSpan = 20;
 							break;
 						case "Thermocouple":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewThermocoupleSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.Thermocouple;
+							sensor.SensorType.ActiveType = eSensorTypes.ThermoCouple;
 							sensor.PhysicalUnit = ePhysicalUnits.Deg_C;
 							break;
 						case "Pt":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewPtSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.PlatinumSensor;
+							sensor.SensorType.ActiveType = eSensorTypes.Pt;
 							sensor.PhysicalUnit = ePhysicalUnits.Deg_C;
 							break;
 						case "PWM":
@@ -611,19 +611,19 @@ namespace SELDAVIK.SensorDatabase
 							break;
 						case "InductiveCounter":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewInductiveCounterSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.InductiveCounter;
+							sensor.SensorType.ActiveType = eSensorTypes.IndCounter;
 							sensor.ScalingType.ActiveType = eScalingTypes.ZeroSpan;
 							sensor.ScalingType.ZeroSpan.ElectricalSpan = 100;
 							break;
 						case "InductiveFrequency":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewInductiveFrequencySensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.InductiveFrequency;
+							sensor.SensorType.ActiveType = eSensorTypes.IndFrequency;
 							sensor.ScalingType.ActiveType = eScalingTypes.ZeroSpan;
 							sensor.ScalingType.ZeroSpan.ElectricalSpan = 20;
 							break;
 						case "CrankshaftCounter":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewCrankshaftCounterSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.CrankshaftCounter;
+							sensor.SensorType.ActiveType = eSensorTypes.CrankshaftWheelCounter;
 							sensor.ScalingType.ActiveType = eScalingTypes.ZeroSpan;
 							// An electrical span of 0.06 maps to 360 deg, a factor of 6000, so
 							// 0.01 gives 60 deg.
@@ -633,7 +633,7 @@ namespace SELDAVIK.SensorDatabase
 							break;
 						case "CrankshaftFrequency":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewCrankshaftFrequencySensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.CrankshaftFrequency;
+							sensor.SensorType.ActiveType = eSensorTypes.CrankshaftWheelFrequency;
 							sensor.ScalingType.ActiveType = eScalingTypes.ZeroSpan;
 							// An electrical span of 0.06 maps to 60, a factor of 1000, so 0.03
 							// gives 30.
@@ -643,7 +643,7 @@ namespace SELDAVIK.SensorDatabase
 							break;
 						case "IndCrankshaftCounter":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewIndCrankshaftCounterSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.IndCrankshaftCounter;
+							sensor.SensorType.ActiveType = eSensorTypes.IndCrankshaftWheelCounter;
 							sensor.ScalingType.ActiveType = eScalingTypes.ZeroSpan;
 							sensor.ScalingType.ZeroSpan.ElectricalSpan = 0.06;
 							sensor.ScalingType.ZeroSpan.PhysicalSpan = 360;
@@ -651,7 +651,7 @@ namespace SELDAVIK.SensorDatabase
 							break;
 						case "IndCrankshaftFrequency":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewIndCrankshaftFrequencySensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.IndCrankshaftFrequency;
+							sensor.SensorType.ActiveType = eSensorTypes.IndCrankshaftWheelFrequency;
 							sensor.ScalingType.ActiveType = eScalingTypes.ZeroSpan;
 							sensor.ScalingType.ZeroSpan.ElectricalSpan = 0.06;
 							sensor.ScalingType.ZeroSpan.PhysicalSpan = 60;
@@ -659,32 +659,32 @@ namespace SELDAVIK.SensorDatabase
 							break;
 						case "OpticalStrain":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewOpticalStrainSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.OpticalStrainSensor;
+							sensor.SensorType.ActiveType = eSensorTypes.OpticalStrain;
 							sensor.ScalingType.ActiveType = eScalingTypes.Hyperbel;
 							sensor.PhysicalUnit = ePhysicalUnits.um_m;
 							break;
 						case "OpticalTemperature":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewOpticalTemperatureSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.OpticalTemperatureSensor;
+							sensor.SensorType.ActiveType = eSensorTypes.OpticalTemperature;
 							sensor.ScalingType.ActiveType = eScalingTypes.Hyperbel;
 							sensor.PhysicalUnit = ePhysicalUnits.Deg_C;
 							sensor.RefWavelength = 0;
 							break;
 						case "OpticalAcceleration":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewOpticalAccelerationSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.OpticalAccelerationSensor;
+							sensor.SensorType.ActiveType = eSensorTypes.OpticalAcceleration;
 							sensor.ScalingType.ActiveType = eScalingTypes.Hyperbel;
 							sensor.PhysicalUnit = ePhysicalUnits.m_per_s_2;
 							break;
 						case "OpticalGeneric":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewOpticalGenericSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.OpticalGenericSensor;
+							sensor.SensorType.ActiveType = eSensorTypes.OpticalGeneric;
 							sensor.ScalingType.ActiveType = eScalingTypes.Hyperbel;
 							sensor.PhysicalUnit = ePhysicalUnits.none;
 							break;
 						case "OpticalWavelength":
 							newSensorNode.Text = SELDAVIK.SensorDatabase.Properties.Resources.UserDatabaseNewOpticalWavelengthSensorNode;
-							sensor.SensorType.ActiveType = eSensorTypes.OpticalWavelengthSensor;
+							sensor.SensorType.ActiveType = eSensorTypes.OpticalWavelength;
 							sensor.ScalingType.ActiveType = eScalingTypes.Hyperbel;
 							sensor.PhysicalUnit = ePhysicalUnits.none;
 							break;

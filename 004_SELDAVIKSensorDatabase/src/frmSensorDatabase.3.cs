@@ -17,6 +17,7 @@ using SELDAVIK.DeviceComponents.Units;
 using SELDAVIK.Modules;
 using SELDAVIK.SensorDatabase.Properties;
 using static SELDAVIK.DeviceComponents.BaseClasses.XmlParamBase;
+using Point = System.Drawing.Point;
 
 namespace SELDAVIK.SensorDatabase
 {

@@ -13,6 +13,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using CUtil = SELDAVIK.Modules.CUtil;
 
 namespace SELDAVIK.SensorDatabase
 {

@@ -107,7 +107,6 @@ namespace SELDAVIK.SensorDatabase
     #endregion
 
     #region Controls
-    private IContainer components;
     private RibbonControl menuBar;
     private RibbonPanel ribbonPanel1;
     private ApplicationButton biFileMenu;

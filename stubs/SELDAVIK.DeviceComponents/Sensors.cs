@@ -83,7 +83,7 @@ namespace SELDAVIK.DeviceComponents
 		public string Description { get; set; }
 		public string Comment { get; set; }
 		public string Location { get; set; }
-		public DateTime? CalDate { get; set; }
+		public DateTime CalDate { get; set; }
 		public string CalInitials { get; set; }
 		public uint CalPeriod { get; set; }
 		/// <summary>Set only from a TEDS image (through its private field).</summary>
@@ -134,8 +134,14 @@ namespace SELDAVIK.DeviceComponents
 	}
 
 	/// <summary>What every sensor kind has: its electrical and physical ranges.</summary>
+	/// <summary>A sensor kind with a maximal electrical value.</summary>
+	public interface IMaxElectricalSensor
+	{
+		double? MaxElectrical { get; set; }
+	}
+
 	[Serializable]
-	public abstract class SensorKind : XmlParamBase, ISensorCommons
+	public abstract class SensorKind : XmlParamBase, ISensorCommons, IMaxElectricalSensor
 	{
 		public ElecRange ElectricalRange { get; set; } = new ElecRange();
 		public PhysRange PhysicalRange { get; set; } = new PhysRange();
@@ -304,7 +310,7 @@ namespace SELDAVIK.DeviceComponents
 	}
 
 	[Serializable]
-	public class PwmPart : XmlParamBase, ISensorCommons
+	public class PwmPart : XmlParamBase, ISensorCommons, IMaxElectricalSensor
 	{
 		public ElecRange ElectricalRange { get; set; } = new ElecRange();
 		public PhysRange PhysicalRange { get; set; } = new PhysRange();
@@ -332,7 +338,7 @@ namespace SELDAVIK.DeviceComponents
 	[Serializable]
 	public class ZeroSpan : XmlParamBase
 	{
-		public double? ElectricalZero { get; set; }
+		public double? ElectricalZero { get; set; } = 0;
 		public double? ElectricalSpan { get; set; }
 		public double? PhysicalSpan { get; set; }
 	}

@@ -19,7 +19,8 @@ using SELDAVIK.QuantumX;
 using SELDAVIK.QuantumX_Assistant.BusinessTier;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.Modules;
 using SELDAVIK.QuantumX_Assistant.GUI;
-using SELDAVIK.QXNameRigging;
+using CUtil = SELDAVIK.Modules.CUtil;
+using Math = System.Math;
 using SELDAVIK.QXNameRiggingAddIn.Properties;
 using AccessRights = SELDAVIK.QuantumX_Assistant.BusinessTier.Modules.AccessRights;
 
@@ -775,7 +776,7 @@ namespace SELDAVIK.QXNameRiggingAddIn
 
             // Module status connectors count from 1 and the rest of this class counts from 0. For
             // example, status connector 1 becomes connectorNo 0.
-            connectorNo = (int)oldStatus.Connector.Value - 1;
+            connectorNo = (int)oldStatus.Connector - 1;
 
             var newStatus = GetNewModuleStatus(newStates, oldStatus, oldStatusIndex);
             if (newStatus == null)
@@ -825,7 +826,7 @@ namespace SELDAVIK.QXNameRiggingAddIn
             }
 
             var isTedsAvailable = signalData.IsTedsAvailable;
-            var isTedsSupported = signalData.TedsState != SignalData.eTedsState.NotSupported;
+            var isTedsSupported = signalData.TedsState != SignalData.eTedsState.None;
             byte[] binTeds = null;
 
             // This waits when TEDS is supported but the chip or its TID has not been reported yet:
@@ -851,11 +852,11 @@ namespace SELDAVIK.QXNameRiggingAddIn
             }
 
             // The Required states mean the connector demands a TEDS chip.
-            var isTedsRequired = signalData.TedsState == SignalData.eTedsState.RequiredMissing
-                || signalData.TedsState == SignalData.eTedsState.RequiredInvalidData
-                || signalData.TedsState == SignalData.eTedsState.RequiredChecksumError
-                || signalData.TedsState == SignalData.eTedsState.RequiredUnknownTemplate
-                || signalData.TedsState == SignalData.eTedsState.RequiredOk;
+            var isTedsRequired = signalData.TedsState == SignalData.eTedsState.TedsRequiredNC
+                || signalData.TedsState == SignalData.eTedsState.TedsRequiredNOK_Empty
+                || signalData.TedsState == SignalData.eTedsState.TedsRequiredNOK_CheckSum
+                || signalData.TedsState == SignalData.eTedsState.TedsRequiredNOK_WrongType
+                || signalData.TedsState == SignalData.eTedsState.TedsRequiredOK;
             var isTedsWriting = isTedsSupported && isTedsAvailable && binTeds != null && cbiTEDSProgramming.Checked;
             var isAmplifierWriting = !isTedsSupported || (!isTedsAvailable && !isTedsRequired);
             var isTedsUpToDate = false;
@@ -937,14 +938,14 @@ namespace SELDAVIK.QXNameRiggingAddIn
                         {
                             // These states may still settle after activation. The loop polls 4
                             // times every 500 ms, about 2 s.
-                            if (signalData.TedsState == SignalData.eTedsState.Busy
-                                || signalData.TedsState == SignalData.eTedsState.InvalidData
-                                || signalData.TedsState == SignalData.eTedsState.ChecksumError
-                                || signalData.TedsState == SignalData.eTedsState.UnknownTemplate
-                                || signalData.TedsState == SignalData.eTedsState.RequiredBusy
-                                || signalData.TedsState == SignalData.eTedsState.RequiredInvalidData
-                                || signalData.TedsState == SignalData.eTedsState.RequiredChecksumError
-                                || signalData.TedsState == SignalData.eTedsState.RequiredUnknownTemplate)
+                            if (signalData.TedsState == SignalData.eTedsState.TedsAvailableNOK_Busy
+                                || signalData.TedsState == SignalData.eTedsState.TedsAvailableNOK_Empty
+                                || signalData.TedsState == SignalData.eTedsState.TedsAvailableNOK_CheckSum
+                                || signalData.TedsState == SignalData.eTedsState.TedsAvailableNOK_WrongType
+                                || signalData.TedsState == SignalData.eTedsState.TedsRequiredNOK_Busy
+                                || signalData.TedsState == SignalData.eTedsState.TedsRequiredNOK_Empty
+                                || signalData.TedsState == SignalData.eTedsState.TedsRequiredNOK_CheckSum
+                                || signalData.TedsState == SignalData.eTedsState.TedsRequiredNOK_WrongType)
                             {
                                 isError = true;
                                 CUtil.WriteLog(CUtil.eTraceType.Debug, 0, "Name rigging: Wait up to 2 sec for TEDS status OK");
@@ -953,7 +954,7 @@ namespace SELDAVIK.QXNameRiggingAddIn
                                 {
                                     Thread.Sleep(500);
 
-                                    if (signalData.TedsState == SignalData.eTedsState.Ok || signalData.TedsState == SignalData.eTedsState.RequiredOk)
+                                    if (signalData.TedsState == SignalData.eTedsState.TedsAvailableOK || signalData.TedsState == SignalData.eTedsState.TedsRequiredOK)
                                     {
                                         isError = false;
                                         break;
@@ -1529,6 +1530,16 @@ namespace SELDAVIK.QXNameRiggingAddIn
         bool SELDAVIK.AddinLibrary.IAppAddIn.IsClosingAllowed => true;
         bool SELDAVIK.AddinLibrary.IAppAddIn.HasRecentItems => false;
         Action<string> SELDAVIK.AddinLibrary.IAppAddIn.DoShowAlert { get; set; }
+        TraceSource SELDAVIK.AddinLibrary.IAppAddIn.TraceSource
+        {
+            // The log is the host's: the shared CUtil and the TEDS converter write to it.
+            get => CUtil.TraceSource;
+            set
+            {
+                CUtil.TraceSource = value;
+                m_TedsConverter.TraceSource = value;
+            }
+        }
         void SELDAVIK.AddinLibrary.IAppAddIn.SaveSettings()
         {
             if (biRiggingAssignmentStop.Enabled)
