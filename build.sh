@@ -11,5 +11,5 @@ done
 dotnet build SELDAVIK.slnx -c Release -v q -nologo
 if [ "${1:-}" = "test" ]; then
   export MONO_IOMAP=all
-  xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe bin/Tests/Tests.dll -noshadow
+  xvfb-run -a mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe bin/Tests/Tests.dll -noshadow -parallel none
 fi
