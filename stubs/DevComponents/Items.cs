@@ -1122,11 +1122,11 @@ namespace DevComponents.DotNetBar
 			update();
 		}
 
-		/// <summary>Text shown for the item: its text without markup, its name when it has no text and no image.</summary>
+		/// <summary>Text shown for the item: its text without markup, its name when it has no text and no image (a label shows none).</summary>
 		public static string Caption(BaseItem item)
 		{
 			string text = Markup.Plain(item.Text);
-			if (string.IsNullOrEmpty(text) && item.Image == null)
+			if (string.IsNullOrEmpty(text) && item.Image == null && !(item is LabelItem))
 				text = item.Name ?? "";
 			return text;
 		}

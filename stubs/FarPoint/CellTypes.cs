@@ -257,6 +257,7 @@ namespace FarPoint.Win.Spread.CellType
 		public EditorValue EditorValue { get; set; } = EditorValue.String;
 		public ButtonAlign ButtonAlign { get; set; } = ButtonAlign.Right;
 		public int MaxDrop { get; set; } = 8;
+		public AutoSearch AutoSearch { get; set; }
 
 		/// <summary>Empties the item list.</summary>
 		public void Clear()
@@ -278,6 +279,9 @@ namespace FarPoint.Win.Spread.CellType
 			m_Editor.MaxDropDownItems = Math.Max(1, MaxDrop);
 			m_Editor.Items.Clear();
 			m_Editor.Items.AddRange(Items);
+			// Typed characters complete to the first matching item (the editable editor only).
+			m_Editor.AutoCompleteMode = Editable && AutoSearch == AutoSearch.MultipleCharacter ? AutoCompleteMode.Append : AutoCompleteMode.None;
+			m_Editor.AutoCompleteSource = AutoCompleteSource.ListItems;
 			if (appearance?.Font != null)
 				m_Editor.Font = appearance.Font;
 			return m_Editor;

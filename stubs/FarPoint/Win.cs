@@ -14,6 +14,9 @@ namespace FarPoint.Win
 
 	public enum ButtonAlign { Right, Left }
 
+	/// <summary>How a combo cell's editor finds an item from the typed characters.</summary>
+	public enum AutoSearch { None, SingleCharacter, MultipleCharacter }
+
 	public enum VisualStyles { Off }
 
 	public enum RenderStyle { Normal, Tile }

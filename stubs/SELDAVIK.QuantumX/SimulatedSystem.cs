@@ -171,6 +171,25 @@ namespace SELDAVIK.QuantumX
 						}).ToArray();
 						canBus.CanOutChannels = Enumerable.Range(0, (int)Number(part, "outChannels", 0)).Select(i => new CanOutChannel { ChannelNumber = i, Active = eActive.Off }).ToArray();
 						canBus.CanTransmitChannels = Enumerable.Range(0, (int)Number(part, "transmitChannels", 0)).Select(i => new CanTransmitChannel { Number = i, Active = eActive.Off }).ToArray();
+						// Transmitted messages (identifier, period in s) and the sources mapped into them (startBit, length in bits).
+						canBus.CanTransmitMappings = new CanTransmitMappings(
+							part.Elements("TransmitMessage").Select((m, i) => new CanTransmitMappingMessage
+							{
+								Number = i,
+								Active = eActive.On,
+								ChannelName = Text(m, "name", "Message " + (i + 1)),
+								Identifier = (uint)Number(m, "identifier", 0),
+								TransmissionType = new CanTransmissionType { Period = Number(m, "period", 0.1) }
+							}).ToArray(),
+							part.Elements("TransmitMessage").SelectMany(m => m.Elements("Source"), (m, source) => new CanTransmitMappingSource
+							{
+								Active = eActive.On,
+								SignalName = Text(source, "signal"),
+								Identifier = (uint)Number(m, "identifier", 0),
+								StartBit = (int)Number(source, "startBit", 0),
+								Input = NewInput(source),
+								Type = new CanTransmissionSourceType { ActiveType = eCanTransmissionSourceTypes.MeasVal, MeasVal = new CanTransmissionSourceTypeMeasVal { DataFormat = eCanTransmissionDataFormats.IEEEFloat, SignalLength = (int)Number(source, "length", 32) } }
+							}).Select((source, i) => { source.Number = i; return source; }).ToArray());
 						connectors.Add(new Connector { Number = connectors.Count, ActiveType = eConnectorTypes.CanBus, CanBus = canBus });
 						break;
 					case "AnalogOut":

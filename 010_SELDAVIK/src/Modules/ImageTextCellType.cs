@@ -7,6 +7,7 @@ using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
+using Appearance = FarPoint.Win.Spread.Appearance;
 
 namespace SELDAVIK.Modules
 {

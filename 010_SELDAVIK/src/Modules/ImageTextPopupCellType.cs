@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 using FarPoint.Win.Spread;
+using Appearance = FarPoint.Win.Spread.Appearance;
 
 namespace SELDAVIK.Modules
 {

@@ -237,7 +237,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to {9}: Scaling of analog output left unchanged.
+        ///   Looks up a localized string similar to {0}: Scaling of analog output left unchanged.
         /// </summary>
         internal static string _0__Scaling_of_analog_output_left_unchanged {
             get {

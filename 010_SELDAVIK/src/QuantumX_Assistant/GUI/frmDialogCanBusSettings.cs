@@ -16,6 +16,7 @@ using DevComponents.Editors;
 using SELDAVIK.QuantumX_Assistant.BusinessTier;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
 using SELDAVIK.QuantumX_Assistant.Properties;
+using SELDAVIK.Modules;
 #endregion // Using None
 
 namespace SELDAVIK.QuantumX_Assistant.GUI {

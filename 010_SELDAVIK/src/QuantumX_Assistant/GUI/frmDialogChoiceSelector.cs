@@ -4,6 +4,7 @@ using DevComponents.DotNetBar;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
 using SELDAVIK.QuantumX_Assistant.Properties;
 using System.Windows.Forms;
+using SELDAVIK.Modules;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI {
     /// <summary>
@@ -499,8 +500,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI {
         }
 
         private bool IsIntelSelected() {
-            // Any index other than Motorola counts as Intel, including no selection.
-            return cboByteSequence.SelectedIndex != (int)SignalHelper.eCanSignalEndianness.Motorola;
+            // Any index other than Motorola (the second byte order text) counts as Intel, including no selection.
+            return cboByteSequence.SelectedIndex != 1;
         }
 
         private void HandleMaxBitCountChange() {

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
+using SELDAVIK.Modules;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI
 {

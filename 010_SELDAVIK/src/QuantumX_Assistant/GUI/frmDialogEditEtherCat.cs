@@ -18,6 +18,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
     using SELDAVIK.GUI.UserControls;
     using SELDAVIK.Modules;
     using SELDAVIK.QuantumX_Assistant.BusinessTier;
+    using XDevicesHelpers = SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
     using SELDAVIK.QuantumX_Assistant.BusinessTier.Extensions;
     using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
     using SELDAVIK.QuantumX_Assistant.GUI.UserControls;

@@ -8,6 +8,7 @@ using Brush = System.Drawing.Brush;
 using SystemBrushes = System.Drawing.SystemBrushes;
 using SystemColors = System.Drawing.SystemColors;
 using Color = System.Drawing.Color;
+using SELDAVIK.Modules;
 
 
 namespace SELDAVIK.QuantumX_Assistant.GUI

@@ -201,7 +201,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 
             var configValueOrg = m_OrgValues.ContainsKey(e.Row)
                 ? m_OrgValues[e.Row]
-                : fiberChannelConfig.GetFiberChannelConfigValues();
+                : ChannelHelper.GetFiberChannelConfigValues(fiberChannelConfig);
 
             var val = sheetView.GetValue(e.Row, e.Column);
             var valObj = val as double? ?? 0.0;
@@ -215,7 +215,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                         sheetView.SetValue(e.Row, e.Column, valBool ? 1 : 0);
                     }
 
-                    fiberChannelConfig.SetFiberChannelActive(valBool);
+                    ChannelHelper.SetFiberChannelActive(fiberChannelConfig, valBool);
                     break;
                 case (int)eOpticalChannelGridCol.DetectionRangeLow:
                     if (val == null)
@@ -223,7 +223,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                         sheetView.SetValue(e.Row, e.Column, valObj);
                     }
 
-                    fiberChannelConfig.SetFiberChannelDetectionRangeLow(valObj);
+                    ChannelHelper.SetFiberChannelDetectionRangeLow(fiberChannelConfig, valObj);
                     break;
                 case (int)eOpticalChannelGridCol.DetectionRangeHigh:
                     if (val == null)
@@ -231,7 +231,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                         sheetView.SetValue(e.Row, e.Column, valObj);
                     }
 
-                    fiberChannelConfig.SetFiberChannelDetectionRangeHigh(valObj);
+                    ChannelHelper.SetFiberChannelDetectionRangeHigh(fiberChannelConfig, valObj);
                     break;
                 case (int)eOpticalChannelGridCol.ReferenceWavelength:
                     if (val == null)
@@ -239,13 +239,13 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                         sheetView.SetValue(e.Row, e.Column, valObj);
                     }
 
-                    fiberChannelConfig.SetFiberChannelReferenceWavelength(valObj);
+                    ChannelHelper.SetFiberChannelReferenceWavelength(fiberChannelConfig, valObj);
                     break;
                 default:
                     return;
             }
 
-            var configValueAct = fiberChannelConfig.GetFiberChannelConfigValues();
+            var configValueAct = ChannelHelper.GetFiberChannelConfigValues(fiberChannelConfig);
             if (configValueOrg.Item1 == configValueAct.Item1 && configValueOrg.Item2 == configValueAct.Item2 &&
                 configValueOrg.Item3 == configValueAct.Item3 && configValueOrg.Item4 == configValueAct.Item4)
             {
@@ -541,7 +541,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                 return;
             }
 
-            var number = fiberChannelConfig.GetFiberChannelNumber();
+            var number = ChannelHelper.GetFiberChannelNumber(fiberChannelConfig);
             if (number < 0)
             {
                 return;
@@ -561,13 +561,13 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                 sheetView.RowCount = number + 1;
             }
 
-            sheetView.Cells[number, 0].Value = fiberChannelConfig.GetFiberChannelNumber() + 1;
-            sheetView.Cells[number, 1].Value = fiberChannelConfig.GetFiberChannelSignalName();
-            sheetView.Cells[number, 2].Value = fiberChannelConfig.GetFiberChannelSensorSetting();
-            sheetView.Cells[number, 3].Value = fiberChannelConfig.GetFiberChannelActive() ? 1 : 0;
-            sheetView.Cells[number, 4].Value = fiberChannelConfig.GetFiberChannelDetectionRangeLow();
-            sheetView.Cells[number, 5].Value = fiberChannelConfig.GetFiberChannelDetectionRangeHigh();
-            sheetView.Cells[number, 6].Value = fiberChannelConfig.GetFiberChannelReferenceWavelength();
+            sheetView.Cells[number, 0].Value = ChannelHelper.GetFiberChannelNumber(fiberChannelConfig) + 1;
+            sheetView.Cells[number, 1].Value = ChannelHelper.GetFiberChannelSignalName(fiberChannelConfig);
+            sheetView.Cells[number, 2].Value = ChannelHelper.GetFiberChannelSensorSetting(fiberChannelConfig);
+            sheetView.Cells[number, 3].Value = ChannelHelper.GetFiberChannelActive(fiberChannelConfig) ? 1 : 0;
+            sheetView.Cells[number, 4].Value = ChannelHelper.GetFiberChannelDetectionRangeLow(fiberChannelConfig);
+            sheetView.Cells[number, 5].Value = ChannelHelper.GetFiberChannelDetectionRangeHigh(fiberChannelConfig);
+            sheetView.Cells[number, 6].Value = ChannelHelper.GetFiberChannelReferenceWavelength(fiberChannelConfig);
             sheetView.Rows[number].Tag = fiberChannelConfig;
         }
 

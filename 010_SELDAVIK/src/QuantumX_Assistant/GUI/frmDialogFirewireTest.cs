@@ -19,6 +19,7 @@ using System.Net.NetworkInformation;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using SELDAVIK.Modules;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI
 {
@@ -596,7 +597,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 		{
 			DevComponents.AdvTree.Node node = e.Cell.Parent;
 			TestInfo info = node.DataKey as TestInfo;
-			if (info == null || info.TestabilityState == TestInfo.eTestabilityState.NotTestable)
+			if (info == null || info.TestabilityState == TestInfo.eTestabilityState.Indeterminate)
 			{
 				// Gateways and modules that cannot be tested are forced back to Indeterminate, so
 				// a click cannot leave them checked.
@@ -1071,7 +1072,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 			btnVerboseOutput_CheckedChanged(btnVerboseOutput, EventArgs.Empty);
 
 			// Get error count
-			int errors = m_XDevices.FireWireTest.TestInfos.FindAll(ui => !string.IsNullOrEmpty(ui.ErrorText)).Count;
+			int errors = m_XDevices.FireWireTest.TestInfos.Count(ui => !string.IsNullOrEmpty(ui.ErrorText));
 			CUtil.WriteLog(CUtil.eTraceType.Trace, 0, "...test finished with {0} error(s)", errors);
 
 			UnhideUncheckedNodes();
@@ -1818,7 +1819,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 			bool isExcludedWoodPeckerFirmwareVersion = woodPeckerFirmwareVersion.Major == excludeFirmwareVersion.Major && woodPeckerFirmwareVersion.Minor == excludeFirmwareVersion.Minor;
 			bool isValidFirmware = woodPeckerFirmwareVersion >= minRequiredFirmwareVersion && !isExcludedWoodPeckerFirmwareVersion;
 			bool isTestable = isValidFirmware && testInfo.IsConnectable && isParentTestable;
-			testInfo.TestabilityState = isTestable ? TestInfo.eTestabilityState.Testable : TestInfo.eTestabilityState.NotTestable;
+			testInfo.TestabilityState = isTestable ? TestInfo.eTestabilityState.Testable : TestInfo.eTestabilityState.Indeterminate;
 			// A module with valid firmware under a gateway that failed gets the gateway text; a
 			// module whose own firmware is too old gets the module text even when its gateway is
 			// fine, so its own firmware check takes precedence.

@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Threading;
+using SELDAVIK.Modules;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI
 {

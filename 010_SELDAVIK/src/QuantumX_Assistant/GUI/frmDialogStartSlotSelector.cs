@@ -7,6 +7,7 @@ using System.Xml.Schema;
 
 using SELDAVIK.QuantumX_Assistant.BusinessTier;
 using SELDAVIK.AddinLibrary.QXA;
+using SELDAVIK.Modules;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI
 {

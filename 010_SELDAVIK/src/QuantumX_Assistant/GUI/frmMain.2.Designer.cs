@@ -2094,7 +2094,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             this.bixSensorDBWriteTeds,
             this.bixSensorDBMultiSelect});
       resources.ApplyResources(this.bixSensorDBContext, "bixSensorDBContext");
-      this.bixSensorDBContext.PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(this.bixSensorDBContext_PopupOpen);
+      this.bixSensorDBContext.PopupOpen += new DevComponents.DotNetBar.DotNetBarManager.PopupOpenEventHandler(this.biSensorDBContext_PopupOpen);
       // 
       // bixSensorDBSet
       // 

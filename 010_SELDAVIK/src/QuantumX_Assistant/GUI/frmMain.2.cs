@@ -723,7 +723,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                     // replaces all nodes. If that system is gone, the first node is selected.
                     ulong uuid = GetTheSelectedSystemUuid();
                     systemTreeView1.SelectedNode = null;
-                    RebuildTopologiesAndSelect(clearPhysicalSignals: false);
+                    RebuildTopologiesAndSelect(isWithSelect: false);
                     systemTreeView1.SelectedNode = FindNodeByKey(systemTreeView1.Nodes, uuid.ToString());
                     if (systemTreeView1.SelectedNode == null) SelectFirstNode();
                 }

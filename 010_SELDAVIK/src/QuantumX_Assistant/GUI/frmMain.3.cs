@@ -464,9 +464,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                 return;
             }
 
-            // Programming-state refresh errors are only logged, with no message box, and are then
+            // Connection losses are only logged, with no message box, and are then
             // handled as device loss.
-            if (e.ThreadError == CMeasuringThreadWorker.ErrorEventArgs.eThreadErrors.RefreshProgammingState)
+            if (e.ThreadError == CMeasuringThreadWorker.ErrorEventArgs.eThreadErrors.ConnectionLost)
             {
                 CUtil.WriteLog(CUtil.eTraceType.Error, 0, "MeasuringThread - " + e.Text);
             }
@@ -478,7 +478,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                     eMsgBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if (e.ThreadError == CMeasuringThreadWorker.ErrorEventArgs.eThreadErrors.RefreshProgammingState)
+            if (e.ThreadError == CMeasuringThreadWorker.ErrorEventArgs.eThreadErrors.ConnectionLost)
             {
                 this.DoDeviceLost();
                 return;
@@ -768,7 +768,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 
             lstAddins.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
 
-            foreach (ColumnHeader ch in lstAddins.Columns)
+            foreach (System.Windows.Forms.ColumnHeader ch in lstAddins.Columns)
             {
                 ch.Width += 4;
             }

@@ -225,9 +225,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
       // Leaving the graph stops graph measurement and drops its device subscriptions.
       if ( tab != eTabulators.Graph && previousTab == eTabulators.Graph )
       {
-        if ( ( m_MeasuringThread != null ) && m_MeasuringThread.MeasurementType != CMeasuringThreadWorker.eMeasurementType.none )
+        if ( ( m_MeasuringThread != null ) && m_MeasuringThread.MeasurementType != CMeasuringThreadWorker.eMeasurementType.SingleValue )
         {
-          m_MeasuringThread.MeasurementType = CMeasuringThreadWorker.eMeasurementType.none;
+          m_MeasuringThread.MeasurementType = CMeasuringThreadWorker.eMeasurementType.SingleValue;
         }
         if ( m_XDevices != null )
         {
@@ -599,9 +599,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
       }
       SetGraphSignals();
       m_XDevices.IsGraphMeasurement = true;
-      if ( m_MeasuringThread.MeasurementType != CMeasuringThreadWorker.eMeasurementType.graph )
+      if ( m_MeasuringThread.MeasurementType != CMeasuringThreadWorker.eMeasurementType.DAQ )
       {
-        m_MeasuringThread.MeasurementType = CMeasuringThreadWorker.eMeasurementType.graph;
+        m_MeasuringThread.MeasurementType = CMeasuringThreadWorker.eMeasurementType.DAQ;
       }
       m_GraphContainer.ShowContainer( systemTreeView1.Nodes, m_IsClosing  );
     }

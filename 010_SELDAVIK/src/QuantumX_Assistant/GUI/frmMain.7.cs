@@ -21,6 +21,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Xml;
 using Label = DevComponents.DotNetBar.LabelItem;
+using SELDAVIK.Modules;
 
 #pragma warning disable IDE0051 // Remove unused private members
 

@@ -20,6 +20,16 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
         private static Point HIDDEN_LOCATION = new Point(-30000, -30000);
 
         /// <summary>
+        /// The columns of the channel grid that the Channels and Signals views swap the active cell
+        /// between (the channel name and the signal name column of ChannelsContainer's grid).
+        /// </summary>
+        internal enum eChannelsColumnOrder
+        {
+            ChannelName = 2,
+            SignalCount = 3
+        }
+
+        /// <summary>
         /// Aufzählung der verschiedenen Anzeige-Modi
         /// </summary>
         internal enum eColorScheme
@@ -94,7 +104,17 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             DigitalIOs,
             Graph,
             SensorDB,
-            DefinedTabsCount
+            DefinedTabsCount,
+            /// <summary>
+            /// The first add-in tab; the add-ins count up from here (the MeasPlan add-in keeps MeasPlan).
+            /// </summary>
+            AddIn = DefinedTabsCount,
+            MinBuiltIn = Channels,
+            MaxBuiltIn = SensorDB,
+            /// <summary>
+            /// No tab (an item that is not a tab).
+            /// </summary>
+            Null = -2
         }
     }
 }

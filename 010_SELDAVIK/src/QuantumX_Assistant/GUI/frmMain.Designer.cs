@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using SELDAVIK.Modules;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI
 {
@@ -11,7 +12,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 			ulong uuid = this.GetTheRightClickedSystemUuid();
 			try {
 				this.PauseThread();
-				using(frmDialogNetworkSettings fdns = new frmDialogNetworkSettings(m_XDevices, uuid)) {
+				using(frmDialogNetworkSettings fdns = new frmDialogNetworkSettings(m_XDevices, uuid, false)) {
 					fdns.HelpRequested += new System.Windows.Forms.HelpEventHandler(this.frmMain_HelpRequested);
 					fdns.HelpButton = true;
 					if (fdns.ShowDialog(this) == DialogResult.OK) restart = fdns.IsNetworkSettingChanged;
@@ -222,9 +223,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 					SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers.DeviceHelper.eSysLogLevel syslog_level = m_XDevices.Device.GetSysLogLevel(uuid);
 					this.cboiSysLogLevel.Tag = "programmatic change";
 					this.cboiSysLogLevel.Items.Clear();
-					if (syslog_level != SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers.DeviceHelper.eSysLogLevel.NONE) {
+					if (syslog_level != SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers.DeviceHelper.eSysLogLevel.Unknown) {
 						this.cboiSysLogLevel.Items.AddRange(frmMain_Resources.ErrorWarningInfo.Split(','));
-						if (CUtil.CommandLineArgs.SELDAVIKRnD || syslog_level == SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers.DeviceHelper.eSysLogLevel.DEBUG) this.cboiSysLogLevel.Items.Add("Debug");
+						if (CUtil.CommandLineArgs.SELDAVIKRnD || syslog_level == SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers.DeviceHelper.eSysLogLevel.Debug) this.cboiSysLogLevel.Items.Add("Debug");
 						this.cboiSysLogLevel.SelectedIndex = (int)syslog_level;
 					} else {
 						this.cboiSysLogLevel.Items.Add(frmMain_Resources.Unknown);

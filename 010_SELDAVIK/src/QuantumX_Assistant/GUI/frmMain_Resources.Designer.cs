@@ -816,5 +816,83 @@ namespace SELDAVIK.QuantumX_Assistant.GUI {
                 return ResourceManager.GetString("View_settings", resourceCulture);
             }
         }
+        
+        internal static string devices_xml_gzip {
+            get {
+                return ResourceManager.GetString("devices_xml_gzip", resourceCulture);
+            }
+        }
+        
+        internal static string _0_1_2_xml_gzip {
+            get {
+                return ResourceManager.GetString("_0_1_2_xml_gzip", resourceCulture);
+            }
+        }
+        
+        internal static string The_files_will_be_created_in_the_format_ModuleType_DeviceID_TimestampxxmlgzipThey_can_be_imported_and_transferred_from_one_QuantumX_System_to_another {
+            get {
+                return ResourceManager.GetString("The_files_will_be_created_in_the_format_ModuleType_DeviceID_TimestampxxmlgzipThey_can_be_imported_and_transferred_from_one_QuantumX_System_to_another", resourceCulture);
+            }
+        }
+        
+        internal static string The_files_will_be_created_in_the_format_ModuleType_DeviceID_Timestampxxmlgzip2rThey_can_be_imported_and_transferred_from_one_QuantumX_System_to_another {
+            get {
+                return ResourceManager.GetString("The_files_will_be_created_in_the_format_ModuleType_DeviceID_Timestampxxmlgzip2rThey_can_be_imported_and_transferred_from_one_QuantumX_System_to_another", resourceCulture);
+            }
+        }
+        
+        internal static string Module_configuration {
+            get {
+                return ResourceManager.GetString("Module_configuration", resourceCulture);
+            }
+        }
+        
+        internal static string Include_channel_titles_and_comments_in_the_export_file {
+            get {
+                return ResourceManager.GetString("Include_channel_titles_and_comments_in_the_export_file", resourceCulture);
+            }
+        }
+        
+        internal static string Exports_the_complete_module_configuration_of_device_0_1_for_backup_in_xml_format2rWhen_manually_editing_the_file_be_sure_to_keep_its_byte_order_mark {
+            get {
+                return ResourceManager.GetString("Exports_the_complete_module_configuration_of_device_0_1_for_backup_in_xml_format2rWhen_manually_editing_the_file_be_sure_to_keep_its_byte_order_mark", resourceCulture);
+            }
+        }
+        
+        internal static string Exports_the_complete_module_configuration_of_all_devices_for_backup_in_xml_format2rWhen_manually_editing_the_files_be_sure_to_keep_their_byte_order_mark {
+            get {
+                return ResourceManager.GetString("Exports_the_complete_module_configuration_of_all_devices_for_backup_in_xml_format2rWhen_manually_editing_the_files_be_sure_to_keep_their_byte_order_mark", resourceCulture);
+            }
+        }
+        
+        internal static string Exporting_configuration_of_module_0 {
+            get {
+                return ResourceManager.GetString("Exporting_configuration_of_module_0", resourceCulture);
+            }
+        }
+        
+        internal static string Export_configuration_of_device_0 {
+            get {
+                return ResourceManager.GetString("Export_configuration_of_device_0", resourceCulture);
+            }
+        }
+        
+        internal static string Export_configuration_of_all_devices {
+            get {
+                return ResourceManager.GetString("Export_configuration_of_all_devices", resourceCulture);
+            }
+        }
+        
+        internal static string Export_configuration {
+            get {
+                return ResourceManager.GetString("Export_configuration", resourceCulture);
+            }
+        }
+        
+        internal static string All_Files {
+            get {
+                return ResourceManager.GetString("All_Files", resourceCulture);
+            }
+        }
     }
 }

@@ -11,6 +11,7 @@ using SELDAVIK.AddinLibrary.SDB;
 using SELDAVIK.QuantumX_Assistant.BusinessTier;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.Extensions;
 using SELDAVIK.QuantumX_Assistant.Properties;
+using eReadingState = SELDAVIK.QuantumX_Assistant.GUI.frmMain.eReadingState;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 {
@@ -653,63 +654,64 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
          // Cleared first because the keys are state names and the list may already be loaded.
          imglTeds.Images.Clear();
 
-         // Every eTedsState gets a key. Error and Exception show the NOK icon, r shows the OK
-         // icon, and the E variants reuse their base icons.
+         // Every eTedsState gets a key, in the order of its values (the grid takes the image at
+         // (int)TedsState). Unknown shows the NOK icon, a TID-only chip where TEDS is expected the
+         // NC icon, and the calibration-table warning the OK icon.
          imglTeds
             .AddImage(
-               SignalData.eTedsState.Available_NC.ToString(), Resources.TEDS_if_available_NC)
+               SignalData.eTedsState.TedsAvailableNC.ToString(), Resources.TEDS_if_available_NC)
             .AddImage(
-               SignalData.eTedsState.Available_OK.ToString(), Resources.TEDS_if_available_OK)
+               SignalData.eTedsState.TedsAvailableOK.ToString(), Resources.TEDS_if_available_OK)
             .AddImage(
-               SignalData.eTedsState.Available_NOK.ToString(), Resources.TEDS_if_available_NOK)
+               SignalData.eTedsState.TedsAvailableNOK_CheckSum.ToString(), Resources.TEDS_if_available_NOK)
             .AddImage(
-               SignalData.eTedsState.Available_Error.ToString(), Resources.TEDS_if_available_NOK)
+               SignalData.eTedsState.TedsAvailableNOK_Empty.ToString(), Resources.TEDS_if_available_NOK)
             .AddImage(
-               SignalData.eTedsState.Available_Exception.ToString(), Resources.TEDS_if_available_NOK)
+               SignalData.eTedsState.TedsAvailableNOK_WrongType.ToString(), Resources.TEDS_if_available_NOK)
             .AddImage(
-               SignalData.eTedsState.Available_Busy.ToString(), Resources.TEDS_if_available_Busy)
+               SignalData.eTedsState.TedsAvailableNOK_Busy.ToString(), Resources.TEDS_if_available_Busy)
             .AddImage(
-               SignalData.eTedsState.Available_r.ToString(), Resources.TEDS_if_available_OK)
+               SignalData.eTedsState.TedsAvailableOK_PressureOK.ToString(), Resources.TEDS_if_available_OK)
             .AddImage(
-               SignalData.eTedsState.Available_ParamBelow.ToString(), Resources.TEDS_if_available_PBelow)
+               SignalData.eTedsState.TedsAvailableOK_PressureBelow.ToString(), Resources.TEDS_if_available_PBelow)
             .AddImage(
-               SignalData.eTedsState.Available_ParamAbove.ToString(), Resources.TEDS_if_available_PAbove)
+               SignalData.eTedsState.TedsAvailableNOK_PressureAbove.ToString(), Resources.TEDS_if_available_PAbove)
             .AddImage(
-               SignalData.eTedsState.Available_BusyE.ToString(), Resources.TEDS_if_available_Busy)
+               SignalData.eTedsState.TedsAvailableNOK_Unknown.ToString(), Resources.TEDS_if_available_NOK)
             .AddImage(
-               SignalData.eTedsState.Available_NCE.ToString(), Resources.TEDS_if_available_NC)
+               SignalData.eTedsState.TedsAvailable_TidOnly.ToString(), Resources.TEDS_if_available_NC)
             .AddImage(
-               SignalData.eTedsState.Available_ParamBelowE.ToString(), Resources.TEDS_if_available_PBelow)
+               SignalData.eTedsState.TedsAvailableOK_CalTableWarning.ToString(), Resources.TEDS_if_available_OK)
             .AddImage(
-               SignalData.eTedsState.Required_NC.ToString(), Resources.TEDS_required_NC)
+               SignalData.eTedsState.TedsRequiredNC.ToString(), Resources.TEDS_required_NC)
             .AddImage(
-               SignalData.eTedsState.Required_OK.ToString(), Resources.TEDS_required_OK)
+               SignalData.eTedsState.TedsRequiredOK.ToString(), Resources.TEDS_required_OK)
             .AddImage(
-               SignalData.eTedsState.Required_NOK.ToString(), Resources.TEDS_required_NOK)
+               SignalData.eTedsState.TedsRequiredNOK_CheckSum.ToString(), Resources.TEDS_required_NOK)
             .AddImage(
-               SignalData.eTedsState.Required_Error.ToString(), Resources.TEDS_required_NOK)
+               SignalData.eTedsState.TedsRequiredNOK_Empty.ToString(), Resources.TEDS_required_NOK)
             .AddImage(
-               SignalData.eTedsState.Required_Exception.ToString(), Resources.TEDS_required_NOK)
+               SignalData.eTedsState.TedsRequiredNOK_WrongType.ToString(), Resources.TEDS_required_NOK)
             .AddImage(
-               SignalData.eTedsState.Required_Busy.ToString(), Resources.TEDS_required_Busy)
+               SignalData.eTedsState.TedsRequiredNOK_Busy.ToString(), Resources.TEDS_required_Busy)
             .AddImage(
-               SignalData.eTedsState.Required_r.ToString(), Resources.TEDS_required_OK)
+               SignalData.eTedsState.TedsRequiredOK_PressureOK.ToString(), Resources.TEDS_required_OK)
             .AddImage(
-               SignalData.eTedsState.Required_ParamBelow.ToString(), Resources.TEDS_required_PBelow)
+               SignalData.eTedsState.TedsRequiredOK_PressureBelow.ToString(), Resources.TEDS_required_PBelow)
             .AddImage(
-               SignalData.eTedsState.Required_ParamAbove.ToString(), Resources.TEDS_required_PAbove)
+               SignalData.eTedsState.TedsRequiredNOK_PressureAbove.ToString(), Resources.TEDS_required_PAbove)
             .AddImage(
-               SignalData.eTedsState.Required_BusyE.ToString(), Resources.TEDS_required_Busy)
+               SignalData.eTedsState.TedsRequiredNOK_Unknown.ToString(), Resources.TEDS_required_NOK)
             .AddImage(
-               SignalData.eTedsState.Required_NCE.ToString(), Resources.TEDS_required_NC)
+               SignalData.eTedsState.TedsRequired_TidOnly.ToString(), Resources.TEDS_required_NC)
             .AddImage(
-               SignalData.eTedsState.Required_ParamBelowE.ToString(), Resources.TEDS_required_PBelow)
+               SignalData.eTedsState.TedsRequiredOK_CalTableWarning.ToString(), Resources.TEDS_required_OK)
             .AddImage(
-               SignalData.eTedsState.Required_NC_Virtual.ToString(), Resources.TEDS_virtual)
+               SignalData.eTedsState.TedsVirtual.ToString(), Resources.TEDS_virtual)
             .AddImage(
-               SignalData.eTedsState.Required_NC_TID_Only.ToString(), Resources.TID_only_NC)
+               SignalData.eTedsState.TidOnlyNC.ToString(), Resources.TID_only_NC)
             .AddImage(
-               SignalData.eTedsState.Required_r_TID_Only.ToString(), Resources.TID_only);
+               SignalData.eTedsState.TidOnly.ToString(), Resources.TID_only);
       }
 
       #endregion

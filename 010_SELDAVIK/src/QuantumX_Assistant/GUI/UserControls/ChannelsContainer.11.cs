@@ -453,8 +453,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 // failed. These checks run only for channels with the TEDS usage flag.
                 if (signalData.HasTedsUsageFlag
                     && (signalData.IsTedsAvailable && !signalData.IsTedsOK
-                    || (signalData.TedsState == SignalData.eTedsState.WriteFailed
-                        || signalData.TedsState == SignalData.eTedsState.CheckFailed)))
+                    || (signalData.TedsState == SignalData.eTedsState.TedsAvailableNOK_Unknown
+                        || signalData.TedsState == SignalData.eTedsState.TedsRequiredNOK_Unknown)))
                 {
                     imageText.ForeColor = Color.Red;
                 }
@@ -462,10 +462,10 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 if (signalData.HasTedsUsageFlag
                     && signalData.IsTedsOK
                     && (!Settings.Default.IgnoreTedsCalTableWarning
-                    && (signalData.TedsState == SignalData.eTedsState.InvalidCalTable
-                        || signalData.TedsState == SignalData.eTedsState.IeeeIsNotSqrt)
-                    || (signalData.TedsState == SignalData.eTedsState.Virtual
-                        || signalData.TedsState == SignalData.eTedsState.InvisibleVirtual)))
+                    && (signalData.TedsState == SignalData.eTedsState.TedsAvailableOK_CalTableWarning
+                        || signalData.TedsState == SignalData.eTedsState.TedsRequiredOK_CalTableWarning)
+                    || (signalData.TedsState == SignalData.eTedsState.TedsVirtual
+                        || signalData.TedsState == SignalData.eTedsState.TidOnly)))
                 {
                     imageText.ForeColor = Color.Orange;
                 }

@@ -312,7 +312,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         private void biCanBusSettings_Click(object sender, EventArgs e)
         {
             if (CUtil.IsOneParentDisabled(sender)) return;
-            EditCanBusSettings(m_Grid);
+            EditCanBusSettings(m_Grid, (int)eMainGridCol.Path);
         }
 
         private void biResetCanController_Click(object sender, EventArgs e)

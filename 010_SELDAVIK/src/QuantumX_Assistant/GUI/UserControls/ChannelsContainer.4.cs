@@ -178,7 +178,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             }
 
             int column = sheetView.ActiveColumnIndex;
-            bool isNameColumn = column == (int)eMainGridCol.SensorName || column == (int)eMainGridCol.SignalName;
+            bool isNameColumn = column == (int)eMainGridCol.Name || column == (int)eMainGridCol.SignalName;
             bool isReadingColumn = column == (int)eMainGridCol.Reading;
             bool isCopyColumn = isNameColumn || isReadingColumn;
             bool isNameColumnEditable = isNameColumn;
@@ -267,8 +267,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
             if (data.IsAnalogInChannel
                 && (column == eMainGridCol.Teds || (column == eMainGridCol.Sensor
-                    && (data.TedsState == SignalData.eTedsState.TedsNotWritten
-                        || data.TedsState == SignalData.eTedsState.TedsWrittenCalibrationFailed))))
+                    && (data.TedsState == SignalData.eTedsState.TedsAvailableNOK_Empty
+                        || data.TedsState == SignalData.eTedsState.TedsRequiredNOK_Empty))))
             {
                 tipText = data.TedsNoteText;
 
@@ -355,7 +355,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             SheetView sv = spread.ActiveSheet;
             Cell cell = sv.ActiveCell;
 
-            bool isNameColumn = cell.Column.Index == (int)eMainGridCol.SensorName
+            bool isNameColumn = cell.Column.Index == (int)eMainGridCol.Name
                 || cell.Column.Index == (int)eMainGridCol.SignalName;
 
             if (!isNameColumn
@@ -483,7 +483,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         {
             int rowIndex = e.Row;
             int columnIndex = e.Column;
-            if (columnIndex != (int)eMainGridCol.SensorName
+            if (columnIndex != (int)eMainGridCol.Name
                 && columnIndex != (int)eMainGridCol.SignalName
                 && columnIndex != (int)eMainGridCol.OutputUnit)
             {
@@ -498,7 +498,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
             switch(columnIndex)
             {
-                case (int)eMainGridCol.SensorName:
+                case (int)eMainGridCol.Name:
                     {
                         SignalData data = (SignalData)sheetView.GetTag(rowIndex, -1);
                         string text = sheetView.GetText(rowIndex, columnIndex).Trim();
@@ -765,11 +765,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                     m_SelectionStates.HasRowInSelectionEtherCatSignal |= isEtherCatRecModule;
                     m_SelectionStates.HasRowInSelectionFiberSignal |= isFiberModule;
                     m_SelectionStates.HasRowInSelectionNoEcuInUse |= !isEcuInUse;
-                    m_SelectionStates.IsExtCalAvailable |= XDevices.ControlExists(data.UUID, XDevices.eQXControl.EnableExternalCalibrationECU);
-                    m_SelectionStates.IsInhibitAutoCalAvailable |= XDevices.ControlExists(data.UUID, XDevices.eQXControl.InhibitAutomatedAdjustmentECU);
-                    m_SelectionStates.IsResetChargeAmpAvailable |= XDevices.ControlExists(data.UUID, XDevices.eQXControl.ResetChargeAmplifierECU);
-                    m_SelectionStates.IsShuntCalAvailable |= XDevices.ControlExists(data.UUID, XDevices.eQXControl.ShuntCalibrationECU);
-                    m_SelectionStates.IsManualSensorSupplyAvailable |= XDevices.ControlExists(data.UUID, XDevices.eQXControl.SensorSupplyEnabledECU);
+                    m_SelectionStates.IsExtCalAvailable |= XDevices.ControlExists(data.UUID, XDevices.eQXControl.EXTCALSIGNAL);
+                    m_SelectionStates.IsInhibitAutoCalAvailable |= XDevices.ControlExists(data.UUID, XDevices.eQXControl.INHIBITAUTOADJUSTAUTOCAL);
+                    m_SelectionStates.IsResetChargeAmpAvailable |= XDevices.ControlExists(data.UUID, XDevices.eQXControl.RESETCHARGEAMPL);
+                    m_SelectionStates.IsShuntCalAvailable |= XDevices.ControlExists(data.UUID, XDevices.eQXControl.SHUNTCALIBRATION);
+                    m_SelectionStates.IsManualSensorSupplyAvailable |= XDevices.ControlExists(data.UUID, XDevices.eQXControl.SETSENSORSUPPLY);
 
                     // Count active and inactive rows only if CAN (MX840/1) or FibreOPTIC (MX440) or EtherCatReceive signals are selected.
                     if (isCanInModule || isFiberModule || isEtherCatRecModule)

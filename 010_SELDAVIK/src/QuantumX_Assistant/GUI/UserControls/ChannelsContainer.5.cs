@@ -17,48 +17,15 @@ using SELDAVIK.QuantumX_Assistant.BusinessTier.Server;
 using System.Runtime.Remoting;
 using SELDAVIK.AddinLibrary.SDB;
 using System.Media;
+using eReadingState = SELDAVIK.QuantumX_Assistant.GUI.frmMain.eReadingState;
+using XDevicesHelpers = SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
+using Resources = SELDAVIK.QuantumX_Assistant.GUI.UserControls; // the namespace of the ctl*_Resources classes
 
 namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 {
   public partial class ChannelsContainer : UserControl
   {
-    RibbonTabItem m_RibbonTabItem;
-    internal RibbonTabItem m_RibbonTabItem2;
-
-    readonly XDevices m_XDevices;
-    internal FpSpread m_Grid;
-    Font m_GridFontBold;
-    bool m_IsHideColFromCode;
-    object[,] m_ReadingDatas;
-    string m_OversteerText;
-    string m_ErrorText;
-    string m_NoSensorText;
-    bool m_CloneNameToSignal2;
-    IAppAddInSensorDB m_SensorDBAddIn;
     ImageList m_ImglRowStatus;
-
-    ButtonItem bixHideSensorName;
-    ButtonItem bixConnectorTypeOff;
-    ButtonItem biUseSensNameAsChanName;
-    ButtonItem biUseCanSigNameAsChanName;
-    ButtonItem biActivateTedsAfterWritingFromDB;
-    ButtonItem biConnectorTypeOff;
-    ButtonItem biHideTurnedOffConnectors;
-    ButtonItem biAutoAdjustAutoCal;
-    ButtonItem biMX460;
-    ButtonItem biOutputEnable;
-    TextBoxItem tbiOutputDivisor;
-    SuperTooltip superTooltip2;
-    ButtonItem biHideSecondarySignals;
-    ButtonItem biCloneNameToSignal2;
-    ButtonItem biChangeOutputUnitToPhysUnit;
-    ButtonItem biFiberSettings;
-    TextBoxItem tbiFiberBandwidth;
-    TextBoxItem tbiFiberThreshold;
-
-    double m_OverflowValue;
-    bool m_ShowTurnedOffConnectors;
-    bool m_IsSecondarySignalVisible;
 
     public void m_MeasuringThread_GetSingleshotValues (object sender, CMeasuringThreadWorker.GetSingleshotValuesEventArgs e)
     {
@@ -115,7 +82,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
           // row visibility has besser security than column visibility.
           // if the scrollbar is a litte bit down the column is not visible but row is visible.
 
-          bool rowColIsVisible = activeSheet.Rows [i].Visible && m_Grid.IsCellInView(0/*firstvisible col*/, 0/*first Row*/, i/*row*/, (int)eMainGridCol.MeasVal);
+          bool rowColIsVisible = activeSheet.Rows [i].Visible && m_Grid.IsCellInView(0/*firstvisible col*/, 0/*first Row*/, i/*row*/, (int)eMainGridCol.Reading);
           // A missing SignalData tag gives index -1, so the bounds check below still passes and
           // such rows reach the incorrect-index branch instead of throwing.
           var valueIndex = sigData?.ValueIndex ?? -1;
@@ -161,7 +128,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                     iState = eReadingState.Test;
                   else
                   {
-                    if (DAQState == XDevices.eDAQValueState.eDAQValue_ERROR)
+                    if (DAQState == XDevices.eDAQValueState.NOK)
                       iState = eReadingState.NOK;
                     else
                     {
@@ -173,7 +140,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                       // invalid set), the DAQ status, or a value at or beyond the symmetric limit.
                       // For example, with m_OverflowValue 1e6, readings of -1e6 and 1000000.5 both
                       // count as overflow.
-                      isOverflow = (sigData.IsWithNotifications && hasOverflow && hasInvalid) || DAQState == XDevices.eDAQValueState.eDAQValue_INVALID || DAQState == XDevices.eDAQValueState.eDAQValue_OVERFLOW
+                      isOverflow = (sigData.IsWithNotifications && hasOverflow && hasInvalid) || DAQState == XDevices.eDAQValueState.PosOVR || DAQState == XDevices.eDAQValueState.NegOVR
                         || dValue <= -m_OverflowValue || dValue >= m_OverflowValue;
                       // Calibration-type controls (charge amp reset, external or shunt cal)
                       // downgrade the state to a calibration variant. The user then sees that an
@@ -181,7 +148,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                       if (hasOverflow || isOverflow)
                         iState = hasSpecCtrlOn ? eReadingState.CalSigOVR : eReadingState.OVR;
                       else
-                        iState = hasSpecCtrlOn ? eReadingState.ExpectVal : eReadingState.OK;
+                        iState = hasSpecCtrlOn ? eReadingState.CalSigOK : eReadingState.OK;
                     }
                   }
 
@@ -275,14 +242,14 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         }
       }
       // Only the visible measurement cells are repainted, which matches the rows updated above.
-      CUtil.InvalidateVisibleCellsOfColumn (m_Grid, (int) eMainGridCol.MeasVal);
+      CUtil.InvalidateVisibleCellsOfColumn (m_Grid, (int) eMainGridCol.Reading);
     }
 
     void m_XDevices_ConnectionStateChanged (object sender, XDevices.ConnectionStateChangedEventArgs e)
     {
-      // Both ribbon panels follow the device connection: they are enabled only while Online and
+      // Both ribbon panels follow the device connection: they are enabled only while Connected and
       // disabled for every other state.
-      bool bEnable = e.ConnectionState == XDevices.eConnectionState.Online;
+      bool bEnable = e.ConnectionState == XDevices.eConnectionState.Connected;
 
       if (m_RibbonTabItem != null)
         m_RibbonTabItem.Panel.Enabled = bEnable;

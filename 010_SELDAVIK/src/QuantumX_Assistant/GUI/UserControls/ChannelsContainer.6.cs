@@ -42,6 +42,70 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             Reading
         }
 
+        /// <summary>
+        /// The same columns under the names the grid's resize and double-click handlers use.
+        /// </summary>
+        private enum ChannelColumn
+        {
+            SensorPre = eMainGridCol.SensorName,
+            Sensor = eMainGridCol.Sensor,
+            Target = eMainGridCol.Zeroing,
+            Vcp = eMainGridCol.SignalNum,
+            Value = eMainGridCol.Reading,
+            Count = eMainGridCol.Reading + 1
+        }
+
+        /// <summary>
+        /// Column index given to GetTag: -1 reads the row's tag, which holds the row's SignalData.
+        /// </summary>
+        private enum GridTagIndex
+        {
+            DoNotUseNow = -1
+        }
+
+        /// <summary>
+        /// What the active cell and the selection hold, gathered when the selection changes; the
+        /// ribbon and context menu items are enabled from it. A struct, so each copy keeps its own
+        /// flags.
+        /// </summary>
+        public struct tSelectionStates
+        {
+            public SignalData SignalData0;
+            public bool IsActiveCellNotOff;
+            public bool HasActiveCellTestSignal;
+            public bool IsTedsChipAvailable;
+            public bool IsSingleSensorSelectedInDB;
+            public bool HasRowInSelectionNoSensor;
+            public bool HasRowInSelectionSensor;
+            public bool IsInSensorCol;
+            public bool IsInSignalCol;
+            public bool IsBlockSelected;
+            public bool IsMultipleConnectorTypes;
+            public bool IsActiveRowOff;
+            public bool IsActiveRowCanIn;
+            public bool IsActiveRowEtherCat;
+            public bool IsActiveRowFiber;
+            public bool IsActiveRowAIn;
+            public bool IsActiveRowActive;
+            public bool IsOffEnabled;
+            public bool IsCanEnabled;
+            public bool IsAInEnabled;
+            public bool HasRowInSelectionAInSignal;
+            public bool HasRowInSelectionCanInSignal;
+            public bool HasRowInSelectionEtherCatSignal;
+            public bool HasRowInSelectionFiberSignal;
+            public bool HasRowInSelectionActiveSignal;
+            public bool HasRowInSelectionInactiveSignal;
+            public bool HasRowInSelectionIsochronousChannel;
+            public bool HasRowInSelectionNormalChannel;
+            public bool HasRowInSelectionNoEcuInUse;
+            public bool IsExtCalAvailable;
+            public bool IsInhibitAutoCalAvailable;
+            public bool IsResetChargeAmpAvailable;
+            public bool IsShuntCalAvailable;
+            public bool IsManualSensorSupplyAvailable;
+        }
+
         #endregion
 
         #region private methods

@@ -24,6 +24,7 @@ using SELDAVIK.AddinLibrary;
 using SELDAVIK.AddinLibrary.QXA;
 using SELDAVIK.AddinLibrary.SDB;
 using sensor_db;
+using XDevicesHelpers = SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 {
@@ -75,7 +76,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             // rights.
             biClearIsochronousFlag.Enabled  = biSetIsochronousFlag.Enabled;
             bixClearIsochronousFlag.Enabled = biSetIsochronousFlag.Enabled;
-			biCopySignal.Enabled        = (sheetView.ActiveColumnIndex == (int)eMainGridCol.SignalText) && hasGridRows && isEditModuleAllowed;
+			biCopySignal.Enabled        = (sheetView.ActiveColumnIndex == (int)eMainGridCol.Signal) && hasGridRows && isEditModuleAllowed;
 			bixCopySignal.Enabled = biCopySignal.Enabled;
 			biPasteSignal.Enabled       = (m_SignalClipboard != null) && hasGridRows && isEditModuleAllowed;
             bixPasteSignal.Enabled      = biPasteSignal.Enabled;
@@ -125,7 +126,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
 			// All rows are made visible first, so each call rebuilds visibility from the flags
 			// alone and is not affected by earlier hiding.
-			sheetView.Rows[0, sheetView.RowCount - 1].Visible = true;
+			foreach (Row shownRow in sheetView.Rows) shownRow.Visible = true;
 			foreach (Row row in sheetView.Rows)
 			{
 				// The hard cast assumes every row tag is a SignalData; a row without one throws
@@ -152,7 +153,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 		{
 			if (sheetView.RowCount == 0) return;
 
-			sheetView.Rows[0, sheetView.RowCount - 1].Visible = true;
+			foreach (Row shownRow in sheetView.Rows) shownRow.Visible = true;
 			foreach (Row row in sheetView.Rows)
 			{
 				var signalData = (SignalData) row.Tag;
@@ -413,7 +414,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 			var sheetView = m_Grid.ActiveSheet;
 
             // input unit always locked
-            sheetView.Columns[(int)eMainGridCol.Unit].Locked = true;
+            sheetView.Columns[(int)eMainGridCol.OutputUnit].Locked = true;
 
             sheetView.Columns[(int)eMainGridCol.SignalName].Locked = !m_AccessRights.EditModule;
         }
@@ -489,7 +490,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 sheetView.Rows[rowNo].BackColor = m_GridBackColor;
                 // On tinted rows the CanMessage cell is given a black background instead of the
                 // tint.
-                sheetView.Cells[rowNo, (int)eMainGridCol.CanMessage].BackColor = Color.Black;
+                sheetView.Cells[rowNo, (int)eMainGridCol.Reading].BackColor = Color.Black;
             }
         }
 

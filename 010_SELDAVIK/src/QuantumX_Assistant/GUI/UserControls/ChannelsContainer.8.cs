@@ -16,6 +16,7 @@ using SELDAVIK.QuantumX_Assistant.BusinessTier;
 using SELDAVIK.QuantumX_Assistant.BusinessTier.Modules;
 using SELDAVIK.QuantumX_Assistant.GUI.UserControls;
 using SELDAVIK.QuantumX_Assistant.GUI.UserControls.Renderer;
+using eReadingState = SELDAVIK.QuantumX_Assistant.GUI.frmMain.eReadingState;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 {
@@ -171,7 +172,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       var signalData = (SignalData)sheetView.ActiveRow.Tag;
       if (signalData.IsOff) return;
 
-      m_XDevices.ShowAlert();
+      m_XDevices.ShowAlert(string.Empty);
       PauseThread();
 
       // A TEDS-driven sensor, or an automatic one whose TEDS is present, is edited through its
@@ -244,7 +245,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       var signalData = (SignalData)sheetView.ActiveRow.Tag;
       if (signalData.IsOff) return;
 
-      m_XDevices.ShowAlert();
+      m_XDevices.ShowAlert(string.Empty);
       SetStatusText(ctlChannelsContainer_Resources.Edit_special_parameters);
       PauseThread();
 
@@ -301,7 +302,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       var signalData = (SignalData)sheetView.ActiveRow.Tag;
       if (signalData.IsOff) return;
 
-      m_XDevices.ShowAlert();
+      m_XDevices.ShowAlert(string.Empty);
       SetStatusText(ctlChannelsContainer_Resources.Edit_drift_compensation_parameters);
       PauseThread();
 
@@ -350,7 +351,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       var signalData = (SignalData)sheetView.ActiveRow.Tag;
       if (signalData.IsOff) return;
 
-      m_XDevices.ShowAlert();
+      m_XDevices.ShowAlert(string.Empty);
       SetStatusText(ctlChannelsContainer_Resources.Edit_test_signal);
       PauseThread();
 
@@ -396,7 +397,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       var signalData = (SignalData)sheetView.ActiveRow.Tag;
       if (signalData.IsOff) return;
 
-      m_XDevices.ShowAlert();
+      m_XDevices.ShowAlert(string.Empty);
       SetStatusText(ctlChannelsContainer_Resources.Edit_IRIG_sensor);
       PauseThread();
 
@@ -448,7 +449,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       var signalData = (SignalData)sheetView.ActiveRow.Tag;
       if (signalData.IsOff) return;
 
-      m_XDevices.ShowAlert();
+      m_XDevices.ShowAlert(string.Empty);
       SetStatusText(ctlChannelsContainer_Resources.Edit_zero_offset);
       PauseThread();
 
@@ -503,7 +504,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       var signalData = (SignalData)sheetView.ActiveRow.Tag;
       if (signalData.IsOff) return;
 
-      m_XDevices.ShowAlert();
+      m_XDevices.ShowAlert(string.Empty);
       SetStatusText(ctlChannelsContainer_Resources.Edit_signal_settings);
       PauseThread();
 
@@ -613,7 +614,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
     private void SetConnectorType(SignalData signalData, SignalData.eConnectorTypes connectorType)
     {
-      m_XDevices.ShowAlert();
+      m_XDevices.ShowAlert(string.Empty);
       // The connector type is changed only through the channel's first signal or a switched-off
       // signal.
       if (signalData.SignalNo == 0 || signalData.IsOff)
@@ -631,7 +632,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       var warningAlreadyDisplayed = false;
       if (sheetView.RowCount == 0) return;
 
-      m_XDevices.ShowAlert();
+      m_XDevices.ShowAlert(string.Empty);
       SetWaitCursor();
       SetStatusText(ctlChannelsContainer_Resources.Zeroing);
       InitProgress();

@@ -14,6 +14,7 @@ using DevComponents.DotNetBar;
 using SELDAVIK.AddinLibrary.QXA;
 using SELDAVIK.AddinLibrary.SDB;
 using SELDAVIK.QuantumX_Assistant.Properties;
+using eReadingState = SELDAVIK.QuantumX_Assistant.GUI.frmMain.eReadingState;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 {
@@ -380,7 +381,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 }
                 else if (!isSensorCan && isConnectorCan)
                 {
-                    SetConnectorType(firstSd, SignalData.eConnectorTypes.Analog);
+                    SetConnectorType(firstSd, SignalData.eConnectorTypes.AIn);
 
                     m_frmMain.PerformSystemTreeAfterSelect();
                 }
@@ -589,7 +590,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                     SignalData.eTedsState state = sd.TedsState;
                     // This counts visible channel rows with a TEDS in a state other than
                     // NotAvailable or OnStart. The alerts below report them as not overwritten.
-                    if (((state != SignalData.eTedsState.NotAvailable) && (state != SignalData.eTedsState.OnStart))
+                    if (((state != SignalData.eTedsState.None) && (state != SignalData.eTedsState.TedsAvailableNC))
                         && row.Visible && (sd.SignalNo == 0))
                     {
                         onlyPhysTeds++;

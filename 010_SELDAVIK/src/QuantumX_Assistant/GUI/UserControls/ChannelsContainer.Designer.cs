@@ -1168,6 +1168,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 			this.superTooltip1.SetSuperTooltip(this.biResetSensor, new DevComponents.DotNetBar.SuperTooltipInfo(resources.GetString("biResetSensor.SuperTooltip"), resources.GetString("biResetSensor.SuperTooltip1"), resources.GetString("biResetSensor.SuperTooltip2"), ((System.Drawing.Image)(resources.GetObject("biResetSensor.SuperTooltip3"))), Properties.Resources.Question2, ((DevComponents.DotNetBar.eTooltipColor)(resources.GetObject("biResetSensor.SuperTooltip4"))), ((bool)(resources.GetObject("biResetSensor.SuperTooltip5"))), ((bool)(resources.GetObject("biResetSensor.SuperTooltip6"))), ((System.Drawing.Size)(resources.GetObject("biResetSensor.SuperTooltip7")))));
 			resources.ApplyResources(this.biResetSensor, "biResetSensor");
 			this.biResetSensor.Visible = false;
+			this.biResetSensor.Click += new System.EventHandler(this.biConnectorType_Click);
 			// 
 			// itemContainer5
 			// 

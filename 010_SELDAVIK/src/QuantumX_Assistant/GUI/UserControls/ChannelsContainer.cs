@@ -63,161 +63,10 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 		private AccessRights m_AccessRights;
 		private SELDAVIK.AddinLibrary.SDB.IAppAddInSensorDB m_SensorDBAddIn;
 		private tSelectionStates m_SelectionStates;
-		#endregion
-
-		#region Designer fields
-		private IContainer components;
-		private RibbonBarMergeContainer ribbonBarMergeContainer1;
-		private SuperTooltip superTooltip1;
-		private ContextMenuBar contextMenuBar1;
-		private ButtonItem bixColumnsContext;
-		private ButtonItem bixHideAllAdditionalColumns;
-		private ButtonItem bixShowAllAdditionalColumns;
-		private ButtonItem bixHideSensorName;
-		private ButtonItem bixPathContext;
-		private ButtonItem bixConnectorBlinkLed;
-		private ButtonItem bixConnectorFactorySettings;
-		private ButtonItem bixConnectorTypeContext;
-		private ButtonItem bixConnectorTypeOff;
-		private ButtonItem bixConnectorTypeAIn;
-		private ButtonItem bixConnectorTypeCAN;
-		private ButtonItem bixSignalNameContext;
-		private ButtonItem bixCopySignalName;
-		private ButtonItem bixPasteSignalName;
-		private ButtonItem bixSensorNameContext;
-		private ButtonItem bixHideSensorNameColumn;
-		private ButtonItem bixSensorContext;
-		private ButtonItem bixTedsIgnore;
-		private ButtonItem bixTedsAvailable;
-		private ButtonItem bixTedsRequired;
-		private ButtonItem bixActivateSignal;
-		private ButtonItem bixDeactivateSignal;
-		private ButtonItem bixSensorSet;
-		private ButtonItem bixSensorAdaptation;
-		private ButtonItem bixEditSensor;
-		private ButtonItem bixEditSpecialParameters;
-		private ButtonItem bixEditDriftCompensationParameters;
-		private ButtonItem bixEditIrigSensor;
-		private ButtonItem bixEditTestSignal;
-		private ButtonItem bixSensorWriteTeds;
-		private ButtonItem bixSensorReadTeds;
-		private ButtonItem bixTedsEditor;
-		private ButtonItem bixSensorInfo;
-		private ButtonItem bixCopySensor;
-		private ButtonItem bixPasteSensor;
-		private ButtonItem bixSignalContext;
-		private ButtonItem bixEditSignal;
-		private ButtonItem bixMarkAllPrimarySignals;
-		private ButtonItem bixMarkAllSecondarySignals;
-		private ButtonItem bixSetIsochronousFlag;
-		private ButtonItem bixClearIsochronousFlag;
-		private ButtonItem bixCopySignal;
-		private ButtonItem bixPasteSignal;
-		private ButtonItem bixReadingContext;
-		private TextBoxItem tbixReadingDecimals;
-		private ButtonItem bixReadingEnlarge;
-		private ButtonItem bixReadingShrink;
-		private ButtonItem bixSignalErrorStatus;
-		private ButtonItem bixCopyReading;
-		private ImageList imglMenu16;
-		private ImageList imglMenu24;
-		private RibbonBar barSensors;
-		private ButtonItem biSensorInfo;
-		private ButtonItem biTEDS;
-		private ButtonItem biTedsIgnore;
-		private ButtonItem biTedsAvailable;
-		private ButtonItem biTedsRequired;
-		private ButtonItem biWriteTeds;
-		private ButtonItem biReadTeds;
-		private ButtonItem biTedsEditor;
-		private ButtonItem biSetSensor;
-		private ButtonItem biResetSensor;
-		private ItemContainer itemContainer5;
-		private ButtonItem biEditSensorAdaptation;
-		private ButtonItem biEditSensor;
-		private ButtonItem biCopySensor;
-		private ButtonItem biPasteSensor;
-		private ButtonItem biSensorOptions;
-		private ButtonItem biUseSensNameAsChanName;
-		private ButtonItem biUseCanSigNameAsChanName;
-		private ButtonItem biActivateTedsAfterWritingFromDB;
-		private RibbonBar barChannels;
-		private ButtonItem biZeroing;
-		private ItemContainer itemContainer2;
-		private ButtonItem biClearZeroing;
-		private ButtonItem biEditZeroing;
-		private RibbonBar barConnectors;
-		private ButtonItem biConnectorInfo;
-		private ButtonItem biConnectorType;
-		private ButtonItem biConnectorTypeOff;
-		private ButtonItem biConnectorTypeAIn;
-		private ButtonItem biConnectorTypeCAN;
-		private ButtonItem biCanBus;
-		private ButtonItem biCanBusSettings;
-		private ButtonItem biSendAllCanMessages;
-		private ButtonItem biResetCanController;
-		private ButtonItem biConnectorBlinkLed;
-		private ButtonItem biConnectorOptions;
-		private ButtonItem biHideTurnedOffConnectors;
-		private ButtonItem biShuntCalibration;
-		private ButtonItem biShuntCalibrationOn;
-		private ButtonItem biShuntCalibrationOff;
-		private ButtonItem biExtCalibrationSignal;
-		private ButtonItem biExtCalibrationSignalOn;
-		private ButtonItem biExtCalibrationSignalOff;
-		private ButtonItem biChargeAmplifierReset;
-		private ButtonItem biChargeAmplifierResetOn;
-		private ButtonItem biChargeAmplifierResetOff;
-		private ButtonItem biAutoAdjustAutoCal;
-		private ButtonItem biAutoAdjustAutoCalOn;
-		private ButtonItem biAutoAdjustAutoCalOff;
-		private ButtonItem biManualSensorSupply;
-		private ButtonItem biManualSensorSupplyOn;
-		private ButtonItem biManualSensorSupplyOff;
-		private ButtonItem biMX460;
-		private ButtonItem biOutputEnable;
-		private TextBoxItem tbiOutputDivisor;
-		private ButtonItem biEditSpecialParameters;
-		private SuperTooltip superTooltip2;
-		private RibbonBarMergeContainer ribbonBarMergeContainer2;
-		private RibbonBar barSignals;
-		private ButtonItem biEditSignal;
-		private ButtonItem biSpacer;
-		private ItemContainer itemContainer3;
-		private ButtonItem biSetIsochronousFlag;
-		private ButtonItem biClearIsochronousFlag;
-		private ButtonItem biCopySignal;
-		private ButtonItem biPasteSignal;
-		private ButtonItem biSignalOptions;
-		private ButtonItem biHideSecondarySignals;
-		private ButtonItem biCheckForDoubleNames;
-		private ButtonItem biCloneNameToSignal2;
-		private ButtonItem biSearchSignalName;
-		private ButtonItem biSearchChannelName;
-		private ButtonItem biZeroingWithManualTarget;
-		private ImageList imglTeds;
-		private ButtonItem biChangeOutputUnitToPhysUnit;
-		private ButtonItem biFiberConnector;
-		private ButtonItem biFiberSettings;
-		private ButtonItem biFiberBandAutodetection;
-		private TextBoxItem tbiFiberBandwidth;
-		private ButtonItem bixCanBusLoadChartContext;
-		private ButtonItem bixCanBusLoadLineChartType;
-		private SliderItem slixCanBusLoadMonitoringSpeed;
-		private RibbonBar barCanBusLoad;
-		private ItemContainer icCanBusLoad;
-		private CheckBoxItem cbiCanBusLoadActive;
-		private MicroChartItem mciCanBusLoad;
-		private LabelItem lblixCanBusLoadMonitoringSpeed;
-		private ItemContainer icChart;
-		private ButtonItem bixCanBusLoadShowFiftyPercentLine;
-		private ButtonItem biConnectorEtherCat;
-		private ButtonItem biEtherCatSettings;
-		private TextBoxItem tbiFiberThreshold;
-		private ButtonItem biFiberBandManualConfiguration;
-		private ButtonItem bixActivateTeds;
-		private ButtonItem biTidOnly;
-		private ButtonItem bixTidOnly;
+		private Func<bool> m_IsThreadPausedFunc;
+		private Action m_PauseThreadFunc;
+		private Action m_ResumeThreadFunc;
+		private ImageList m_ImglSystem;
 		#endregion
 
 		#region Constructor
@@ -264,11 +113,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 			set { m_SensorDBAddIn = value; }
 		}
 
-		public Func<bool> IsThreadPausedFunc { get; set; }
-		public Action PauseThreadFunc { get; set; }
-		public Action ResumeThreadFunc { get; set; }
-		public ImageList ImageListRowStatus { get; set; }
-		public ImageList ImageListSystem { get; set; }
+		public Func<bool> IsThreadPausedFunc { get => m_IsThreadPausedFunc; set => m_IsThreadPausedFunc = value; }
+		public Action PauseThreadFunc { get => m_PauseThreadFunc; set => m_PauseThreadFunc = value; }
+		public Action ResumeThreadFunc { get => m_ResumeThreadFunc; set => m_ResumeThreadFunc = value; }
+		public ImageList ImageListRowStatus { get => m_ImglRowStatus; set => m_ImglRowStatus = value; }
+		public ImageList ImageListSystem { get => m_ImglSystem; set => m_ImglSystem = value; }
 		public string OversteerText { get => m_OversteerText; set => m_OversteerText = value; }
 		public string ErrorText { get => m_ErrorText; set => m_ErrorText = value; }
 		public string NoSensorText { get => m_NoSensorText; set => m_NoSensorText = value; }
@@ -451,9 +300,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 			// falls through to Off.
 			var connectorType = SignalData.eConnectorTypes.Off;
 			if (sender == biConnectorTypeAIn || sender == bixConnectorTypeAIn)
-				connectorType = SignalData.eConnectorTypes.Analog;
+				connectorType = SignalData.eConnectorTypes.AIn;
 			else if (sender == biConnectorTypeCAN || sender == bixConnectorTypeCAN)
-				connectorType = SignalData.eConnectorTypes.Can;
+				connectorType = SignalData.eConnectorTypes.CanBus;
 			var theSheet = m_Grid.ActiveSheet;
 			// The selected rows are copied into a list before any connector type changes, so the
 			// same set is used for the warning check and for the update loop.
@@ -476,9 +325,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
 			if (modX840)
 			{
-				if (connectorType == SignalData.eConnectorTypes.Can)
+				if (connectorType == SignalData.eConnectorTypes.CanBus)
 					warningMessage += ctlChannelsContainer_Resources.brbrThis_assignment_switches_connector_1_to_CANBus_mode;
-				else if (connectorType == SignalData.eConnectorTypes.Analog)
+				else if (connectorType == SignalData.eConnectorTypes.AIn)
 					warningMessage += ctlChannelsContainer_Resources.brbrThis_assignment_switches_connector_1_to_analog_mode;
 				// The warning resources start with "<br/>" breaks so they can be appended to other
 				// text. Leading breaks are removed so the message box does not open with blank

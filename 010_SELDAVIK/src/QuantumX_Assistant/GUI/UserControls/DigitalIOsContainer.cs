@@ -1,6 +1,7 @@
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Rendering;
+using DevComponents.DotNetBar.Controls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,6 +16,9 @@ using FarPoint.Win.Spread.UserDataModel;
 using SELDAVIK.AddinLibrary;
 using SELDAVIK.GUI.UserControls;
 using SELDAVIK.Modules;
+using Cell = FarPoint.Win.Spread.Cell;
+using ColumnWidthChangedEventArgs = FarPoint.Win.Spread.ColumnWidthChangedEventArgs;
+using ColumnWidthChangedEventHandler = FarPoint.Win.Spread.ColumnWidthChangedEventHandler;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 {
@@ -402,9 +406,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       m_XDevices.ShowAlert( null );
       SetStatusText( ctlDigitalIOsContainer_Resources.Set_pin_type );
 
-      BusinessTier.SignalData.eChannelTypes type = BusinessTier.SignalData.eChannelTypes.cDigitalInput;
+      BusinessTier.SignalData.eChannelTypes type = BusinessTier.SignalData.eChannelTypes.DigitalIn;
       if( sender == biDIOPinTypeOut || sender == bixDIOPinTypeOut )
-        type = BusinessTier.SignalData.eChannelTypes.cDigitalOutput;
+        type = BusinessTier.SignalData.eChannelTypes.DigitalOut;
 
       SheetView sheetView = m_Grid.ActiveSheet;
       int origRowNo = sheetView.ActiveRowIndex;
@@ -1532,10 +1536,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       headerCell.HorizontalAlignment = CellHorizontalAlignment.Center;
       headerCell.VerticalAlignment = CellVerticalAlignment.Center;
       headerCell.Value = CUtil.GetLocalizedEnumText( eDigitalIOsGridCol.Source );
-      cellType = new TextCellType();
-      cellType.ReadOnly = true;
-      cellType.Static = true;
-      aColumn.CellType = cellType;
+      textPopupCellType = new TextPopupCellType( m_Grid );
+      textPopupCellType.Click += new EventHandler<EventArgs>( m_Grid_SourceCell_Click );
+      aColumn.CellType = textPopupCellType;
       aColumn.VerticalAlignment = CellVerticalAlignment.Center;
       aColumn.Width = colWidths[ ( int )eDigitalIOsGridCol.Source ];
 
@@ -1706,7 +1709,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
     private void MultipleSettingsBegin()
     {
-      m_XDevices.MultipleSettingsBegin( BusinessTier.XDevices.eMultipleSettingsType.cTrigger );
+      m_XDevices.MultipleSettingsBegin( BusinessTier.XDevices.eMultipleSettingsType.DigitalIO );
     }
 
     private void MultipleSettingsEnd( SheetView sheetView, CellRange[] cellRanges, bool isRebuildGrid = true )
@@ -1773,8 +1776,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         // Every row is expected to carry a SignalData tag; rows are only added through
         // SetSignalInGrid.
         var signalData = sheetView.GetTag( rowNo, cAll ) as BusinessTier.SignalData;
-        bool isDigitalIn = signalData.ChannelType == BusinessTier.SignalData.eChannelTypes.cDigitalInput;
-        bool isDigitalOut = signalData.ChannelType == BusinessTier.SignalData.eChannelTypes.cDigitalOutput;
+        bool isDigitalIn = signalData.ChannelType == BusinessTier.SignalData.eChannelTypes.DigitalIn;
+        bool isDigitalOut = signalData.ChannelType == BusinessTier.SignalData.eChannelTypes.DigitalOut;
 
         bool isVisible = ( isSetIns && isDigitalIn ) || ( isSetOuts && isDigitalOut );
 
@@ -1987,7 +1990,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             !signalData.IsOff )
         {
           // Signals that are Off keep their reference.
-          m_XDevices.Signal.RemoveSignalReference( signalData, row.Index, SetSignalInGrid, BusinessTier.XDevicesHelpers.SignalHelper.eSourceAction.cNo );
+          m_XDevices.Signal.RemoveSignalReference( signalData, row.Index, SetSignalInGrid, BusinessTier.XDevicesHelpers.SignalHelper.eSourceAction.Replace );
         }
         IncrementProgress( steps );
       }
@@ -2357,7 +2360,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
       tree.BeginUpdate();
 
-      m_XDevices.ListTree.BuildSourceSignalsTopologyTree( m_SystemTreeView.Nodes, tree.Nodes, 0, m_SelectionStates.SignalData0, BusinessTier.XDevicesHelpers.SignalHelper.eConnectorOffInputType.cDigital, null );
+      m_XDevices.ListTree.BuildSourceSignalsTopologyTree( m_SystemTreeView.Nodes, tree.Nodes, 0, m_SelectionStates.SignalData0, BusinessTier.XDevicesHelpers.SignalHelper.eConnectorOffInputType.DigitalOut, null );
 
       // The tree is built in full first; the Iso filter and then the module filters only remove
       // nodes from it.

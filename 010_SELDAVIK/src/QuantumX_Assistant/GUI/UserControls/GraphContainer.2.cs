@@ -148,7 +148,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             // The grid is created inside the signals panel, and its sheet view is set up with the
             // scroll margin and the header renderer.
             m_Grid = CUtil.CreateGrid("m_Grid", tcSignalsPanel, SetGridProperties, SetGridEvents);
-            CUtil.InitSheetView(m_Grid.ActiveSheet, SELDAVIK.Modules.SELDAVIKHeaderRenderer.Default, cScrollMargin, 1, InitGraphSheetView);
+            CUtil.InitSheetView(m_Grid.ActiveSheet, SELDAVIK.Modules.SELDAVIKHeaderRenderer.Default, (int)eGraphGridCol.ColCount, 1, InitGraphSheetView);
             // Both measurement buttons start disabled. Measurement start is enabled elsewhere, and
             // IsStarted reads the Stop button.
             biGraphMeasurementStart.Enabled = false;

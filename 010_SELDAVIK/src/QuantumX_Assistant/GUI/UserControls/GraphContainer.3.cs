@@ -18,6 +18,7 @@ using SELDAVIK.QuantumX_Assistant.AddInLibrary;
 using SELDAVIK.QuantumX_Assistant.BusinessTier;
 using SELDAVIK.QuantumX_Assistant.Constants;
 using SELDAVIK.QuantumX_Assistant.GUI.SharedForms;
+using Resources = SELDAVIK.QuantumX_Assistant.GUI.UserControls; // the namespace of the ctl*_Resources classes
 
 #endregion
 

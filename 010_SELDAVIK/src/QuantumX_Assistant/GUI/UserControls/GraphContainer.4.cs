@@ -19,13 +19,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
   using SELDAVIK.QuantumX_Assistant.GUI.UserControls;
   using SELDAVIK.QuantumX_Assistant.Properties;
   using Resources = ctlGraphContainer_Resources;
-  using static SELDAVIK.QuantumX_Assistant.BusinessTier.ConfigurationData;
   using static SELDAVIK.QuantumX_Assistant.BusinessTier.SignalData;
   using static System.Windows.Forms.Control;
   using SELDAVIK.AddinLibrary.SDB;
   using QuantumX_Assistant.Properties;
   using Steema.TeeChart;
-  using DataPreview = SELDAVIK.QuantumX_Assistant.BusinessTier.DataPreview;
   using SELDAVIK.Graph.Interfaces;
   using SELDAVIK.Graph.TeeChartGraph;
   using Steema.TeeChart.Styles;

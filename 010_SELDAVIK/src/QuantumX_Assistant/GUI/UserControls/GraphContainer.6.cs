@@ -234,9 +234,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls {
       colXChannel.Resizable = false;
       colXChannel.Border = border;
 
-      // Add a Show column
-      sheetView.AddColumnHeaderSpanCell(0, (int) eGraphGridCol.Show, 1, 3);
-      sheetView.ColumnHeader.Cells[0, (int) eGraphGridCol.Show].Value = CUtil.GetLocalizedEnumText(eGraphGridCol.Show);
+      // Add a Show header over the three layer columns
+      sheetView.AddColumnHeaderSpanCell(0, (int) eGraphGridCol.Layer1, 1, 3);
+      sheetView.ColumnHeader.Cells[0, (int) eGraphGridCol.Layer1].Value = CUtil.GetLocalizedEnumText(eGraphGridCol.Show);
 
       Column colShow = sheetView.Columns[(int) eGraphGridCol.Layer1];
       cell = sheetView.ColumnHeader.Cells[1, (int) eGraphGridCol.Layer1];
@@ -417,7 +417,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls {
       AddComboItem(comboBoxItem, text, null);
     }
 
-    private static void AddComboItem(ComboBoxItem comboBoxItem, string text, object tag) {
+    private void AddComboItem(ComboBoxItem comboBoxItem, string text, object tag) {
       ComboItem item = new ComboItem();
       item.Text = text;
       item.Tag = tag;
@@ -427,7 +427,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls {
     /// <summary>
     /// convert a colon separated string to a list of colors
     /// </summary>
-    private static void ConvertStringToColorList(List<Color> colorList, string colorsString, bool appendToList) {
+    private void ConvertStringToColorList(List<Color> colorList, string colorsString, bool appendToList) {
       ColorConverter converter = new ColorConverter();
       // The colours are separated by ':'. An entry that cannot be converted ends the loop, and the
       // colours parsed before it remain in the list.
@@ -449,7 +449,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls {
     /// <summary>
     /// Convert a list of colors to a string
     /// </summary>
-    private static string ConvertColorListToString(List<Color> colorList) {
+    private string ConvertColorListToString(List<Color> colorList) {
       System.Drawing.ColorConverter converter = new System.Drawing.ColorConverter();
       StringBuilder colorString = new StringBuilder();
       foreach (Color color in colorList) {

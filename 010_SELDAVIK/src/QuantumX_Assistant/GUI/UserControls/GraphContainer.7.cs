@@ -537,7 +537,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         }
         #endregion // AxisBackup
 
-        private static void FocusTextBoxItem(TextBoxItem tbi)
+        private void FocusTextBoxItem(TextBoxItem tbi)
         {
             tbi.Focus();
             tbi.SelectionStart = 0;

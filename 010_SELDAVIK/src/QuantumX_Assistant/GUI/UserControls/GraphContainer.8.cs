@@ -100,14 +100,5 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         {
             m_IGraph.ShowEditor();
         }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -186,6 +186,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       IsRightAxis = 5,
       IsTrigger = 6,
       Name = 7,
+      SignalName = Name,
       Sensor = 8,
       Signal = 9,
       ColCount = 10,

@@ -36,7 +36,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             }
             else if(sender == biOutConnectorTypeCAN || sender == bixConnectorTypeCAN)
             {
-                conType = SignalData.eConnectorTypes.CAN;
+                conType = SignalData.eConnectorTypes.CanTrans;
             }
             else if (sender == biOutConnectorTypeEtherCAT || sender == bixConnectorTypeEtherCAT)
             {
@@ -44,7 +44,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             }
             else if (sender == biOutConnectorTypeProfinet || sender == bixConnectorTypeProfinet)
             {
-                conType = SignalData.eConnectorTypes.Profinet;
+                conType = SignalData.eConnectorTypes.ProfinetTrans;
             }
 
             SheetView SV = m_Grid.ActiveSheet;
@@ -56,10 +56,10 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 SignalData SD = row?.Tag as SignalData;
                 if(SD == null || !SD.IsAdditionalConnector) continue;
 
-                if(tabiAOuts.IsSelected && SD.ChannelType != SignalData.eChannelTypes.AOut) continue;
-                if(tabiCanOut.IsSelected && !(SD.ChannelType == SignalData.eChannelTypes.CanOut || SD.ChannelType == SignalData.eChannelTypes.CanTransmit)) continue;
-                if (tabiEtherCat.IsSelected && SD.ChannelType != SignalData.eChannelTypes.EtherCatOut) continue;
-                if (tabiProfinet.IsSelected && SD.ChannelType != SignalData.eChannelTypes.Profinet) continue;
+                if(tabiAOuts.IsSelected && SD.ChannelType != SignalData.eChannelTypes.AnalogOut) continue;
+                if(tabiCanOut.IsSelected && !(SD.ChannelType == SignalData.eChannelTypes.CanTransmitMapping || SD.ChannelType == SignalData.eChannelTypes.CanTransmit)) continue;
+                if (tabiEtherCat.IsSelected && SD.ChannelType != SignalData.eChannelTypes.EtherCatTransmit) continue;
+                if (tabiProfinet.IsSelected && SD.ChannelType != SignalData.eChannelTypes.ProfinetTransmit) continue;
 
                 // The connector type is only changed on channel 0 or on a channel that is switched
                 // off.

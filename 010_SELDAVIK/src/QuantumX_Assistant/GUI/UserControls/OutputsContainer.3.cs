@@ -19,6 +19,7 @@ using SELDAVIK.QuantumX_Assistant.GUI.Forms;
 using SELDAVIK.QuantumX_Assistant.GUI.Utilities;
 using SELDAVIK.Modules;
 using SELDAVIK.QuantumX_Assistant.Properties;
+using Cell = FarPoint.Win.Spread.Cell;
 
 namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 {
@@ -273,7 +274,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 				return;
 
 			SignalData signalData = m_Grid.ActiveSheet.ActiveRow.Tag as SignalData;
-			m_XDevices.Connector.BlinkLed(signalData);
+			m_XDevices.Connector.BlinkLed(signalData, true);
 			CUtil.ShowMsgBox(string.Format(ctlOutputsContainer_Resources.The_LED_of_additional_connector_1_module_0_is_now_blinking_red, signalData.UuidInHex6, signalData.ConnectorNo + 1), //BlinkLED Ausgabe SNr & Connector Nr.
 							 ctlOutputsContainer_Resources.Flash_LED, eMsgBoxButtons.OK, MessageBoxIcon.Asterisk);
 			m_XDevices.Connector.BlinkLed(signalData, false);
@@ -793,6 +794,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 				e.Cancel = true;
 
 				m_Grid_CellClick(sender, e);
+			}
+			else if (!e.ColumnHeader && e.Column == (int)eOutputsGridCol.Type)
+			{
+				// The type cell opens the signal's own settings.
+				m_Grid_FilterCell_Click(sender, e);
 			}
 		}
 

@@ -580,11 +580,9 @@ public partial class OutputsContainer : UserControl
         cel.VerticalAlignment = CellVerticalAlignment.Center;
         cel.Value = CUtil.GetLocalizedEnumText(eOutputsGridCol.Source);
 
-        col.CellType = new TextCellType
-        {
-            ReadOnly = true,
-            Static = true
-        };
+        var sourceCellType = new TextPopupCellType(m_Grid);
+        sourceCellType.Click += m_Grid_SourceCell_Click;
+        col.CellType = sourceCellType;
         col.VerticalAlignment = CellVerticalAlignment.Center;
         col.Width = colWidths[(int)eOutputsGridCol.Source];
 
@@ -700,15 +698,15 @@ public partial class OutputsContainer : UserControl
 
         // The type follows the selected tab; with no special tab selected it falls back to general
         // device outputs.
-        var multipleSettingsType = XDevices.eMultipleSettingsType.XDevicesOuts;
+        var multipleSettingsType = XDevices.eMultipleSettingsType.AOut;
         if (tabiCanOut.IsSelected)
-            multipleSettingsType = XDevices.eMultipleSettingsType.CanOut;
+            multipleSettingsType = XDevices.eMultipleSettingsType.CanTrans;
         else if (tabiEtherCat.IsSelected)
-            multipleSettingsType = XDevices.eMultipleSettingsType.EthCATOut;
+            multipleSettingsType = XDevices.eMultipleSettingsType.EtherCatTrans;
         else if (tabiProfinet.IsSelected)
-            multipleSettingsType = XDevices.eMultipleSettingsType.ProfinetOut;
+            multipleSettingsType = XDevices.eMultipleSettingsType.ProfinetTrans;
         else if (tabiXcpOnEthernet.IsSelected)
-            multipleSettingsType = XDevices.eMultipleSettingsType.XcpOnEthernetOut;
+            multipleSettingsType = XDevices.eMultipleSettingsType.XcpOnEthernetMemoryMapping;
 
         m_XDevices.MultipleSettingsBegin(multipleSettingsType);
     }

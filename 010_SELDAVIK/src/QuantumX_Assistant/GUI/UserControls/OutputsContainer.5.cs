@@ -339,11 +339,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             for (int rowNo = 0; rowNo < sheetView.RowCount; rowNo++)
             {
                 SignalData signalData = sheetView.GetTag(rowNo, -1) as SignalData;
-                bool isAnalogOutType = signalData.ChannelType == SignalData.eChannelTypes.mxAnalogOut;
-                bool isCanType = signalData.ChannelType == SignalData.eChannelTypes.mxCAN || signalData.ChannelType == SignalData.eChannelTypes.CAN;
-                bool isEtherCatType = signalData.ChannelType == SignalData.eChannelTypes.ccoEtherCAT;
-                bool isProfinetType = signalData.ChannelType == SignalData.eChannelTypes.mxProfinetSlot;
-                bool isXcpOnEthernetType = signalData.ChannelType == SignalData.eChannelTypes.mxXCPonEth;
+                bool isAnalogOutType = signalData.ChannelType == SignalData.eChannelTypes.AnalogOut;
+                bool isCanType = signalData.ChannelType == SignalData.eChannelTypes.CanTransmit || signalData.ChannelType == SignalData.eChannelTypes.CanTransmitMapping;
+                bool isEtherCatType = signalData.ChannelType == SignalData.eChannelTypes.EtherCatTransmit;
+                bool isProfinetType = signalData.ChannelType == SignalData.eChannelTypes.ProfinetTransmit;
+                bool isXcpOnEthernetType = signalData.ChannelType == SignalData.eChannelTypes.XcpOnEthernetMemoryMapping;
                 // A channel number of zero marks a header row. Header rows stay visible in the
                 // EtherCAT, CAN, Profinet and XCP categories even when the channel is automatic or
                 // inactive.

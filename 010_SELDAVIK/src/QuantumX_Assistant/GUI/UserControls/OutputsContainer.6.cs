@@ -15,10 +15,10 @@ using SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers;
 using QXDataBase;
 using SELDAVIK.GUI.UserControls;
 using DevComponents.DotNetBar;
-using CUtil = SELDAVIK.QuantumX_Assistant.BusinessTier.CUtil;
 using DevComponents.AdvTree;
 using DevComponents.DotNetBar.SuperGrid;
 using DevComponents.DotNetBar.Controls;
+using Resources = SELDAVIK.QuantumX_Assistant.GUI.UserControls; // the namespace of the ctl*_Resources classes
 
 namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 {
@@ -270,7 +270,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 					// OK button sets the new settings
 					if (frmDialogEditObject.Object != null)
 					{
-						m_XDevices.Sensor.SetFunction(sigGenSignalData, frmDialogEditObject.Object, sheetView.ActiveRowIndex);
+						m_XDevices.Sensor.SetFunction(sigGenSignalData, frmDialogEditObject.Object, sheetView.ActiveRowIndex, SetSignalInGrid);
 
 						// In case signal generator is inactive, user cannot and should not set the reference.
 						if (!sigGenSignalData.IsSignalGeneratorChannelActive)
@@ -341,7 +341,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 			bool wasMultipleSettingPreschanged = m_XDevices.IsDoMultipleSettings;
 
 			// remove all source signal references
-			SignalHelper.eSourceAction sourceAction = SignalHelper.eSourceAction.RemoveReference;
+			SignalHelper.eSourceAction sourceAction = SignalHelper.eSourceAction.Replace;
 
 			// Check if can transmit mapping messages rows are selected
 			if (tabiCanOut.IsSelected && ChannelHelper.HasMultipleSources(selectedRows))
@@ -357,10 +357,10 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 					choiceTextsList.AddRange(parentData.GetActiveCanTransmitMappingSourceNames());
 				}
 				List<int> choiceValuesList = new List<int>(choiceTextsList.Count);
-				choiceValuesList.Add((int)SignalHelper.eSourceAction.RemoveReference);
+				choiceValuesList.Add((int)SignalHelper.eSourceAction.Replace);
 				for (int i = 0; i < choiceTextsList.Count - 1; i++)
 				{
-					choiceValuesList.Add(((int)SignalHelper.eSourceAction.RemoveReferenceFirst) + i);
+					choiceValuesList.Add(((int)SignalHelper.eSourceAction.ReplaceNumber) + i);
 				}
 
 				string[] choiceTexts = choiceTextsList.ToArray();
@@ -580,8 +580,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 						if (wasCanTransmitMapping && targetSignalData.HasCanTransmitMappingSources)
 						{
 							// only remove mapping sources, if a group is selected or replace is active.
-							if ((wasCanTransmitMapping && sourceParameters.IsMultiple) || (sourceParameters.SourceAction == SignalHelper.eSourceAction.RemoveReference))
-								m_XDevices.Signal.RemoveSignalReference(targetSignalData, -1, null, SignalHelper.eSourceAction.RemoveReference);
+							if ((wasCanTransmitMapping && sourceParameters.IsMultiple) || (sourceParameters.SourceAction == SignalHelper.eSourceAction.Replace))
+								m_XDevices.Signal.RemoveSignalReference(targetSignalData, -1, null, SignalHelper.eSourceAction.Replace);
 						}
 
 						for (int i = 0; i < nRequested; i++)
@@ -795,6 +795,47 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 				}
 				sourceActionParameters.ProfinetStartSlot = selector.SelectedStartingSlot;
 			}
+			return true;
+		}
+
+		/// <summary>
+		/// Asks whether the sources are added to the CAN message's mapping or replace it, and counts
+		/// how many of the sources the message takes.
+		/// </summary>
+		/// <param name="sheetView">The sheet with the target message.</param>
+		/// <param name="rowNo">The row of the target message.</param>
+		/// <param name="targetSignalData">The target CAN message.</param>
+		/// <param name="sourceCount">The number of sources to assign.</param>
+		/// <param name="isDigital">The sources are digital signals (one bit each).</param>
+		/// <param name="sourceActionParameters">The source action preset from the message and where to save the selection.</param>
+		/// <param name="nRequested">The number of sources the message takes.</param>
+		/// <returns>True if result is OK, false if result is cancel, source action and count are not changed.</returns>
+		private bool ShowCanSourceSelector(SheetView sheetView, int rowNo, SignalData targetSignalData, int sourceCount, bool isDigital, SignalHelper.SourceActionParameters sourceActionParameters, ref int nRequested)
+		{
+			// A message that already has sources asks whether to keep them.
+			if (targetSignalData.HasCanTransmitMappingSources)
+			{
+				frmDialogChoiceSelector.Parameters choiceParameters = new frmDialogChoiceSelector.Parameters();
+				choiceParameters.TitleText = Resources.ctlOutputsContainer_Resources.Assign_source;
+				choiceParameters.InfoText = Resources.ctlOutputsContainer_Resources.Set_signal_reference;
+				choiceParameters.ChoiceTexts = new[] { CUtil.GetLocalizedEnumText(SignalHelper.eSourceAction.Map), CUtil.GetLocalizedEnumText(SignalHelper.eSourceAction.Replace) };
+				choiceParameters.ChoiceValues = new[] { (int)SignalHelper.eSourceAction.Map, (int)SignalHelper.eSourceAction.Replace };
+				choiceParameters.SelectedChoice = (int)SignalHelper.eSourceAction.Map;
+				using (frmDialogChoiceSelector selector = new frmDialogChoiceSelector(choiceParameters))
+				{
+					selector.ShowDialog(this);
+					if (selector.IsCanceled)
+					{
+						return false;
+					}
+					sourceActionParameters.SourceAction = (SignalHelper.eSourceAction)selector.SelectedChoice;
+				}
+			}
+
+			// The message takes as many sources as fit into its bytes, at least one.
+			int bitsPerSource = isDigital ? 1 : Math.Max(1, sourceActionParameters.CanSignalLength);
+			nRequested = Math.Max(1, Math.Min(sourceCount, sourceActionParameters.MaxMessageByteCount * 8 / bitsPerSource));
+			sourceActionParameters.IsMultiple = nRequested > 1;
 			return true;
 		}
 

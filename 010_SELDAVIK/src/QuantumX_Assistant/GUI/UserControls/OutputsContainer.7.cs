@@ -97,10 +97,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
 		private static bool IsDigitalSignal(SignalData.eChannelTypes checkedChannelType)
 		{
-			// All three digital channel kinds count as digital.
-			return checkedChannelType == SignalData.eChannelTypes.DigitalInput
-				|| checkedChannelType == SignalData.eChannelTypes.DigitalOutput
-				|| checkedChannelType == SignalData.eChannelTypes.Digital;
+			// Both digital channel kinds count as digital.
+			return checkedChannelType == SignalData.eChannelTypes.DigitalIn
+				|| checkedChannelType == SignalData.eChannelTypes.DigitalOut;
 		}
 
 		private void StopCanBusLoadPolling()

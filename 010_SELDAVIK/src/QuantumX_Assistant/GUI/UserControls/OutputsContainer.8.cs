@@ -39,11 +39,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             }
 
             bool isAnalogOutput = signalData.ChannelType == SignalData.eChannelTypes.AnalogOut;
-            bool isCanBus = signalData.ChannelType == SignalData.eChannelTypes.CanOut || signalData.ChannelType == SignalData.eChannelTypes.CanFD;
-            bool isEtherCat = signalData.ChannelType == SignalData.eChannelTypes.ODicP2P;
+            bool isCanBus = signalData.ChannelType == SignalData.eChannelTypes.CanTransmit || signalData.ChannelType == SignalData.eChannelTypes.CanTransmitMapping;
+            bool isEtherCat = signalData.ChannelType == SignalData.eChannelTypes.EtherCatTransmit;
             bool isEtherCatAutoMode = isEtherCat && signalData.IsEtherCatAuto;
-            bool isProfinet = signalData.ChannelType == SignalData.eChannelTypes.ProfinetDevice;
-            bool isXCP = signalData.ChannelType == SignalData.eChannelTypes.XcpConfigIO;
+            bool isProfinet = signalData.ChannelType == SignalData.eChannelTypes.ProfinetTransmit;
+            bool isXCP = signalData.ChannelType == SignalData.eChannelTypes.XcpOnEthernetMemoryMapping;
 
             bool isOneEcuInUse = isCanBus && signalData.IsOneEcuInUse;
 

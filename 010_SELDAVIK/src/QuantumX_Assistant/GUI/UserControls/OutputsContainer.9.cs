@@ -37,6 +37,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             /// </summary>
             ColCount
 		};
+		/// <summary>
+		/// The grid columns under the names the row activating handlers use.
+		/// </summary>
+		private enum eAction { Selected = eOutputsGridCol.Path, ColType = eOutputsGridCol.Type }
+		private enum eColumns { SignalName = eOutputsGridCol.Name }
         public enum eOutputsTabs
 		{
 			/// <summary>

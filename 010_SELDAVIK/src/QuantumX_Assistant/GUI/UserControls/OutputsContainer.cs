@@ -26,7 +26,6 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls {
 
 		// nested types:
 
-		public enum eOutputsTabs { Analog, CAN, EtherCAT, Profinet, XcpOnEthernet }
 
 
 

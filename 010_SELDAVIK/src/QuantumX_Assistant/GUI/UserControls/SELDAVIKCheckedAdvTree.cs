@@ -113,11 +113,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 		/// Gets an ICollection of checked Node.Tag values
 		/// </summary>
 		/// <returns>ICollection of T</returns>
-		public ICollection<T> GetCheckedTags<T>(T defaultTagValue = default(T)) 
+		public List<T> GetCheckedTags<T>(T defaultTagValue = default(T)) 
 		{
 			// One entry per checked node in CheckedNodes order; a node whose Tag is null or not a
 			// T yields defaultTagValue, so positions still line up with CheckedNodes.
-			Collection<T> checkedTags = new Collection<T>();
+			List<T> checkedTags = new List<T>();
 			foreach (Node node in this.CheckedNodes)
 			{
 				T tag;

@@ -1,0 +1,218 @@
+// Tests of the main window's tabs (010 GUI/UserControls): each container made as frmMain makes it, on
+// the simulated modules. The business tier's licence stays in force: XDevices and frmMain are made here
+// without their constructors (XDevices' helpers as its constructor creates them; frmMain's constructor
+// would make a licensed XDevices, so only its designer part runs and its Setup methods make the tabs).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using FarPoint.Win.Spread;
+using SELDAVIK.Graph.Interfaces;
+using SELDAVIK.QuantumX_Assistant.BusinessTier;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.Modules;
+using SELDAVIK.QuantumX_Assistant.GUI;
+using SELDAVIK.QuantumX_Assistant.GUI.UserControls;
+using Xunit;
+
+namespace Tests
+{
+	[Collection("MainWindow")]
+	public class MainWindowTabsTests
+	{
+		const BindingFlags cPrivate = BindingFlags.Instance | BindingFlags.NonPublic;
+
+		static XDevices NewXDevices(Form owner)
+		{
+			XDevices x = (XDevices)FormatterServices.GetUninitializedObject(typeof(XDevices));
+			FieldInfo[] fields = typeof(XDevices).GetFields(cPrivate);
+			foreach (FieldInfo f in fields.Where(f => f.GetValue(x) == null && !f.FieldType.Name.EndsWith("Helper") && f.FieldType.IsClass
+				&& !f.FieldType.IsAbstract && f.FieldType != typeof(string) && f.FieldType.GetConstructor(Type.EmptyTypes) != null))
+				f.SetValue(x, Activator.CreateInstance(f.FieldType));
+			typeof(XDevices).GetField("m_Owner", cPrivate)?.SetValue(x, owner);
+			foreach (FieldInfo f in fields.Where(f => f.FieldType.Name.EndsWith("Helper") && f.FieldType.GetConstructor(new[] { typeof(XDevices) }) != null))
+			{
+				object helper = Activator.CreateInstance(f.FieldType, x);
+				foreach (PropertyInfo p in f.FieldType.GetProperties().Where(p => p.CanWrite && typeof(IEnumerable).IsAssignableFrom(p.PropertyType)))
+				{
+					FieldInfo source = typeof(XDevices).GetField("m_" + p.Name, cPrivate);
+					if (source != null && p.PropertyType.IsAssignableFrom(source.FieldType))
+						p.SetValue(helper, source.GetValue(x));
+				}
+				f.SetValue(x, helper);
+			}
+			x.Device.Connect("*", string.Empty, false);
+			x.ListTree.BuildValueIndexLists();
+			SignalData.XDevices = x;
+			return x;
+		}
+
+		/// <summary> The main form as the containers see it: its designer part (the rest of its constructor is left out). </summary>
+		static frmMain NewMainForm()
+		{
+			frmMain form = (frmMain)FormatterServices.GetUninitializedObject(typeof(frmMain));
+			typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+			typeof(frmMain).GetMethod("InitializeComponent", cPrivate).Invoke(form, null);	// its designer part, as its constructor runs it
+			_ = form.Handle;	// alerts are shown through the owner's handle
+			typeof(frmMain).GetField("m_AccessRights", cPrivate).SetValue(form, new AccessRights { EditModule = true, EditTeds = true });	// as granted by polling
+			// The row status LEDs that its constructor adds after the licence check, one per reading state.
+			ImageList rowStatus = (ImageList)typeof(frmMain).GetField("imglRowStatus", cPrivate).GetValue(form);
+			foreach (object state in Enum.GetValues(typeof(frmMain).GetNestedType("eReadingState", BindingFlags.Public | BindingFlags.NonPublic)))
+				rowStatus.Images.Add(state.ToString(), new System.Drawing.Bitmap(18, 18));
+			return form;
+		}
+
+		/// <summary> The container made by frmMain's own Setup&lt;name&gt; on the given modules. </summary>
+		static T Container<T>(frmMain form, XDevices x) where T : Control
+		{
+			typeof(frmMain).GetField("m_XDevices", cPrivate).SetValue(form, x);
+			typeof(frmMain).GetMethod("Setup" + typeof(T).Name, cPrivate).Invoke(form, null);
+			return (T)typeof(frmMain).GetField("m_" + typeof(T).Name, cPrivate).GetValue(form);
+		}
+
+		static List<ulong> Uuids(XDevices x) => x.Device.DirectConnectedScanResults.Select(r => r.UUID).ToList();
+
+		static IEnumerable<Control> All(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(All));
+
+		static FpSpread Grid(Control container) => All(container).OfType<FpSpread>().First();
+
+		static int Row(FpSpread grid, Func<SignalData, bool> match)
+		{
+			SheetView sheet = grid.ActiveSheet;
+			return Enumerable.Range(0, sheet.RowCount).First(r => sheet.Rows[r].Tag is SignalData sd && match(sd));
+		}
+
+		/// <summary> Clicks the ribbon button named as the container's field. </summary>
+		static void Click(Control container, string buttonName) => ((ButtonItem)container.GetType().GetField(buttonName, cPrivate).GetValue(container)).RaiseClick();
+
+		[Fact]
+		public void ChannelGridListsTheSignalsAndTakesANewChannelName()
+		{
+			using (frmMain form = NewMainForm())
+			{
+				XDevices x = NewXDevices(form);
+				var channels = Container<ChannelsContainer>(form, x);
+				channels.BuildActiveSignalList(Uuids(x));
+				FpSpread grid = Grid(channels);
+				int row = Row(grid, sd => sd.IsAnalogInChannel);
+
+				grid.ActiveSheet.SetActiveCell(row, 2);		// the channel name column
+				grid.EditMode = true;
+				grid.Controls.OfType<TextBox>().Single().Text = "Renamed";
+				grid.StopCellEditing();
+
+				Assert.Equal("Renamed", ((SignalData)grid.ActiveSheet.Rows[row].Tag).ChannelName);
+			}
+		}
+
+		[Fact]
+		public void OutputTakesTheSourceChosenInItsSourcesTree()
+		{
+			using (frmMain form = NewMainForm())
+			{
+				XDevices x = NewXDevices(form);
+				var outputs = Container<OutputsContainer>(form, x);
+				outputs.BuildActiveSignalList(Uuids(x));
+				typeof(frmMain).GetMethod("RebuildTopologiesAndSelect", cPrivate).Invoke(form, new object[] { false });	// the system tree, then the sources
+				FpSpread grid = Grid(outputs);
+				int row = Row(grid, sd => sd.IsAnalogOutChannel);
+				var sources = (SELDAVIKCheckedAdvTreeList)typeof(OutputsContainer).GetField("SourcesTreeView", cPrivate).GetValue(outputs);
+				DevComponents.AdvTree.Node source = sources.Nodes.Cast<DevComponents.AdvTree.Node>()
+					.SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<DevComponents.AdvTree.Node>())).First(n => n.Tag is SignalData);
+
+				grid.ActiveSheet.SetActiveCell(row, (int)OutputsContainer.eOutputsGridCol.Source);
+				sources.SelectedNode = source;
+				Click(outputs, "biOutAssignSource");
+
+				Assert.Contains(((SignalData)source.Tag).SignalName, grid.ActiveSheet.GetText(row, (int)OutputsContainer.eOutputsGridCol.Source));
+			}
+		}
+
+		[Fact]
+		public void DigitalOutputIsSetFromItsRibbonButton()
+		{
+			using (frmMain form = NewMainForm())
+			{
+				XDevices x = NewXDevices(form);
+				var digitalIOs = Container<DigitalIOsContainer>(form, x);
+				digitalIOs.BuildActiveSignalList(Uuids(x));
+				FpSpread grid = Grid(digitalIOs);
+				grid.ActiveSheet.SetActiveCell(Row(grid, sd => sd.ChannelNo == 0), 0);
+				Click(digitalIOs, "biDIOPinTypeOut");		// the pins start as inputs
+				int row = Row(grid, sd => sd.IsDigitalOutChannel);
+				SignalData output = (SignalData)grid.ActiveSheet.Rows[row].Tag;
+
+				grid.ActiveSheet.SetActiveCell(row, 0);
+				Click(digitalIOs, "biDIOSetOutput");
+
+				var pins = SELDAVIK.QuantumX.QXSystem.ReadDigitalIOPins(output.UUID);
+				Assert.Equal(SELDAVIK.DeviceComponents.eLogicalOutputState.set, pins.Pins[output.ChannelNo].DigitalOut.Default);
+			}
+		}
+
+		[Fact]
+		public void GraphPlotsTwoSignalsAndKeepsTheirPoints()
+		{
+			using (frmMain form = NewMainForm())
+			{
+				XDevices x = NewXDevices(form);
+				var graph = Container<GraphContainer>(form, x);
+				x.ListTree.BuildActiveSignalList(Uuids(x), null);
+				List<SignalData> signals = x.ActiveSignalDatas.Where(sd => sd.IsAnalogInChannel).Take(2).ToList();
+				graph.SetSignalsInGrid(false, true, new ImageList().Images, signals);
+				FpSpread grid = Grid(graph);
+				MethodInfo buttonClicked = typeof(GraphContainer).GetMethod("m_Grid_ButtonClicked", cPrivate);
+				object view = typeof(FpSpread).GetField("m_View", cPrivate).GetValue(grid);
+				foreach (int row in new[] { 0, 1 })
+				{
+					grid.ActiveSheet.SetValue(row, (int)GraphContainer.eGraphGridCol.Layer1, true);
+					buttonClicked.Invoke(graph, new object[] { grid, new EditorNotifyEventArgs((SpreadView)view, new FarPoint.Win.FpCheckBox { Checked = true }, row, (int)GraphContainer.eGraphGridCol.Layer1) });
+				}
+
+				((ButtonItem)typeof(frmMain).GetField("m_TabGraph", cPrivate).GetValue(form)).Checked = true;	// the graph tab is shown,
+				x.IsGraphMeasurement = true;	// as frmMain's ShowContainerGraph sets it
+				Click(graph, "biGraphMeasurementStart");
+				graph.GetDaqValues(this, new CMeasuringThreadWorker.GetDaqValuesEventArgs(
+					new[] { new[] { 1.0, 2.0, 3.0 }, new[] { -1.0, -2.0, -3.0 } }, new[] { new[] { 0.1, 0.2, 0.3 }, new[] { 0.1, 0.2, 0.3 } }));
+
+				IGraph chart = All(graph).OfType<IGraph>().Single();
+				List<ICurve> curves = chart.Curves.Where(c => !(c.Caption ?? "").StartsWith("dummy") && c.YValues?.Length > 0).ToList();	// not the placeholder curves
+				Assert.Equal(2, curves.Count);
+				Assert.Contains(curves, c => c.YValues.SequenceEqual(new[] { 1.0, 2.0, 3.0 }));
+				Assert.Contains(curves, c => c.YValues.SequenceEqual(new[] { -1.0, -2.0, -3.0 }));
+			}
+		}
+
+		[Fact]
+		public void CanMessagesExportAsADbcFileAndXcpMappingsAsAnA2lFile()
+		{
+			using (frmMain form = NewMainForm())
+			{
+				XDevices x = NewXDevices(form);
+				var outputs = Container<OutputsContainer>(form, x);
+				outputs.BuildActiveSignalList(Uuids(x));
+				SignalData canOut = x.ActiveAdditionalSignalDatas.First(sd => sd.IsCanTransmitMappingMessageActive);
+				List<SignalData> messages = x.Channel.GetActiveCanTransmitChannels(canOut);
+				string dbc = Path.GetTempFileName(), a2l = Path.GetTempFileName();
+
+				Assert.True(Can2Vector.BuildDB(messages, x.Signal.GetAvailableSources(messages, out _), dbc));
+				string text = File.ReadAllText(dbc);
+				Assert.Contains("BO_ " + canOut.CanTransmitMapping.Messages[0].Identifier + " ", text);
+				Assert.Contains(" SG_ ", text);
+
+				SignalData xcp = x.ActiveAdditionalSignalDatas.First(sd => sd.IsXcpOnEthernetMemoryMappingActive);
+				List<SignalData> mappings = x.Channel.GetActiveXcpOnEthernetMemoryMappings(xcp);
+				x.ListTree.GetIpAndPort(xcp.UUID, out string ip, out int port);
+				Assert.NotEmpty(XCPtoA2L.Init(xcp.UUID));
+				Assert.True(XCPtoA2L.BuildA2L(mappings, x.Signal.GetAvailableSources(mappings, out _), ip, port, DateTime.Now, a2l));
+				Assert.Contains(ip, File.ReadAllText(a2l));
+				File.Delete(dbc);
+				File.Delete(a2l);
+			}
+		}
+	}
+}
