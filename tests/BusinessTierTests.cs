@@ -44,6 +44,7 @@ namespace Tests
 			}
 			SignalData.XDevices = x;
 			x.Device.Connect(filter, string.Empty, false);
+			owner.HandleDestroyed += (sender, e) => x.Device.Disconnect();	// no notification outlives its owner
 			x.ListTree.BuildAllActiveSignalLists(x.UUIDs);
 			return x;
 		}

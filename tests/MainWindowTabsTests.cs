@@ -46,6 +46,7 @@ namespace Tests
 				f.SetValue(x, helper);
 			}
 			x.Device.Connect("*", string.Empty, false);
+			owner.HandleDestroyed += (sender, e) => x.Device.Disconnect();	// no notification outlives its owner
 			x.ListTree.BuildValueIndexLists();
 			SignalData.XDevices = x;
 			return x;

@@ -107,7 +107,11 @@ namespace SELDAVIK.QuantumX
 			QXEventHandler<DeviceNotificationEventArgs> handler = DeviceNotification;
 			if (module != null && handler != null && (module.Notifications & type) != 0)
 			{
-				System.Threading.ThreadPool.QueueUserWorkItem(state => handler(new DeviceNotificationEventArgs { UUID = uuid, NotificationType = type }));
+				System.Threading.ThreadPool.QueueUserWorkItem(state =>
+				{
+					if ((module.Notifications & type) != 0)	// none arrives once unsubscribed
+						handler(new DeviceNotificationEventArgs { UUID = uuid, NotificationType = type });
+				});
 			}
 		}
 
