@@ -132,7 +132,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls {
 			Controls.Add(pnlSources);
 			pnlSources.Tag = pnlSources.Parent;
 
-			m_Grid = CUtil.CreateGrid("m_Grid", this, grid => grid.Dock = DockStyle.Fill, grid => { });
+			m_Grid = CUtil.CreateGrid("m_Grid", this, grid => grid.Dock = DockStyle.Fill, grid => grid.CellDoubleClick += m_Grid_CellDoubleClick);
 			CUtil.InitSheetView(m_Grid.ActiveSheet, SELDAVIKHeaderRenderer.Default, (int) eFunctionsGridCol.ColCount, 1, InitSheetView);
 			Controls.Add(tabStripFunctions);
 
@@ -146,6 +146,21 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls {
 
 
 		// implementation:
+
+		/// <summary>
+		/// A double-click on a row edits its function: a peak function in the peak-modes editor, any other in the
+		/// function editor.
+		/// </summary>
+		private void m_Grid_CellDoubleClick(object sender, CellClickEventArgs e) {
+			SignalData signalData = e.ColumnHeader || e.RowHeader ? null : m_Grid.ActiveSheet.Rows[e.Row].Tag as SignalData;
+			if (signalData == null)
+				return;
+			using (Form dialog = SelectedTab == eFunctionsTabs.Peak
+				? new frmDialogEditPeakModes(m_XDevices) { SignalData = signalData, SystemTreeView = SystemTreeView }
+				: (Form) new frmDialogEditFunction(m_XDevices, signalData) { SystemTreeView = SystemTreeView })
+				dialog.ShowDialog(m_frmMain);
+			RefreshGrid();
+		}
 
 		private void InitSheetView(SheetView sheetView) {
 			foreach(eFunctionsGridCol col in new[] { eFunctionsGridCol.Path, eFunctionsGridCol.Name, eFunctionsGridCol.Function, eFunctionsGridCol.Reading }) {
