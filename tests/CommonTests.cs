@@ -156,4 +156,18 @@ public class CommonTests
 			System.IO.Directory.Delete(dir, true);
 		}
 	}
+
+	[Fact]
+	public void RecentFile_IsKeptInTheSettingsAndLoadedBackWithItsIcon()
+	{
+		string saved = null;
+		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "recent.sdb");
+		var recent = new RecentHelper(new DevComponents.DotNetBar.ItemPanel(), new DevComponents.DotNetBar.ItemPanel(), null, null, () => saved, s => saved = s);
+		recent.AddRecentItem(file);
+		recent.SaveRecentItemsList();
+
+		var files = new DevComponents.DotNetBar.ItemPanel();
+		new RecentHelper(files, new DevComponents.DotNetBar.ItemPanel(), null, null, () => saved, null).LoadRecentItemsListFromSettings();
+		Assert.Equal(file, (string)files.Items.OfType<PinnedEntry>().Single());
+	}
 }

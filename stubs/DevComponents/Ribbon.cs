@@ -466,6 +466,10 @@ namespace DevComponents.DotNetBar
 				m_BackstageForm = null;
 				RaisePopupClosed();
 			};
+			// Escape closes it, as a second click on the button does.
+			Form form = m_BackstageForm;
+			form.KeyPreview = true;
+			form.KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) form.Close(); };
 			m_BackstageForm.Show(home?.FindForm());
 		}
 
@@ -481,7 +485,10 @@ namespace DevComponents.DotNetBar
 			if (m_Backstage != null && Enabled)
 			{
 				RaiseClick(eEventSource.Mouse);
-				OpenBackstage();
+				if (Expanded)
+					ClosePopup();
+				else
+					OpenBackstage();
 				return;
 			}
 			base.OnViewClick(view);
