@@ -161,13 +161,16 @@ public class CommonTests
 	public void RecentFile_IsKeptInTheSettingsAndLoadedBackWithItsIcon()
 	{
 		string saved = null;
-		string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "recent.sdb");
-		var recent = new RecentHelper(new DevComponents.DotNetBar.ItemPanel(), new DevComponents.DotNetBar.ItemPanel(), null, null, () => saved, s => saved = s);
-		recent.AddRecentItem(file);
+		string file = System.IO.Path.GetTempFileName();
+		// each panel as the designer fills it: a separator between pinned and other entries
+		Func<DevComponents.DotNetBar.ItemPanel> panel = () => { var p = new DevComponents.DotNetBar.ItemPanel(); p.Items.Add(new DevComponents.DotNetBar.LabelItem()); return p; };
+		var recent = new RecentHelper(panel(), panel(), null, null, () => saved, s => saved = s);
+		Assert.NotNull(recent.AddRecentItem(file).Image);
 		recent.SaveRecentItemsList();
 
-		var files = new DevComponents.DotNetBar.ItemPanel();
-		new RecentHelper(files, new DevComponents.DotNetBar.ItemPanel(), null, null, () => saved, null).LoadRecentItemsListFromSettings();
+		var files = panel();
+		new RecentHelper(files, panel(), null, null, () => saved, null).LoadRecentItemsListFromSettings();
 		Assert.Equal(file, (string)files.Items.OfType<PinnedEntry>().Single());
+		System.IO.File.Delete(file);
 	}
 }
