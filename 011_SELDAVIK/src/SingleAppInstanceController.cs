@@ -3,6 +3,7 @@ namespace SELDAVIK
 	using System;
     using System.Runtime.Remoting.Channels.Ipc;
     using System.Runtime.Remoting.Channels;
+    using System.Net.Sockets;
     using System.Threading;
     using System.Windows.Forms;
 
@@ -44,7 +45,7 @@ namespace SELDAVIK
                 m_PortName = "localhost:9092";
 
 				m_Mutex = new Mutex(false, unique_identifier);
-				if (m_Mutex.WaitOne(10, true))
+				if (m_Mutex.WaitOne(10, true) && !IsPortTaken())
 				{
 					CreateInstanceChannel();
 					return true;
@@ -54,6 +55,31 @@ namespace SELDAVIK
 					m_Mutex.Close();
 					m_Mutex = null;
 					return false;
+				}
+			}
+
+			/// <summary>
+			/// Under Mono a named mutex is not seen by other processes, so a running first instance is
+			/// recognized by the socket file of its channel, which answers; a socket file left by an
+			/// instance that ended is removed.
+			/// </summary>
+			private static bool IsPortTaken()
+			{
+				String socketFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), m_PortName);
+				if (!System.IO.File.Exists(socketFile))
+					return false;
+				using (Socket socket = new Socket(AddressFamily.Unix, SocketType.Stream, ProtocolType.IP))
+				{
+					try
+					{
+						socket.Connect(new Mono.Unix.UnixEndPoint(socketFile));
+						return true;
+					}
+					catch (SocketException)
+					{
+						System.IO.File.Delete(socketFile);
+						return false;
+					}
 				}
 			}
 
@@ -88,7 +114,7 @@ namespace SELDAVIK
 				SingleAppInstanceController sa;
 				try
 				{
-                    String path = String.Format("IPC://{0}/{1}", m_PortName, m_URI);
+                    String path = String.Format("ipc://{0}/{1}", m_PortName, m_URI);   // Mono knows the scheme in lower case only
                     sa = Activator.GetObject(typeof(SingleAppInstanceController), path) as SingleAppInstanceController;
 				}
 				catch (Exception ex)

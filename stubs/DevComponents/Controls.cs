@@ -229,7 +229,19 @@ namespace DevComponents.DotNetBar
 		{
 			if (AutoCheckOnClick)
 				Checked = !Checked;
-			base.OnClick(e);
+			// A modal dialog closes after its button's Click handlers have run; Mono closes it as soon as the button
+			// hands its DialogResult on, so the handlers run first and the result is handed on after them.
+			DialogResult result = DialogResult;
+			Form form = FindForm();
+			if (result != DialogResult.None && form != null && form.Modal)
+			{
+				DialogResult = DialogResult.None;
+				try { base.OnClick(e); } finally { DialogResult = result; }
+				if (!form.IsDisposed)
+					form.DialogResult = result;
+			}
+			else
+				base.OnClick(e);
 			if (m_Popup.HasSubItems)
 			{
 				PopupOpen?.Invoke(this, EventArgs.Empty);

@@ -177,9 +177,22 @@ namespace TraceTool
 			m_Indent++;
 		}
 
+		public void Indent(string leftMsg, string rightMsg)
+		{
+			Send(leftMsg, rightMsg);
+			m_Indent++;
+		}
+
 		public void UnIndent()
 		{
 			if (m_Indent > 0) m_Indent--;
+		}
+
+		/// <summary>Ends the indentation and sends a closing line.</summary>
+		public void UnIndent(string leftMsg)
+		{
+			UnIndent();
+			Send(leftMsg);
 		}
 
 		/// <summary>Adds text to this line; the log file gets it as a line of its own.</summary>

@@ -482,7 +482,7 @@ namespace SELDAVIK.Modules
         public static string GetAppPath()
         {
             string sCodeBase = System.Reflection.Assembly.GetExecutingAssembly().CodeBase;
-            string sAppPath = Path.GetDirectoryName(sCodeBase).Replace("file:\\", "");
+            string sAppPath = Path.GetDirectoryName(new Uri(sCodeBase).LocalPath);
             // The trailing backslash lets callers append a file name directly.
             sAppPath += @"\";
             return sAppPath;

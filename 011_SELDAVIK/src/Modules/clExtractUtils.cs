@@ -4,7 +4,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using System.Windows.Forms;
 using System.Diagnostics;
 using ICSharpCode.SharpZipLib.Core;
-using ICSharpCode.SharpZipLib.Checksums;
+using TraceTool;
 
 
 namespace SELDAVIK.Modules

@@ -44,7 +44,7 @@ namespace SELDAVIK.XUpdater.Data
         {
             get
             {
-                clSystemParametersConnector mc = (clSystemParametersConnector)m_ConnectorCollection[index];
+                QxSystemInfo mc = m_ConnectorCollection[index];
                 var strbTxt = new StringBuilder();
                 strbTxt.Append("Controller ");
                 // Shows a 1-based two-digit number: index 0 gives "Controller 01", index 11 gives
@@ -58,7 +58,7 @@ namespace SELDAVIK.XUpdater.Data
         {
             get
             {
-                var mc = ((clSystemParametersConnector)m_ConnectorCollection[index]);
+                var mc = m_ConnectorCollection[index];
                 var strbTxt = new StringBuilder();
                 return strbTxt.ToString();
             }

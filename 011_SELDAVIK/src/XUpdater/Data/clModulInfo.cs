@@ -24,6 +24,7 @@ using SELDAVIK.XUpdater.GUI;
 using SELDAVIK.XUpdater.Properties;
 using SELDAVIK.XUpdater.Data.Config;
 using FarPoint.Win.Spread;
+using MspFileInfo = SELDAVIK.Modules.MspFileInfo;
 
 namespace SELDAVIK.XUpdater.Data
 {
@@ -2594,8 +2595,8 @@ namespace SELDAVIK.XUpdater.Data
                 catch (Exception ex)
                 {
                     string exceptionText = SELDAVIK.Modules.CUtil.BuildExceptionString(ex);
-                    MessageBox.Show(SELDAVIK.XUpdater.Data.Program_Resources.An_unhandled_exception_occurred + "\n\n" + exceptionText,
-                        SELDAVIK.XUpdater.Data.Program_Resources.Unhandled_exception, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(SELDAVIK.XUpdater.Program_Resources.An_unhandled_exception_occurred + "\n\n" + exceptionText,
+                        SELDAVIK.XUpdater.Program_Resources.Unhandled_exception, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 m_ProgressValue.CellType = m_imageTextCellType;

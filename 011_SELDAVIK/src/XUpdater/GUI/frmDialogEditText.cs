@@ -4,11 +4,12 @@ using System.Windows.Forms;
 using System.Resources;
 
 using DevComponents.DotNetBar.Rendering;
+using SELDAVIK.QuantumX_Assistant.GUI;
 
 
 namespace SELDAVIK.XUpdater.GUI
 {
-  public class frmDialogEditText : SELDAVIK.XUpdater.GUI.frmDialogTemplate
+  public class frmDialogEditText : frmDialogTemplate
   {
     #region init
     private string m_FileName = null;

@@ -16,6 +16,7 @@ using SELDAVIK.XUpdater.Data;
 using SELDAVIK.XUpdater.XAPI;
 
 using TraceTool;
+using SELDAVIK.QuantumX_Assistant.GUI;
 
 #endregion
 

@@ -5,10 +5,11 @@ using System.Windows.Forms;
 using SELDAVIK.XUpdater.Properties;
 using SELDAVIK.Modules;
 using DevComponents.DotNetBar.Rendering;
+using SELDAVIK.QuantumX_Assistant.GUI;
 
 namespace SELDAVIK.XUpdater.GUI
 {
-    public partial class frmDialogObjectInfo : GUI.frmDialogTemplate
+    public partial class frmDialogObjectInfo : frmDialogTemplate
     {
         public frmDialogObjectInfo(object obj)
         {

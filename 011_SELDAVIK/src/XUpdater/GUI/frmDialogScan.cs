@@ -21,6 +21,7 @@ using SELDAVIK.XUpdater.Data;
 using SELDAVIK.XUpdater.Properties;
 using SELDAVIK.XUpdater.XAPI;
 using TraceTool;
+using SELDAVIK.QuantumX_Assistant.GUI;
 using ColumnHeader = DevComponents.AdvTree.ColumnHeader;
 using File = System.IO.File;
 using StreamReader = System.IO.StreamReader;
@@ -143,7 +144,8 @@ namespace SELDAVIK.XUpdater.GUI
                     bm = new Bitmap(Resources.bullet_ball_glass_yellow.ToBitmap());
                     break;
             }
-            icon.SetResolution(bm.HorizontalResolution, bm.VerticalResolution);
+            if (bm.HorizontalResolution > 0)   // Mono's bitmaps of icons have no resolution
+                icon.SetResolution(bm.HorizontalResolution, bm.VerticalResolution);
 
             using (var g = Graphics.FromImage(icon))
             {
@@ -1572,8 +1574,8 @@ namespace SELDAVIK.XUpdater.GUI
             NetworkInterface[] devs = NetworkInterface.GetAllNetworkInterfaces();
             foreach (NetworkInterface net in devs)
             {
-                if ((net.NetworkInterfaceType != NetworkInterfaceType.Loopback) &&
-                    (net.OperationalStatus == OperationalStatus.Up) &&
+                // the loopback adapter counts too (modules on this machine); Mono reports it as Unknown, not Up
+                if ((net.OperationalStatus != OperationalStatus.Down) &&
                     (net.Supports(NetworkInterfaceComponent.IPv4)))
                 {
                     IPInterfaceProperties prop = net.GetIPProperties();

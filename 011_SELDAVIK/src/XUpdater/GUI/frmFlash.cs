@@ -4,10 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using SELDAVIK.XUpdater.Data;
 using SELDAVIK.XUpdater.XAPI;
-using SELDAVIK.Modules.CUtil;
+using static SELDAVIK.Modules.CUtil;
 using System.IO;
 using DevComponents.DotNetBar;
 using System.Threading;
+using SELDAVIK.QuantumX_Assistant.GUI;
+using Config = SELDAVIK.XUpdater.Data.Config;
+using Enums = SELDAVIK.XUpdater.XAPI.Enums;
 
 
 namespace SELDAVIK.XUpdater.GUI

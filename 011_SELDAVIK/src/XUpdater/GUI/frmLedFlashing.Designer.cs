@@ -6,8 +6,9 @@ namespace SELDAVIK.XUpdater.GUI
 	using global::System.Resources;
 	using global::System.Windows.Forms;
 	using global::DevComponents.DotNetBar;
+	using SELDAVIK.QuantumX_Assistant.GUI;
 
-	public partial class frmLedFlashing : SELDAVIK.XUpdater.GUI.frmDialogTemplate
+	public partial class frmLedFlashing : frmDialogTemplate
 	{
 			#region " Vom Windows Form Designer generierter Code "
 

@@ -20,6 +20,8 @@ using FarPoint.Win;
 using FarPoint.Win.Spread;
 using SELDAVIK.Modules;
 using SELDAVIK.Modules.MspFileInfo;
+using SELDAVIK.QuantumX_Assistant.GUI;
+using SELDAVIK.GUI;
 using SELDAVIK.XUpdater.Data;
 using TraceTool;
 

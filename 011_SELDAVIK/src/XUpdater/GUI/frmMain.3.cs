@@ -464,7 +464,7 @@ namespace SELDAVIK.XUpdater.GUI
                                     // is cleared. This prevents a missing file from being written.
                                     if (!myTag.AvailableFileList.Contains(filename))
                                     {
-                                        sheetview.Cells[row.Index, (int)eMainGridCol.CbFirmWareFile].Value = SELDAVIK.XUpdater.frmMain_Resources.cbTxtPleaseChoose;
+                                        sheetview.Cells[row.Index, (int)eMainGridCol.CbFirmWareFile].Value = frmMain_Resources.cbTxtPleaseChoose;
                                         sheetview.Cells[row.Index, (int)eMainGridCol.ChkFirmWare].Value = false;
                                     }
                                     sheetview.Cells[row.Index, (int)eMainGridCol.ChkFirmWare].Locked = false;
@@ -870,7 +870,8 @@ namespace SELDAVIK.XUpdater.GUI
                                         // The source is redrawn at 16x16 with bicubic
                                         // interpolation, so the menu icon has a fixed size
                                         // whatever the resource size is.
-                                        tempAsBitmap.SetResolution(source.HorizontalResolution, source.VerticalResolution);
+                                        if (source.HorizontalResolution > 0)   // Mono's bitmaps of icons have no resolution
+                                            tempAsBitmap.SetResolution(source.HorizontalResolution, source.VerticalResolution);
                                         using (Graphics g2 = Graphics.FromImage(tempAsBitmap))
                                         {
                                             g2.InterpolationMode = InterpolationMode.HighQualityBicubic;

@@ -437,13 +437,6 @@ namespace SELDAVIK.XUpdater.GUI
 			superTooltip2.ShowTooltip(component);
 		}
 	
-	protected enum eColorScheme
-	{
-		blue,
-		black,
-		silver
-	}
-
 	public static void SetGridColor(FpSpread grid, Office2007Renderer renderer)
 	{
 		if (grid == null) return;

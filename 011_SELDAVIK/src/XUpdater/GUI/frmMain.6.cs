@@ -57,7 +57,9 @@ namespace SELDAVIK.XUpdater.GUI
             Lastversion = 2,
             ChkFirmWare = 3,
             Firmware = 4,
+            CbFirmWareFile = Firmware,
             Progress = 5,
+            Status = Progress,
             ColCount = 6
         }
         #endregion Subclasses 

@@ -9,6 +9,7 @@ using DevComponents.DotNetBar.Rendering;
 
 using SELDAVIK.XUpdater.Data.Config;
 using SELDAVIK.Modules;
+using SELDAVIK.QuantumX_Assistant.GUI;
 
 namespace SELDAVIK.XUpdater.GUI
 {

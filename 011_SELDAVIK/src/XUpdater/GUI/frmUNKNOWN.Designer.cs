@@ -21,6 +21,7 @@ namespace SELDAVIK.XUpdater.GUI
     using TraceTool;
     using ICSharpCode.SharpZipLib.Zip;
     using System.ComponentModel.Design;
+    using SELDAVIK.QuantumX_Assistant.GUI;
 
     /// <summary>
     /// Z01 - case

@@ -64,7 +64,7 @@ namespace SELDAVIK.XUpdater.Modules
                 // Day.month.year without zero padding.
                 t = TTrace.Debug.Send("-- date: " + DateTime.Now.Day.ToString() + "." + DateTime.Now.Month.ToString() + "." + DateTime.Now.Year.ToString()).SetFontDetail((int)-1, (bool)true, (bool)false, (int)Color.BlueViolet.ToArgb(), (int)10);
 
-                LogSystemInfos();
+                try { LogSystemInfos(); } catch (NotImplementedException) { }   // no WMI under Mono
             }
         }
 

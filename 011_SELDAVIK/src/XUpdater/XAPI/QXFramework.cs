@@ -40,6 +40,10 @@ namespace SELDAVIK.XUpdater.XAPI {
       /// used as array indices.
       /// </summary>
       ErrorReply= 20,
+      /// <summary>
+      /// The system parameters as the updater reads and writes them (the system view).
+      /// </summary>
+      InternalSystemParameter = SystemParams,
             
     }
 

@@ -8,7 +8,7 @@ using ICSharpCode.SharpZipLib.Zip;
 using SELDAVIK.Modules;
 using System.Security.Cryptography;
 using SELDAVIK.XUpdater.Modules;
-using SELDAVIK.XUpdater.XAPI.QXFramework;
+using static SELDAVIK.XUpdater.XAPI.QXFramework;
 using SELDAVIK.XUpdater.Data.NecDestinationLdrIsp;
 using TraceTool;
 

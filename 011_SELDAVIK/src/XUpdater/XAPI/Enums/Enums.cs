@@ -47,4 +47,9 @@ namespace SELDAVIK.XUpdater.XAPI.Enums
         BG_FLASHRESULT = 0x0001,     
     };
     public enum enValueKind { newValue, oldValue };
+
+    /// <summary>
+    /// Access level for reading a parameter view section.
+    /// </summary>
+    public enum enParViewAccessType : uint { PV_ACCESS_USER = 0, PV_ACCESS_ADMIN = 1 };
 }

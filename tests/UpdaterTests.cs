@@ -1,0 +1,180 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using com.seldavik.devices.scan;
+using FarPoint.Win.Spread;
+using ICSharpCode.SharpZipLib.Zip;
+using SELDAVIK.Modules;
+using SELDAVIK.XUpdater.Data;
+using SELDAVIK.XUpdater.Data.Config;
+using SELDAVIK.XUpdater.XAPI;
+using Xunit;
+
+/// <summary>
+/// The firmware updater (011) against the simulated modules of SimulatedModules.txt (native framework
+/// stand-in): connecting and the module list, the firmware packages offered, writing a firmware
+/// package, renaming, the LED and the rule for the -IPs addresses.
+/// </summary>
+public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
+{
+	/// <summary>The simulated modules (address and type from the data file), connected once.</summary>
+	public class Modules : IDisposable
+	{
+		public readonly List<string[]> Lines;
+		public readonly clDevicesHelper Devices = new clDevicesHelper();
+		public readonly SortedDictionary<string, clModulInfo> Infos = new SortedDictionary<string, clModulInfo>();
+		public readonly clUpdateFile Config;
+
+		public Modules()
+		{
+			string dir = Path.GetDirectoryName(typeof(Modules).Assembly.Location);
+			Lines = File.ReadAllLines(Path.Combine(dir, "SimulatedModules.txt"))
+				.Where(l => l.Trim().Length > 0 && !l.StartsWith("#"))
+				.Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)).ToList();
+			Config = xmlParse<clUpdateFile>.Parse(File.ReadAllBytes(Path.Combine(dir, "Data", "XUpdaterConfig.xml")));
+			QXFramework.SELDAVIK_Init();
+			Devices.Connect(string.Join(";", Lines.Select(l => l[3])), string.Empty, true, new Dictionary<int, clDataScanModule>());
+			Devices.GetTopologyTree(Infos, Config, new AnnounceReceiver(new ScanInterfaces().getInterfaces()));
+		}
+
+		public clModulInfo OfType(string type)
+		{
+			return Infos.Values.First(m => m.SystemParameters.ModuleType == type);
+		}
+
+		public void Dispose()
+		{
+			Devices.Dispose();
+			QXFramework.SELDAVIK_Unload();
+		}
+	}
+
+	private readonly Modules m_Modules;
+
+	public UpdaterTests(Modules modules)
+	{
+		m_Modules = modules;
+	}
+
+	private static string WriteZip(string dir, string name, Dictionary<string, string> files)
+	{
+		string path = Path.Combine(dir, name);
+		using (ZipOutputStream zip = new ZipOutputStream(File.Create(path)))
+		{
+			foreach (KeyValuePair<string, string> file in files)
+			{
+				zip.PutNextEntry(new ZipEntry(file.Key));
+				byte[] bytes = Encoding.UTF8.GetBytes(file.Value);
+				zip.Write(bytes, 0, bytes.Length);
+			}
+		}
+		return path;
+	}
+
+	private static string NewFirmwareFolder()
+	{
+		string dir = Path.Combine(Path.GetTempPath(), "UpdaterTests" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		CUtil.CommandLineArgs.CustomDirForFirmwareFiles = dir;
+		return dir;
+	}
+
+	[Fact]
+	public void Connect_ByAddress_ListsEveryModuleWithItsTypeAndFirmware()
+	{
+		Assert.Equal(m_Modules.Lines.Select(l => l[1]).OrderBy(t => t), m_Modules.Infos.Values.Select(m => m.SystemParameters.ModuleType).OrderBy(t => t));
+		clModulInfo first = m_Modules.OfType(m_Modules.Lines[0][1]);
+		Assert.Equal(clDevicesHelper.GetUuidInHex6(ulong.Parse(m_Modules.Lines[0][0], System.Globalization.NumberStyles.HexNumber)), first.HEX_UUID);
+		Assert.Equal(m_Modules.Lines[0][3], first.ModuleInfo.IpAddress);
+	}
+
+	[Fact]
+	public void PreScan_FindsTheModulesOnTheAdapters()
+	{
+		List<clDataScanModule> found = clDevicesHelper.GetPreScanResult(string.Empty);
+		Assert.Equal(m_Modules.Lines.Select(l => l[3]).OrderBy(a => a), found.Select(m => m.IpAddress).OrderBy(a => a));
+	}
+
+	[Fact]
+	public void FileList_OffersPackagesWithTheModulesFiles_AndConditionedOnesOnlyToTheirTypes()
+	{
+		string typeA = m_Modules.Lines[0][1], typeB = m_Modules.Lines[1][1];
+		string dir = NewFirmwareFolder();
+		WriteZip(dir, "QX_2.99.zip", new Dictionary<string, string> { { "pImage", "FirmwareVersion=2.99.1" } });
+		WriteZip(dir, "Only_" + typeB + ".zip", new Dictionary<string, string>
+		{
+			{ "pImage", "FirmwareVersion=2.99.2" },
+			{ "FirmwareUpdate.xml", "<FirmwareUpdate><Module><Conditions><System><ModuleType>" + typeB + "</ModuleType></System></Conditions></Module></FirmwareUpdate>" },
+		});
+		WriteZip(dir, "Other.zip", new Dictionary<string, string> { { "readme.txt", "no firmware" } });
+
+		Assert.Equal(new[] { "QX_2.99" }, m_Modules.OfType(typeA).AvailableFileList.Keys.Cast<string>());
+		Assert.Equal(new[] { "Only_" + typeB, "QX_2.99" }, m_Modules.OfType(typeB).AvailableFileList.Keys.Cast<string>().OrderBy(k => k));
+		Assert.Equal(Path.Combine(dir, "QX_2.99.zip"), m_Modules.OfType(typeA).AvailableFileList["QX_2.99"]);
+	}
+
+	[Fact]
+	public void StartFlashing_WritesThePackage_AndReadsTheNewVersionBackAfterTheRestart()
+	{
+		clModulInfo module = m_Modules.OfType(m_Modules.Lines[0][1]);
+		string dir = NewFirmwareFolder();
+		WriteZip(dir, "QX_3.1.zip", new Dictionary<string, string> { { "pImage", "FirmwareVersion=2.99.7\nModuleType=" + module.SystemParameters.ModuleType } });
+
+		SheetView sheet = new SheetView();
+		sheet.RowCount = 1;
+		sheet.ColumnCount = 6;
+		sheet.Cells[0, 3].Value = true;
+		module.CheckBox = sheet.Cells[0, 3];
+		module.ProgressValue = sheet.Cells[0, 5];
+		module.imglLines = new ImageList();
+		foreach (string key in Enum.GetNames(typeof(clModulInfo.eImageList)))
+			module.imglLines.Images.Add(key, new Bitmap(16, 16));
+		module.FirmwareFile = "QX_3.1";
+		Assert.True(module.AvailableFileList.ContainsKey("QX_3.1"));
+
+		Assert.True(module.StartFlashing());
+		DateTime end = DateTime.Now.AddMinutes(3);
+		while (!module.BackgroundWorkerEndEvent.WaitOne(500) && DateTime.Now < end)
+		{
+			if (module.IsWaitingReboot)
+				module.BackgroundWorkerEvent.Set();   // the flash dialog lets the modules restart in turn
+		}
+
+		Assert.Empty(module.ErrorStatus.Message);
+		Assert.Equal("2.99.7", module.SystemParameters.Platform.FirmwareVersion);
+	}
+
+	[Fact]
+	public void Rename_WritesTheNameThatTheModuleReportsBack()
+	{
+		clModulInfo module = m_Modules.OfType(m_Modules.Lines[2][1]);
+		Assert.Equal(0, clQXFrameworkUtilites.WriteSysParamSection(module.UUID, "System", "<ModuleName>Renamed</ModuleName>"));
+		Assert.Equal("Renamed", clQXFrameworkUtilites.ReadSystemParamers(module.UUID).ModuleName);
+	}
+
+	[Fact]
+	public void BlinkLed_StartsAndStops_OnAConnectedModuleOnly()
+	{
+		clModulInfo module = m_Modules.OfType(m_Modules.Lines[1][1]);
+		Assert.True(clQXFrameworkUtilites.BlinkLed(module.UUID, QXFramework.eLedMode.Blink_Orange, true));
+		Assert.True(clQXFrameworkUtilites.BlinkLed(module.UUID, QXFramework.eLedMode.Blink_Orange, false));
+		Assert.False(clQXFrameworkUtilites.BlinkLed(module.UUID + 1, QXFramework.eLedMode.Blink_Orange, true));
+	}
+
+	[Fact]
+	public void IpList_TakesAddressesRangesAndWildcards_AndRefusesOthersWithTheirMessage()
+	{
+		string address = m_Modules.Lines[0][3];
+		string net = address.Substring(0, address.LastIndexOf('.') + 1);
+		CUtil.CommandLineArgs.IPs = address + "; " + net + "1-20;" + net + "*";
+		Assert.Equal(address + ";" + net + "1-20;" + net + "*", CUtil.CommandLineArgs.IPs);
+
+		ArgumentException refused = Assert.Throws<ArgumentException>(() => CUtil.CommandLineArgs.IPs = address + ";" + net + "300");
+		Assert.Contains(net + "300", refused.Message);
+		Assert.Equal(address + ";" + net + "1-20;" + net + "*", CUtil.CommandLineArgs.IPs);
+	}
+}
