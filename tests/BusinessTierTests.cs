@@ -23,7 +23,7 @@ namespace Tests
 		const BindingFlags cPrivate = BindingFlags.Instance | BindingFlags.NonPublic;
 
 		/// <summary> XDevices with its lists, workers and helpers, connected to all simulated modules. </summary>
-		static XDevices Connect(Form owner, string filter = "*")
+		internal static XDevices Connect(Form owner, string filter = "*")
 		{
 			XDevices x = (XDevices)FormatterServices.GetUninitializedObject(typeof(XDevices));
 			FieldInfo[] fields = typeof(XDevices).GetFields(cPrivate);

@@ -26,31 +26,7 @@ namespace Tests
 	{
 		const BindingFlags cPrivate = BindingFlags.Instance | BindingFlags.NonPublic;
 
-		static XDevices NewXDevices(Form owner)
-		{
-			XDevices x = (XDevices)FormatterServices.GetUninitializedObject(typeof(XDevices));
-			FieldInfo[] fields = typeof(XDevices).GetFields(cPrivate);
-			foreach (FieldInfo f in fields.Where(f => f.GetValue(x) == null && !f.FieldType.Name.EndsWith("Helper") && f.FieldType.IsClass
-				&& !f.FieldType.IsAbstract && f.FieldType != typeof(string) && f.FieldType.GetConstructor(Type.EmptyTypes) != null))
-				f.SetValue(x, Activator.CreateInstance(f.FieldType));
-			typeof(XDevices).GetField("m_Owner", cPrivate)?.SetValue(x, owner);
-			foreach (FieldInfo f in fields.Where(f => f.FieldType.Name.EndsWith("Helper") && f.FieldType.GetConstructor(new[] { typeof(XDevices) }) != null))
-			{
-				object helper = Activator.CreateInstance(f.FieldType, x);
-				foreach (PropertyInfo p in f.FieldType.GetProperties().Where(p => p.CanWrite && typeof(IEnumerable).IsAssignableFrom(p.PropertyType)))
-				{
-					FieldInfo source = typeof(XDevices).GetField("m_" + p.Name, cPrivate);
-					if (source != null && p.PropertyType.IsAssignableFrom(source.FieldType))
-						p.SetValue(helper, source.GetValue(x));
-				}
-				f.SetValue(x, helper);
-			}
-			x.Device.Connect("*", string.Empty, false);
-			owner.HandleDestroyed += (sender, e) => x.Device.Disconnect();	// no notification outlives its owner
-			x.ListTree.BuildValueIndexLists();
-			SignalData.XDevices = x;
-			return x;
-		}
+		static XDevices NewXDevices(Form owner) => BusinessTierTests.Connect(owner);
 
 		/// <summary> The main form as the containers see it: its designer part (the rest of its constructor is left out). </summary>
 		static frmMain NewMainForm()

@@ -24,28 +24,7 @@ namespace Tests
 	public class MainWindowTests
 	{
 		/// <summary> XDevices as its constructor builds it, without the licence check. </summary>
-		static XDevices NewXDevices(Form owner)
-		{
-			XDevices x = (XDevices)FormatterServices.GetUninitializedObject(typeof(XDevices));
-			FieldInfo[] fields = typeof(XDevices).GetFields(BindingFlags.Instance | BindingFlags.NonPublic);
-			foreach (FieldInfo f in fields.Where(f => f.GetValue(x) == null && !f.FieldType.Name.EndsWith("Helper") && !f.FieldType.IsAbstract
-				&& f.FieldType.IsClass && f.FieldType.GetConstructor(Type.EmptyTypes) != null && f.FieldType != typeof(string)))
-				f.SetValue(x, Activator.CreateInstance(f.FieldType));
-			typeof(XDevices).GetField("m_Owner", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(x, owner);
-			foreach (FieldInfo f in fields.Where(f => f.FieldType.Name.EndsWith("Helper") && f.FieldType.GetConstructor(new[] { typeof(XDevices) }) != null))
-			{
-				object helper = Activator.CreateInstance(f.FieldType, x);
-				// The collections the constructor hands each helper, by name.
-				foreach (PropertyInfo p in f.FieldType.GetProperties().Where(p => p.CanWrite && typeof(IEnumerable).IsAssignableFrom(p.PropertyType)))
-				{
-					FieldInfo source = typeof(XDevices).GetField("m_" + p.Name, BindingFlags.Instance | BindingFlags.NonPublic);
-					if (source != null && p.PropertyType.IsAssignableFrom(source.FieldType))
-						p.SetValue(helper, source.GetValue(x));
-				}
-				f.SetValue(x, helper);
-			}
-			return x;
-		}
+		static XDevices NewXDevices(Form owner) => BusinessTierTests.Connect(owner);
 
 		static void ShowAndClose(Form dialog)
 		{

@@ -59,7 +59,7 @@ namespace Tests
 			return rigging;
 		}
 
-		static XDevices Connect(Form owner) => (XDevices)typeof(BusinessTierTests).GetMethod("Connect", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { owner, "*" });
+		static XDevices Connect(Form owner) => BusinessTierTests.Connect(owner);
 
 		static object Field(object addIn, string name) => addIn.GetType().GetField(name, cPrivate).GetValue(addIn);
 
