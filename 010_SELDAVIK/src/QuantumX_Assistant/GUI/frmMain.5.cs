@@ -671,6 +671,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             rigAddIn.DoSetSensor = m_ChannelsContainer.RiggingDoSetSensor;
             rigAddIn.DoPauseThread = PauseThread;
             rigAddIn.DoResumeThread = ResumeThread;
+            rigAddIn.AccessRights = m_AccessRights;
           }
 
           rigAddIn.Uuids = GetCheckedSystemUuids();
