@@ -235,9 +235,13 @@ namespace DevComponents.DotNetBar
 			Form form = FindForm();
 			if (result != DialogResult.None && form != null && form.Modal)
 			{
+				// A close that a handler starts and a FormClosing handler vetoes keeps the dialog open.
+				bool vetoed = false;
+				FormClosingEventHandler veto = (s, a) => vetoed |= a.Cancel;
+				form.FormClosing += veto;
 				DialogResult = DialogResult.None;
-				try { base.OnClick(e); } finally { DialogResult = result; }
-				if (!form.IsDisposed)
+				try { base.OnClick(e); } finally { DialogResult = result; form.FormClosing -= veto; }
+				if (!form.IsDisposed && !vetoed)
 					form.DialogResult = result;
 			}
 			else
