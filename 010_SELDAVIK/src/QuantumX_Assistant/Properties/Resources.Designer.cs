@@ -192,42 +192,6 @@ namespace SELDAVIK.QuantumX_Assistant.Properties {
             }
         }
         
-        internal static string Choose_all_signals_for_the_first_layer {
-            get {
-                return ResourceManager.GetString("Choose_all_signals_for_the_first_layer", resourceCulture);
-            }
-        }
-        
-        internal static string Choose_all_signals_for_the_second_layer {
-            get {
-                return ResourceManager.GetString("Choose_all_signals_for_the_second_layer", resourceCulture);
-            }
-        }
-        
-        internal static string Choose_all_signals_for_the_third_layer {
-            get {
-                return ResourceManager.GetString("Choose_all_signals_for_the_third_layer", resourceCulture);
-            }
-        }
-        
-        internal static string Choose_the_signals_for_the_first_layer {
-            get {
-                return ResourceManager.GetString("Choose_the_signals_for_the_first_layer", resourceCulture);
-            }
-        }
-        
-        internal static string Choose_the_signals_for_the_second_layer {
-            get {
-                return ResourceManager.GetString("Choose_the_signals_for_the_second_layer", resourceCulture);
-            }
-        }
-        
-        internal static string Choose_the_signals_for_the_third_layer {
-            get {
-                return ResourceManager.GetString("Choose_the_signals_for_the_third_layer", resourceCulture);
-            }
-        }
-        
         internal static System.Drawing.Bitmap Clock {
             get {
                 return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Clock", resourceCulture)));
@@ -273,12 +237,6 @@ namespace SELDAVIK.QuantumX_Assistant.Properties {
         internal static System.Drawing.Bitmap Copy {
             get {
                 return ((System.Drawing.Bitmap)(ResourceManager.GetObject("Copy", resourceCulture)));
-            }
-        }
-        
-        internal static string Custom_Colors {
-            get {
-                return ResourceManager.GetString("Custom_Colors", resourceCulture);
             }
         }
         
@@ -756,36 +714,6 @@ namespace SELDAVIK.QuantumX_Assistant.Properties {
             }
         }
         
-        internal static string Select_the_curve_color_brRight_click_for_a_menu {
-            get {
-                return ResourceManager.GetString("Select_the_curve_color_brRight_click_for_a_menu", resourceCulture);
-            }
-        }
-        
-        internal static string Select_the_signal_to_be_used_for_the_xaxis {
-            get {
-                return ResourceManager.GetString("Select_the_signal_to_be_used_for_the_xaxis", resourceCulture);
-            }
-        }
-        
-        internal static string Select_the_signals_for_the_right_axis {
-            get {
-                return ResourceManager.GetString("Select_the_signals_for_the_right_axis", resourceCulture);
-            }
-        }
-        
-        internal static string Select_the_trigger_signal {
-            get {
-                return ResourceManager.GetString("Select_the_trigger_signal", resourceCulture);
-            }
-        }
-        
-        internal static string Select_this_to_use_the_time_axis {
-            get {
-                return ResourceManager.GetString("Select_this_to_use_the_time_axis", resourceCulture);
-            }
-        }
-        
         internal static System.Drawing.Bitmap SensorAssign {
             get {
                 return ((System.Drawing.Bitmap)(ResourceManager.GetObject("SensorAssign", resourceCulture)));
@@ -957,12 +885,6 @@ namespace SELDAVIK.QuantumX_Assistant.Properties {
         internal static System.Drawing.Bitmap TID_only_NC {
             get {
                 return ((System.Drawing.Bitmap)(ResourceManager.GetObject("TID_only_NC", resourceCulture)));
-            }
-        }
-        
-        internal static string Time_in_seconds {
-            get {
-                return ResourceManager.GetString("Time_in_seconds", resourceCulture);
             }
         }
         
