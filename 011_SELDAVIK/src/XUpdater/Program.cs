@@ -299,7 +299,9 @@ namespace SELDAVIK.XUpdater
           }
           catch { }
           XAPI.QXFramework.SELDAVIK_Init();
-          var context = new CApplicationContext(typeof(frmAbout), typeof(frmMain));
+          // No splash: the shared context shows it on a second UI thread, and text drawn on two
+          // threads at once crashes libgdiplus under Mono.
+          var context = new CApplicationContext(null, typeof(frmMain));
           // The message loop runs only when the context reports IsOK; otherwise the program goes
           // straight to cleanup.
           if (context != null)

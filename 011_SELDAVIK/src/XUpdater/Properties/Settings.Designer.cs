@@ -3,7 +3,8 @@ namespace SELDAVIK.XUpdater.Properties {
     
     /// <summary>
     ///   The user settings of the updater: paths, culture and colour, scan memory, LED and reboot,
-    ///   tracing and window state. The defaults are repeated in app.config.
+    ///   tracing and window state. The defaults stand only here: Mono saves no user
+    ///   settings when app.config lists them as well.
     /// </summary>
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "11.0.0.0")]
