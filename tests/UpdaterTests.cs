@@ -120,19 +120,9 @@ public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
 	[Fact]
 	public void StartFlashing_WritesThePackage_AndReadsTheNewVersionBackAfterTheRestart()
 	{
-		clModulInfo module = m_Modules.OfType(m_Modules.Lines[0][1]);
+		clModulInfo module = InGridRow(m_Modules.OfType(m_Modules.Lines[0][1]));
 		string dir = NewFirmwareFolder();
 		WriteZip(dir, "QX_3.1.zip", new Dictionary<string, string> { { "pImage", "FirmwareVersion=2.99.7\nModuleType=" + module.SystemParameters.ModuleType } });
-
-		SheetView sheet = new SheetView();
-		sheet.RowCount = 1;
-		sheet.ColumnCount = 6;
-		sheet.Cells[0, 3].Value = true;
-		module.CheckBox = sheet.Cells[0, 3];
-		module.ProgressValue = sheet.Cells[0, 5];
-		module.imglLines = new ImageList();
-		foreach (string key in Enum.GetNames(typeof(clModulInfo.eImageList)))
-			module.imglLines.Images.Add(key, new Bitmap(16, 16));
 		module.FirmwareFile = "QX_3.1";
 		Assert.True(module.AvailableFileList.ContainsKey("QX_3.1"));
 
@@ -146,6 +136,42 @@ public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
 
 		Assert.Empty(module.ErrorStatus.Message);
 		Assert.Equal("2.99.7", module.SystemParameters.Platform.FirmwareVersion);
+	}
+
+	/// <summary>The grid cells and images that frmMain gives a module before it is written or restarted.</summary>
+	private static clModulInfo InGridRow(clModulInfo module)
+	{
+		SheetView sheet = new SheetView();
+		sheet.RowCount = 1;
+		sheet.ColumnCount = 6;
+		sheet.Cells[0, 3].Value = true;
+		module.CheckBox = sheet.Cells[0, 3];
+		module.ProgressValue = sheet.Cells[0, 5];
+		module.imglLines = new ImageList();
+		foreach (string key in Enum.GetNames(typeof(clModulInfo.eImageList)))
+			module.imglLines.Images.Add(key, new Bitmap(16, 16));
+		return module;
+	}
+
+	[Fact]
+	public void Restart_TheFlashWindowRestartsTheModule_AndClosesWhenItIsBack()
+	{
+		clModulInfo module = InGridRow(m_Modules.OfType(m_Modules.Lines[1][1]));
+		using (SELDAVIK.XUpdater.GUI.frmFlash flash = new SELDAVIK.XUpdater.GUI.frmFlash(new List<clModulInfo> { module }, true))
+		{
+			bool closed = false;
+			flash.FormClosed += (sender, e) => closed = true;
+			flash.Show();
+			DateTime end = DateTime.Now.AddMinutes(3);
+			while (!closed && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
+			Assert.True(closed);
+		}
+		Assert.Empty(module.ErrorStatus.Message);
+		Assert.Equal(m_Modules.Lines[1][6], module.SystemParameters.Platform.FirmwareVersion);
 	}
 
 	[Fact]

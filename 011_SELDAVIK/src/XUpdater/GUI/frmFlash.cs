@@ -598,6 +598,9 @@ namespace SELDAVIK.XUpdater.GUI
                     // otherwise it stays open for the user to read and confirm.
                     if (Opacity == 0)
                     {
+                        // Mono closes no disabled form, and reboot-only and auto-start runs keep
+                        // this one disabled.
+                        this.Enabled = true;
                         this.Close();
                     }
                 }
