@@ -597,7 +597,8 @@ namespace DevComponents.DotNetBar
 		public TabStrip TabStrip { get { return m_Strip; } }
 
 		public void BeginInit() { }
-		public void EndInit() { }
+		/// <summary>The designer attaches the panels after adding the tabs: show the selected one now.</summary>
+		public void EndInit() { m_Strip.ShowSelected(); }
 		public void RecalcLayout() { PerformLayout(); }
 
 		protected override void OnControlAdded(ControlEventArgs e)
