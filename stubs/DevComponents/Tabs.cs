@@ -597,8 +597,8 @@ namespace DevComponents.DotNetBar
 		public TabStrip TabStrip { get { return m_Strip; } }
 
 		public void BeginInit() { }
-		/// <summary>The designer attaches the panels after adding the tabs: show the selected one now.</summary>
-		public void EndInit() { m_Strip.ShowSelected(); }
+		/// <summary>The designer attaches the panels after adding the tabs: bring the selected one to the front now.</summary>
+		public void EndInit() { m_Strip.SelectedTab?.AttachedControl?.BringToFront(); }
 		public void RecalcLayout() { PerformLayout(); }
 
 		protected override void OnControlAdded(ControlEventArgs e)

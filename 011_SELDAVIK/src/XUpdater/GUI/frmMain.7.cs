@@ -211,6 +211,7 @@ namespace SELDAVIK.XUpdater.GUI
 			int row = range.Row >= 0 ? range.Row : sheet.ActiveRowIndex;
 			clModulInfo modul = row >= 0 && row < sheet.RowCount ? sheet.Rows[row].Tag as clModulInfo : null;
 			propertyGrid1.SelectedObject = modul != null ? modul.SystemParameters : null;
+			propertyGrid1.Refresh();   // the same object again (after a rename) is not redrawn by itself
 		}
 	}
 }

@@ -320,7 +320,7 @@ namespace SELDAVIK.XUpdater.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool Trace_DebugEnabled {
             get {
                 return ((bool)(this["Trace_DebugEnabled"]));
