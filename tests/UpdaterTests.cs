@@ -183,6 +183,28 @@ public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
 	}
 
 	[Fact]
+	public void NetworkSettings_WrittenOverUdp_AreReadBack()
+	{
+		clModulInfo module = m_Modules.OfType(m_Modules.Lines[2][1]);
+		string address = m_Modules.Lines[2][3];
+		string changed = address.Substring(0, address.LastIndexOf('.') + 1) + "130";
+		clNetworkData settings = clQXFrameworkUtilites.ReadEthernetViaUdp(module.UUID);
+		clEth front = settings.eth0.IpAdr == address ? settings.eth0 : settings.eth1;
+		front.IpAdr = changed;
+		try
+		{
+			clQXFrameworkUtilites.AssignEthernetViaUdp(module.UUID, settings);
+			clNetworkData readBack = clQXFrameworkUtilites.ReadEthernetViaUdp(module.UUID);
+			Assert.Contains(changed, new[] { readBack.eth0.IpAdr, readBack.eth1?.IpAdr });
+		}
+		finally
+		{
+			front.IpAdr = address;
+			clQXFrameworkUtilites.AssignEthernetViaUdp(module.UUID, settings);
+		}
+	}
+
+	[Fact]
 	public void BlinkLed_StartsAndStops_OnAConnectedModuleOnly()
 	{
 		clModulInfo module = m_Modules.OfType(m_Modules.Lines[1][1]);
