@@ -1,5 +1,5 @@
 // Stand-in for the TraceTool trace library: TTrace, its trace nodes and its window write each trace line, with its
-// level and time, to "<program>_trace.log" beside the program; nothing is shown (the viewer is in Viewer.cs).
+// level and time, to "<program>_trace.log" beside the program; nothing is shown (the viewer is Viewer.c).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -45,7 +45,7 @@ namespace TraceTool
 		{
 			try
 			{
-				File.WriteAllText(Viewer.CloseRequestFile, string.Empty);
+				File.WriteAllText(Path.Combine(Path.GetDirectoryName(typeof(TTrace).Assembly.Location), "TraceTool.close"), string.Empty);
 			}
 			catch (IOException)
 			{
