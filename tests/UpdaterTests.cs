@@ -136,6 +136,8 @@ public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
 
 		Assert.Empty(module.ErrorStatus.Message);
 		Assert.Equal("2.99.7", module.SystemParameters.Platform.FirmwareVersion);
+		// what "Export differences" writes: the new and the old value of each changed parameter
+		Assert.Equal(new[] { "2.99.7", m_Modules.Lines[0][6] }, module.SystemParameters.getDifferent(module.SystemParametersBeforeUpdate).Values.Single());
 	}
 
 	/// <summary>The grid cells and images that frmMain gives a module before it is written or restarted.</summary>
