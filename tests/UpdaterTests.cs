@@ -216,6 +216,24 @@ public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
 	}
 
 	[Fact]
+	public void UnknownModule_OnlyATypeOfTheUpdateRulesCanBeChosen()
+	{
+		clSystemParameters parameters = new clSystemParameters { ModuleType = clSystemParameters.eModuleType.UNKNOWN.ToString() };
+		parameters.Platform = new QxSystemParametersPlatform { SerialNumber = ulong.Parse(m_Modules.Lines[0][0], System.Globalization.NumberStyles.HexNumber).ToString() };
+		using (SELDAVIK.XUpdater.GUI.frmUNKNOWN dialog = new SELDAVIK.XUpdater.GUI.frmUNKNOWN(parameters, m_Modules.Config))
+		{
+			dialog.Show();
+			ComboBox types = (ComboBox)typeof(SELDAVIK.XUpdater.GUI.frmUNKNOWN).GetField("cbModulList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog);
+			Assert.Equal(m_Modules.Config.Module.Select(m => m.ModuleType), types.Items.Cast<string>());
+			Assert.False(dialog.OkEnable);
+
+			types.SelectedIndex = 1;
+			Assert.True(dialog.OkEnable);
+			Assert.Equal(m_Modules.Config.Module[1].ModuleType, dialog.ModuleType);
+		}
+	}
+
+	[Fact]
 	public void IpList_TakesAddressesRangesAndWildcards_AndRefusesOthersWithTheirMessage()
 	{
 		string address = m_Modules.Lines[0][3];
