@@ -1,7 +1,8 @@
 //------------------------------------------------------------------------------
-// The settings of the main program, in the form the settings designer writes. The defaults below are
-// the ones app.config holds. The <dialog>_Location and _WindowState keys are read by name through the
-// indexer (frmDialogTemplate); a location of -32768 means "not set yet, center the dialog".
+// The settings of the main program, in the form the settings designer writes. The defaults stand only
+// here: Mono saves no user settings when app.config lists them as well. The <dialog>_Location and
+// _WindowState keys are read by name through the indexer (frmDialogTemplate); a location of -32768
+// means "not set yet, center the dialog".
 //------------------------------------------------------------------------------
 
 namespace SELDAVIK.QuantumX_Assistant.Properties {
