@@ -8,7 +8,8 @@ for src in stubs/native/*.c; do
   name=$(basename "$src" .c)
   gcc -shared -fPIC -O1 -I/usr/include/libxml2 -o "bin/native/lib$name.so" "$src" -lxslt -lxml2
 done
-gcc -O1 -o bin/native/TraceTool.exe stubs/TraceTool/Viewer.c
+mkdir -p bin/XUpdater   # the trace viewer goes beside the updater, the one program that starts it
+gcc -O1 -o bin/XUpdater/TraceTool.exe stubs/TraceTool/Viewer.c
 dotnet build SELDAVIK.slnx -c Release -v q -nologo
 if [ "${1:-}" = "test" ]; then
   export MONO_IOMAP=all
