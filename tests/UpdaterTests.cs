@@ -138,6 +138,14 @@ public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
 		Assert.Equal("2.99.7", module.SystemParameters.Platform.FirmwareVersion);
 		// what "Export differences" writes: the new and the old value of each changed parameter
 		Assert.Equal(new[] { "2.99.7", m_Modules.Lines[0][6] }, module.SystemParameters.getDifferent(module.SystemParametersBeforeUpdate).Values.Single());
+
+		// the same image for a module of another type: refused, with the framework's text for that refusal
+		string image = Directory.CreateDirectory(Path.Combine(dir, "image")).FullName;
+		File.WriteAllText(Path.Combine(image, "pImage"), "FirmwareVersion=2.99.7\nModuleType=" + module.SystemParameters.ModuleType);
+		string message = string.Empty;
+		int refused = (int)QXFramework.enError.ERR_MTHD_SYS_INVALIDFWFILE;
+		Assert.Equal(refused, clQXFrameworkUtilites.WriteFirmware(m_Modules.OfType(m_Modules.Lines[2][1]).UUID, image, ref message));
+		Assert.Equal("Write firmware failed. framework error:(ERR_MTHD_SYS_INVALIDFWFILE)" + System.Runtime.InteropServices.Marshal.PtrToStringAnsi(QXFramework.SELDAVIK_XUTIL_GetText(refused)), message);
 	}
 
 	/// <summary>The grid cells and images that frmMain gives a module before it is written or restarted.</summary>

@@ -181,6 +181,7 @@ namespace SELDAVIK.XUpdater.XAPI
                 appendSlash(ref FirmwarePath);
                 Monitor.Enter(_locker);
                 result = QXFramework.SELDAVIK_XSYS_WriteFirmware(UUID, FirmwarePath);
+                QXFramework.LastResult = (QXFramework.enError)result;
                 System.Threading.Thread.Sleep(100); // a little bit time to write dat
             }
             catch (Exception ex)
