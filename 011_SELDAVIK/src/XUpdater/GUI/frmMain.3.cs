@@ -110,7 +110,7 @@ namespace SELDAVIK.XUpdater.GUI
                             cell.Click += new EventHandler<EventArgs>(this.m_Grid_ProgressCellClick);
 
                             sheetview.Cells[row.Index, (int)eMainGridCol.Status].CellType = cell;
-                            sheetview.Cells[row.Index, (int)eMainGridCol.Status].Value = Resources.Error_occurred_;
+                            sheetview.Cells[row.Index, (int)eMainGridCol.Status].Value = new ImageText(Resources.Error_occurred_);
                         }
 
                         // show warning message
