@@ -41,7 +41,7 @@ namespace CalreRa
 			switch (action)
 			{
 				case ActionType.Execute:
-					Process.Start(new ProcessStartInfo(target) { UseShellExecute = false })?.Dispose();
+					Process.Start(new ProcessStartInfo(Path.GetFullPath(target)) { UseShellExecute = false })?.Dispose();
 					break;
 				case ActionType.LocalBrowse:
 					// Mono (6.8) hands a folder to no opener, so under Unix the folder goes to xdg-open itself.
