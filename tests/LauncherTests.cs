@@ -56,6 +56,12 @@ public class LauncherTests : IDisposable
 		return File.ReadAllText(file).Trim();
 	}
 
+	private static string CommandLine(int id)
+	{
+		try { return File.ReadAllText("/proc/" + id + "/cmdline"); }
+		catch (IOException) { return ""; }
+	}
+
 	[Fact]
 	public void Execute_StartsTheProgramByRelativePath()
 	{
@@ -63,6 +69,22 @@ public class LauncherTests : IDisposable
 		using (FormMain form = Show("Main|Run|Execute|tools/run.sh\n"))
 			Click(form, "Run");
 		Assert.Equal(m_Folder, WaitForFile(Path.Combine(m_Folder, "ran")));
+	}
+
+	[Fact]
+	public void Execute_StartsABuiltProgram()
+	{
+		// A copy of the built launcher, without the execute bit as the build writes it, found by its command line.
+		string program = Path.Combine(m_Folder, "tools", "CalreRa.exe");
+		File.Copy(typeof(FormMain).Assembly.Location, program);
+		File.WriteAllText("tools/CalreRa.Entries.txt", "");
+		using (FormMain form = Show("Main|Run|Execute|tools/CalreRa.exe\n"))
+			Click(form, "Run");
+		Process started = null;
+		for (int i = 0; i < 100 && started == null; i++, Thread.Sleep(100))
+			started = Process.GetProcesses().FirstOrDefault(process => CommandLine(process.Id).Contains(program));
+		Assert.NotNull(started);
+		started.Kill();
 	}
 
 	[Fact]
