@@ -705,7 +705,7 @@ namespace SELDAVIK.SensorDatabase
       {
          // type of sensor...
          // try find the generic type
-         if (Enum.IsDefined(typeof(eSensorTypes), parameters.Sensor.GenericType.ToUpperInvariant()))
+         if (Enum.TryParse(parameters.Sensor.GenericType, true, out eSensorTypes _))
          {
             sensor.SensorType.ActiveType = (eSensorTypes)Enum.Parse(typeof(eSensorTypes), parameters.Sensor.GenericType, true);
          }
