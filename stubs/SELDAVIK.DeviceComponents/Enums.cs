@@ -1,5 +1,7 @@
 // Stand-in for the maker's SELDAVIK.DeviceComponents library (not available): its enumerations.
-// Names the callers spell in two ways are aliases of one value.
+// Names the callers spell in two ways are aliases of one value. The values of ePhysicalUnits are the
+// unit IDs of the TEDS library (stand-in stubs/native/SELDAVIKTedsDll.c); the main program leaves
+// -1 and 0x186A0 out of the units it offers.
 using System;
 
 namespace SELDAVIK.DeviceComponents
@@ -351,7 +353,7 @@ namespace SELDAVIK.DeviceComponents
 	{
 		none = 0,
 		unknown = 1,
-		invalid = 2,
+		invalid = -1,
 		V = 3,
 		mV = 4,
 		mV_V = 5,
@@ -377,7 +379,7 @@ namespace SELDAVIK.DeviceComponents
 		Unitless = 25,
 		CAN_Value = 26,
 		SecondsSinceEpoch1601 = 27,
-		User_defined = 28,
+		User_defined = 0x186A0,
 		User = User_defined,
 		UserUnit = User_defined,
 	}

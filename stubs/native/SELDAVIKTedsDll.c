@@ -3,7 +3,8 @@
  * basic info, templates, properties) and writes/reads it as a binary image of its own layout:
  *   [TID length][TID][8 bytes basic TEDS, bit packed][template count][manufacturer lo,hi, template id]...
  *   [name length][name][value length][value]... [0]
- * An all-zero buffer is an empty TEDS. Units come from a small table of its own (get_* functions).
+ * An all-zero buffer is an empty TEDS. Units come from a small table of its own (get_* functions), numbered
+ * as the device library's ePhysicalUnits.
  * Returns: 0 or a positive result on success, a negative error code otherwise. */
 #define _GNU_SOURCE
 #include <locale.h>
@@ -53,15 +54,18 @@ static const struct rule { const char *name; int templ; char kind; double min, m
 	{ "BridgeType", 33, 'N', 0, 15 },
 };
 
-/* physical units: SI value = value * f + o; units of the same dimension are conformable */
+/* physical units: SI value = value * f + o; units of the same dimension are conformable. The IDs are
+ * the values of the device library's ePhysicalUnits (XDevices.ConvertValue passes those); units it
+ * lacks follow behind them. */
 static const struct unit { unsigned id; const char *name; char dim; double f, o; } units[] = {
-	{ 1, "V", 'U', 1, 0 }, { 2, "mV", 'U', 1e-3, 0 }, { 3, "mV/V", 'R', 1e-3, 0 }, { 4, "V/V", 'R', 1, 0 },
-	{ 5, "N", 'F', 1, 0 }, { 6, "kN", 'F', 1e3, 0 }, { 7, "kg", 'M', 1, 0 }, { 8, "g", 'M', 1e-3, 0 },
-	{ 9, "t", 'M', 1e3, 0 }, { 10, "Pa", 'P', 1, 0 }, { 11, "kPa", 'P', 1e3, 0 }, { 12, "bar", 'P', 1e5, 0 },
-	{ 13, "psi", 'P', 6894.757, 0 }, { 14, "m", 'L', 1, 0 }, { 15, "mm", 'L', 1e-3, 0 },
-	{ 16, "um", 'L', 1e-6, 0 }, { 17, "K", 'T', 1, 0 }, { 18, "degC", 'T', 1, 273.15 },
-	{ 19, "degF", 'T', 5.0 / 9, 459.67 * 5.0 / 9 }, { 20, "m/s", 'V', 1, 0 }, { 21, "km/h", 'V', 1 / 3.6, 0 },
-	{ 22, "Nm", 'Q', 1, 0 }, { 23, "kNm", 'Q', 1e3, 0 }, { 24, "Hz", 'f', 1, 0 }, { 25, "kHz", 'f', 1e3, 0 },
+	{ 3, "V", 'U', 1, 0 }, { 4, "mV", 'U', 1e-3, 0 }, { 5, "mV/V", 'R', 1e-3, 0 }, { 6, "A", 'I', 1, 0 },
+	{ 7, "mA", 'I', 1e-3, 0 }, { 8, "Ohm", 'O', 1, 0 }, { 9, "Hz", 'f', 1, 0 }, { 10, "N", 'F', 1, 0 },
+	{ 11, "kN", 'F', 1e3, 0 }, { 12, "kg", 'M', 1, 0 }, { 13, "m", 'L', 1, 0 }, { 14, "mm", 'L', 1e-3, 0 },
+	{ 15, "um/m", 'S', 1e-6, 0 }, { 16, "m/s", 'V', 1, 0 }, { 17, "m/s2", 'a', 1, 0 }, { 20, "degC", 'T', 1, 273.15 },
+	{ 21, "bar", 'P', 1e5, 0 }, { 22, "Pa", 'P', 1, 0 }, { 29, "V/V", 'R', 1, 0 }, { 30, "g", 'M', 1e-3, 0 },
+	{ 31, "t", 'M', 1e3, 0 }, { 32, "kPa", 'P', 1e3, 0 }, { 33, "psi", 'P', 6894.757, 0 }, { 34, "um", 'L', 1e-6, 0 },
+	{ 35, "K", 'T', 1, 0 }, { 36, "degF", 'T', 5.0 / 9, 459.67 * 5.0 / 9 }, { 37, "km/h", 'V', 1 / 3.6, 0 },
+	{ 38, "Nm", 'Q', 1, 0 }, { 39, "kNm", 'Q', 1e3, 0 }, { 40, "kHz", 'f', 1e3, 0 },
 };
 #define COUNT(a) ((int)(sizeof(a) / sizeof((a)[0])))
 
