@@ -2,13 +2,17 @@ using System;
 using System.IO;
 using System.Text;
 using DRALARA;
+using SELDAVIK.DeviceComponents;
+using SELDAVIK.QuantumX_Assistant.BusinessTier;
+using SELDAVIK.SensorDatabase;
 using SELDAVIK.TEDSDllSupport;
 using SELDAVIK.TEDSEditorSupport;
 using Xunit;
 
 /// <summary>
 /// The small libraries of the main program: 005 TedsDll (native TEDS library), 006 TedsHelper (TEDS editor)
-/// and 008 XPDF (PDF renderer), each through its stand-in partner.
+/// and 008 XPDF (PDF renderer), each through its stand-in partner; and 009's unit conversion through the
+/// TEDS library.
 /// </summary>
 public class TedsLibrariesTests
 {
@@ -46,6 +50,22 @@ public class TedsLibrariesTests
 		Assert.False(teds.SetSELDAVIKSignalConditioningLPFreq(1000));
 		TedsDllSupportException ex = Assert.Throws<TedsDllSupportException>(() => teds.SetSELDAVIKChannelName(new string('x', 40)));
 		Assert.Equal(-44, ex.ErrorCode);
+	}
+
+	[Fact]
+	public void ConvertValue_ConvertsBetweenTheDeviceLibrarysUnits()
+	{
+		// joined as the main window joins the sensor database's converter when it loads the add-in
+		XDevices.GetUnitConversionParameters = new TedsConverter().GetUnitConversionParameters;
+		try
+		{
+			Assert.Equal(1500, XDevices.ConvertValue((int)ePhysicalUnits.V, (int)ePhysicalUnits.mV, 1.5));
+			Assert.Equal(2000, XDevices.ConvertValue((int)ePhysicalUnits.kN, (int)ePhysicalUnits.N, 2));
+		}
+		finally
+		{
+			XDevices.GetUnitConversionParameters = null;
+		}
 	}
 
 	[Theory]
