@@ -421,6 +421,10 @@ namespace SELDAVIK.DeviceComponents
 		PT200 = 2,
 		PT500 = 3,
 		PT1000 = 4,
+		OHM_PT100 = PT100,
+		OHM_PT200 = PT200,
+		OHM_PT500 = PT500,
+		OHM_PT1000 = PT1000,
 	}
 
 	public enum ePulseDetectionEdge
