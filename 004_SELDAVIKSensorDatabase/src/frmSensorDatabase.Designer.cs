@@ -1468,6 +1468,7 @@ namespace SELDAVIK.SensorDatabase {
 			this.biNewUserDB.KeyTips = "N";
 			this.biNewUserDB.Name = "biNewUserDB";
 			resources.ApplyResources(this.biNewUserDB, "biNewUserDB");
+			this.biNewUserDB.Click += new System.EventHandler(this.btnNewDatabase_Click);
 			// 
 			// biOpenUserDB
 			// 
@@ -1476,6 +1477,7 @@ namespace SELDAVIK.SensorDatabase {
 			this.biOpenUserDB.KeyTips = "O";
 			this.biOpenUserDB.Name = "biOpenUserDB";
 			resources.ApplyResources(this.biOpenUserDB, "biOpenUserDB");
+			this.biOpenUserDB.Click += new System.EventHandler(this.btnOpenDatabase_Click);
 			// 
 			// biRemoveUserDB
 			// 
@@ -1484,6 +1486,7 @@ namespace SELDAVIK.SensorDatabase {
 			this.biRemoveUserDB.KeyTips = "R";
 			this.biRemoveUserDB.Name = "biRemoveUserDB";
 			resources.ApplyResources(this.biRemoveUserDB, "biRemoveUserDB");
+			this.biRemoveUserDB.Click += new System.EventHandler(this.btnRemoveDatabase_Click);
 			// 
 			// biSaveUserDB
 			// 
@@ -1492,6 +1495,7 @@ namespace SELDAVIK.SensorDatabase {
 			this.biSaveUserDB.KeyTips = "A";
 			this.biSaveUserDB.Name = "biSaveUserDB";
 			resources.ApplyResources(this.biSaveUserDB, "biSaveUserDB");
+			this.biSaveUserDB.Click += new System.EventHandler(this.btnSaveDatabase_Click);
 			// 
 			// labelX3
 			// 
@@ -1551,6 +1555,7 @@ namespace SELDAVIK.SensorDatabase {
 			this.biOpenCanDB.KeyTips = "O";
 			this.biOpenCanDB.Name = "biOpenCanDB";
 			resources.ApplyResources(this.biOpenCanDB, "biOpenCanDB");
+			this.biOpenCanDB.Click += new System.EventHandler(this.btnAddCanDatabase_Click);
 			// 
 			// biRemoveCanDB
 			// 
@@ -1559,6 +1564,7 @@ namespace SELDAVIK.SensorDatabase {
 			this.biRemoveCanDB.KeyTips = "R";
 			this.biRemoveCanDB.Name = "biRemoveCanDB";
 			resources.ApplyResources(this.biRemoveCanDB, "biRemoveCanDB");
+			this.biRemoveCanDB.Click += new System.EventHandler(this.btnRemoveCanDatabase_Click);
 			// 
 			// labelX4
 			// 
