@@ -253,7 +253,7 @@ namespace SELDAVIK.SensorDatabase
 					nextNode = selNode.Parent;
 				}
 			}
-			this.tvSensors.Nodes.Remove(selNode);
+			selNode.Remove();
 			this.tvSensors.SelectedNode = nextNode;
 		}
 
@@ -332,7 +332,7 @@ namespace SELDAVIK.SensorDatabase
 			// Same selection fallback as for user databases: next sibling, then previous, then
 			// parent.
 			var nextNode = selNode.NextNode ?? selNode.PrevNode ?? selNode.Parent;
-			this.tvSensors.Nodes.Remove(selNode);
+			selNode.Remove();
 			this.tvSensors.SelectedNode = nextNode;
 
 			// The open CAN database list is written from the tree after the node is gone, so the
