@@ -231,7 +231,7 @@ namespace SELDAVIK.SensorDatabase
                     // Select the new node for feedback
                     tvSensors.SelectedNode = null; // To invoke the MouseClick method
                     tvSensors.SelectedNode = tn;
-                    DatabaseUtils.FormatSensorNode(tn, tvSensors.ImageList.Images.Keys[copyNode.ImageIndex]);
+                    DatabaseUtils.FormatSensorNode(tn, DatabaseUtils.GetSensorIconKeyFromSensorType(newSensor.SensorType));
                     SetPropertyGridSelectedObject(pgSensorSettings, newSensor);
                 }
 
