@@ -48,9 +48,9 @@ namespace SELDAVIK.SensorDatabase
 
 		/// <summary>
 		/// Two-way cache between a unit text as stored in the database and the enum value.
-		/// GetPhysicalUnit adds keys from database text. GetPhysicalUnitString adds keys from
-		/// localized names. One enum value can therefore have several keys, and the reverse lookup
-		/// returns whichever key was added first.
+		/// GetPhysicalUnit adds keys from database text that names a unit other than none.
+		/// GetPhysicalUnitString adds keys from localized names. One enum value can therefore have
+		/// several keys, and the reverse lookup returns whichever key was added first.
 		/// </summary>
 		private static readonly Dictionary<string, ePhysicalUnits> m_PhysicalUnitsStorage =
 			new Dictionary<string, ePhysicalUnits>();
@@ -2345,7 +2345,12 @@ namespace SELDAVIK.SensorDatabase
 				unit = ePhysicalUnits.none;
 			}
 
-			m_PhysicalUnitsStorage.Add(physicalUnit, unit);
+			// A text read as none is kept as a user unit by the callers, so it is not cached: the
+			// reverse lookup of GetPhysicalUnitString would hand it back for none.
+			if (unit != ePhysicalUnits.none)
+			{
+				m_PhysicalUnitsStorage.Add(physicalUnit, unit);
+			}
 			return unit;
 		} //GetPhysicalUnit
 

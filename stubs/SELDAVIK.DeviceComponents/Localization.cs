@@ -61,12 +61,16 @@ namespace SELDAVIK.DeviceComponents
 			return s_UnitTexts.TryGetValue(unit, out string text) ? text : unit.ToString();
 		}
 
-		/// <summary>The unit of a text; unknown texts give ePhysicalUnits.unknown.</summary>
+		/// <summary>
+		/// The unit of a text as GetPhysicalUnitString or the enum text (GetLocalizedEnumText) gives it;
+		/// other texts give ePhysicalUnits.none.
+		/// </summary>
 		public static ePhysicalUnits GetPhysicalUnit(string text, bool noErrorLog)
 		{
 			foreach (ePhysicalUnits unit in Enum.GetValues(typeof(ePhysicalUnits)))
 			{
-				if (string.Equals(GetPhysicalUnitString(unit), text, StringComparison.Ordinal))
+				if (string.Equals(GetPhysicalUnitString(unit), text, StringComparison.Ordinal)
+					|| string.Equals(unit.GetLocalizedEnumText(), text, StringComparison.Ordinal))
 				{
 					return unit;
 				}
@@ -75,7 +79,7 @@ namespace SELDAVIK.DeviceComponents
 			{
 				CUtil.TraceSource?.TraceEvent(TraceEventType.Warning, 0, "Unknown physical unit '{0}'.", text);
 			}
-			return ePhysicalUnits.unknown;
+			return ePhysicalUnits.none;
 		}
 
 		/// <summary>The display text of an enum value (its name; '_' shown as a blank).</summary>
