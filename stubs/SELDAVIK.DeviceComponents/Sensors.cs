@@ -196,7 +196,7 @@ namespace SELDAVIK.DeviceComponents
 	[Serializable]
 	public class ThermoCouple : SensorKind
 	{
-		public eThermoCoupleTypes ThermoCoupleType { get; set; }
+		public eThermoCoupleTypes ThermoCoupleType { get; set; } = eThermoCoupleTypes.eTCType_K;
 		public double? Resistance { get; set; }
 	}
 
