@@ -1,8 +1,10 @@
 // Stand-in for the maker's SELDAVIK.DeviceComponents library (not available): the common base of every
 // device object. ConvertToXML/ConvertFromXML and Clone work generically over the public read/write
-// properties by reflection, so each object class is a plain list of properties.
+// properties by reflection, so each object class is a plain list of properties; property grids
+// expand each object into the properties that its XML holds.
 using System;
 using System.Collections;
+using System.ComponentModel;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -34,6 +36,7 @@ namespace SELDAVIK.DeviceComponents
 namespace SELDAVIK.DeviceComponents.BaseClasses
 {
 	[Serializable]
+	[TypeConverter(typeof(XmlParamConverter))]
 	public abstract class XmlParamBase : ICloneable, IXmlParamSupport
 	{
 		#region XML
@@ -262,6 +265,16 @@ namespace SELDAVIK.DeviceComponents.BaseClasses
 			return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
 		}
 		#endregion
+	}
+
+	/// <summary>Expands an object in property grids into the properties of its XML (of a selector class, the active part).</summary>
+	public class XmlParamConverter : ExpandableObjectConverter
+	{
+		public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
+		{
+			HashSet<string> names = new HashSet<string>(XmlParamBase.SerializedProperties(value).Select(p => p.Name));
+			return new PropertyDescriptorCollection(base.GetProperties(context, value, attributes).Cast<PropertyDescriptor>().Where(p => names.Contains(p.Name)).ToArray());
+		}
 	}
 
 	/// <summary>Names the kind a part property belongs to when its name differs from the kind.</summary>
