@@ -226,6 +226,45 @@ namespace Tests
 		}
 
 		[Fact]
+		public void NewThermocoupleAndPastedDbcSignalReadBackWithTypeAndUnit()
+		{
+			// The thermocouple as btnAddSensor_Click adds it (no type chosen), the .dbc signal as
+			// the paste stores it in the user database.
+			TreeNode database = NewDatabase(out string connectionString);
+			var thermocouple = new Sensor { PhysicalUnit = ePhysicalUnits.Deg_C };
+			thermocouple.SensorType.ActiveType = eSensorTypes.ThermoCouple;
+			thermocouple.Identification = new Identification { SensorID = DatabaseUtils.GetUniqueTID(), SensorName = "Exhaust" };
+			var tcNode = new TreeNode("Exhaust")
+			{
+				Tag = new DatabaseUtils.InfoTag(connectionString, thermocouple.Identification.SensorID, DatabaseUtils.InfoTag.NodeTypes.SensorEntry,
+				                                true, DatabaseUtils.InfoTag.SensorTypes.UNKNOWN, thermocouple)
+			};
+			database.Nodes[0].Nodes.Add(tcNode);
+			DatabaseUtils.AddSensor(tcNode);
+			string dbcPath = Path.Combine(m_Folder, "car.dbc");
+			File.WriteAllLines(dbcPath, new[] { "BO_ 256 Vehicle: 8 ECU", " SG_ Speed : 0|16@1+ (0.01,0) [0|655.35] \"km/h\" Dash" });
+			var canDatabase = new TreeNode();
+			CanDatabaseUtils.ParseDbcFileToTreeCollection(dbcPath, canDatabase, null, 0, 0, out _);
+			var signal = (CanSensor)CanDatabaseUtils.ReadCanSensor(canDatabase.Nodes["CANSignals"].Nodes[0]).Clone();
+			var signalNode = new TreeNode("Speed")
+			{
+				Tag = new DatabaseUtils.InfoTag(connectionString, DatabaseUtils.GetUniqueTID(), DatabaseUtils.InfoTag.NodeTypes.SensorEntry,
+				                                true, DatabaseUtils.InfoTag.SensorTypes.CAN, signal)
+			};
+			database.Nodes[0].Nodes.Add(signalNode);
+			DatabaseUtils.AddSensor(signalNode);
+
+			database = ReadTree(connectionString);
+			Sensor storedThermocouple = DatabaseUtils.ReadSensor(Find(database, "Exhaust"));
+			Assert.Equal(eThermoCoupleTypes.eTCType_K, storedThermocouple.SensorType.ThermoCouple.ThermoCoupleType);
+			Assert.Equal(1300.0, storedThermocouple.SensorType.ThermoCouple.ElectricalRange.Max);
+			Assert.Equal(ePhysicalUnits.Deg_C, storedThermocouple.PhysicalUnit);
+			CanSensor storedSignal = CanDatabaseUtils.ReadCanSensor(Find(database, "Speed"));
+			Assert.Equal(ePhysicalUnits.UserUnit, storedSignal.PhysicalUnit);
+			Assert.Equal("km/h", storedSignal.PhysicalUnitUser);
+		}
+
+		[Fact]
 		public void FileWithoutMessagesIsNoCanDatabase()
 		{
 			string path = Path.Combine(m_Folder, "empty.dbc");
