@@ -4327,13 +4327,8 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
       // calls already queued can still run. Re-entrant UI events can fire during this wait.
       while (m_RefreshTedsBackgroundWorker.IsBusy)
       {
-        // A new way to wait for the DoWork to stop without busy looping
-        // Since .NET 4.0
-        if (!Thread.Yield())
-        {
-          Thread.Sleep(100);
-          Application.DoEvents();
-        }
+        Thread.Sleep(100);
+        Application.DoEvents();
       }
       clsDevices_Resources.Culture = CUtil.English;
       CUtil.WriteLog(CUtil.eTraceType.Info, 0, clsDevices_Resources.Stopped_TEDS_refreshing);
@@ -4617,13 +4612,8 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
       m_RefreshAccessRightsBackgroundWorker.CancelAsync();
       while (m_RefreshAccessRightsBackgroundWorker.IsBusy)
       {
-        // A new way to wait for the DoWork to stop without busy looping
-        // Since .NET 4.0
-        if (!Thread.Yield())
-        {
-          Thread.Sleep(100);
-          Application.DoEvents();
-        }
+        Thread.Sleep(100);
+        Application.DoEvents();
       }
       CUtil.WriteLog(CUtil.eTraceType.Info, 0, "Stopped access-rights refreshing");
     }
