@@ -483,16 +483,16 @@ namespace SELDAVIK.QuantumX
 		public static void GetTedsValidationStatus(ulong uuid, int connectorNo, out eTedsValidation validation, out string errorInfo, out string warningInfo)
 		{
 			GetTedsValidationStatus(uuid, connectorNo, out validation, out eTedsValidationCode[] errors, out eTedsValidationCode[] warnings);
-			errorInfo = validation == eTedsValidation.Valid || validation == eTedsValidation.NoTeds ? string.Empty : validation.ToString();
+			errorInfo = validation == eTedsValidation.Valid || validation == eTedsValidation.NotImplemented ? string.Empty : validation.ToString();
 			warningInfo = string.Empty;
 		}
 
-		/// <summary>No image: NoTeds; only zero bytes: TedsEmpty; else Valid.</summary>
+		/// <summary>No image: NotImplemented (no TEDS, as the callers read it); only zero bytes: TedsEmpty; else Valid.</summary>
 		private static eTedsValidation TedsValidation(SimModule module, int connectorNo)
 		{
 			if (!module.Teds.TryGetValue(connectorNo, out byte[] image) || image.Length == 0)
 			{
-				return eTedsValidation.NoTeds;
+				return eTedsValidation.NotImplemented;
 			}
 			return image.All(b => b == 0) ? eTedsValidation.TedsEmpty : eTedsValidation.Valid;
 		}

@@ -100,17 +100,28 @@ namespace SELDAVIK.QuantumX
 			Call(uuid, function, module => body(module.Device));
 		}
 
-		/// <summary>Tells an event of a module when it was subscribed (raised on a worker thread, as a module would).</summary>
+		/// <summary>
+		/// Tells an event of a module when it was subscribed (raised on a worker thread, as a module would). A status
+		/// change is told as the state of each analog input connector: sensor connected, TEDS validation.
+		/// </summary>
 		private static void Notify(ulong uuid, eDeviceNotificationTypes type)
 		{
 			SimModule module = SimulatedSystem.Modules.FirstOrDefault(m => m.Device.UUID == uuid);
 			QXEventHandler<DeviceNotificationEventArgs> handler = DeviceNotification;
 			if (module != null && handler != null && (module.Notifications & type) != 0)
 			{
+				List<DeviceNotificationEventArgs> notifications = type != eDeviceNotificationTypes.StatusChanged
+					? new List<DeviceNotificationEventArgs> { new DeviceNotificationEventArgs { UUID = uuid, NotificationType = type } }
+					: module.Device.Connectors.Where(c => c.ActiveType == eConnectorTypes.AnalogIn).SelectMany(c => new[]
+					{
+						new DeviceNotificationEventArgs { UUID = uuid, NotificationType = type, ConnectorNo = c.Number, StatusID = eModuleStatusIDs.SensorIsConnected, Value = true },
+						new DeviceNotificationEventArgs { UUID = uuid, NotificationType = type, ConnectorNo = c.Number, StatusID = eModuleStatusIDs.TEDS, Value = TedsValidation(module, c.Number) }
+					}).ToList();
 				System.Threading.ThreadPool.QueueUserWorkItem(state =>
 				{
-					if ((module.Notifications & type) != 0)	// none arrives once unsubscribed
-						handler(new DeviceNotificationEventArgs { UUID = uuid, NotificationType = type });
+					foreach (DeviceNotificationEventArgs notification in notifications)
+						if ((module.Notifications & type) != 0)	// none arrives once unsubscribed
+							handler(notification);
 				});
 			}
 		}
@@ -196,10 +207,11 @@ namespace SELDAVIK.QuantumX
 			}
 		}
 
-		/// <summary>A module tells the given kinds of events (DeviceNotification) from now on.</summary>
+		/// <summary>A module tells the given kinds of events (DeviceNotification) from now on, its status at once.</summary>
 		public static void SubscribeDeviceNotifications(ulong uuid, eDeviceNotificationTypes types)
 		{
 			Call(uuid, "SubscribeDeviceNotifications", m => m.Notifications = types);
+			Notify(uuid, eDeviceNotificationTypes.StatusChanged);
 		}
 
 		public static void UnsubscribeDeviceNotifications(ulong uuid)

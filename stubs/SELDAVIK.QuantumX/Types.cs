@@ -127,6 +127,16 @@ namespace SELDAVIK.QuantumX
 	{
 		public ulong UUID { get; set; }
 		public eDeviceNotificationTypes NotificationType { get; set; }
+
+		/// <summary>
+		/// A status notification's place (numbers from 0, -1: all), the status and its value: a bool,
+		/// or the eTedsValidation of a TEDS status.
+		/// </summary>
+		public int ConnectorNo { get; set; } = -1;
+		public int ChannelNo { get; set; } = -1;
+		public int SignalNo { get; set; } = -1;
+		public eModuleStatusIDs StatusID { get; set; }
+		public object Value { get; set; }
 	}
 
 	/// <summary>A call to a module failed; the module's problems are in DAQProblems when known.</summary>

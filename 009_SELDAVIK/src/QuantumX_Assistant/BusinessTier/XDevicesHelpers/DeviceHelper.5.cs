@@ -550,6 +550,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
         {
             if (m_DeviceList.ContainsKey(e.UUID))
             {
+                m_XDevices.Signal.SetSignalDataNotificationStatus(e.UUID, e.ConnectorNo, e.ChannelNo, e.SignalNo, e.StatusID, e.Value);
                 RaiseChannelDataChanged(e.UUID);
             }
         }
