@@ -165,6 +165,40 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CanBusSettingsDialogWritesANewBitRateIntoTheModule()
+		{
+			using (frmMain form = NewMainForm())
+			{
+				XDevices x = NewXDevices(form);
+				var channels = Container<ChannelsContainer>(form, x);
+				channels.BuildActiveSignalList(Uuids(x));
+				FpSpread grid = Grid(channels);
+				int row = Row(grid, sd => sd.IsCanInChannel);
+				var can = (SignalData)grid.ActiveSheet.Rows[row].Tag;
+				int bitRate = SELDAVIK.QuantumX.QXSystem.ReadConnector(can.UUID, can.ConnectorNo).CanBus.Baudrate == 250000 ? 125000 : 250000;
+				grid.ActiveSheet.SetActiveCell(row, 0);
+				grid.ActiveSheet.AddSelection(row, 0, 1, 1);	// the clicked cell, which sets the ribbon's buttons
+
+				using (var user = new Timer { Interval = 200 })	// picks the bit rate in the dialog and confirms it
+				{
+					user.Tick += (s, e) =>
+					{
+						frmDialogCanBusSettings dialog = Application.OpenForms.OfType<frmDialogCanBusSettings>().FirstOrDefault(d => d.Visible);
+						if (dialog == null)
+							return;
+						user.Stop();
+						((Control)typeof(frmDialogCanBusSettings).GetField("cboBitRate", cPrivate).GetValue(dialog)).Text = SELDAVIK.Modules.CUtil.GetBitRateText(bitRate);
+						((IButtonControl)typeof(frmDialogTemplate).GetField("btnOk", cPrivate).GetValue(dialog)).PerformClick();
+					};
+					user.Start();
+					Click(channels, "biCanBusSettings");
+				}
+
+				Assert.Equal(bitRate, SELDAVIK.QuantumX.QXSystem.ReadConnector(can.UUID, can.ConnectorNo).CanBus.Baudrate);
+			}
+		}
+
+		[Fact]
 		public void CanMessagesExportAsADbcFileAndXcpMappingsAsAnA2lFile()
 		{
 			using (frmMain form = NewMainForm())
