@@ -142,7 +142,7 @@ namespace SELDAVIK.DeviceComponents
 		EtherCAT = 7,
 		Fiber = 8,
 		HighSpeedMode = 9,
-		MGCPlus_Analog = 10,
+		MGCPlus_Analog = AnalogIn,
 		Profinet = 11,
 		ProfinetTrans = 12,
 		XcpOnEthernet = 13,
