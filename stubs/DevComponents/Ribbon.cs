@@ -373,13 +373,16 @@ namespace DevComponents.DotNetBar
 		public bool IsMerged { get; private set; }
 
 
-		/// <summary>Adds a tab for this panel to the ribbon.</summary>
+		/// <summary>Adds a tab for this panel to the ribbon, under a name that no other item of the ribbon has.</summary>
 		public void MergeRibbonBars(RibbonControl ribbon)
 		{
 			if (ribbon == null || IsMerged)
 				return;
 			m_HomeParent = Parent;
-			RibbonTabItem = new RibbonTabItem { Name = Name + "Tab", Text = RibbonTabText ?? Text ?? "", KeyTips = RibbonTabKeyTips };
+			string name = Name + "Tab";
+			for (int i = 2; ribbon.Items.Contains(name); i++)
+				name = Name + "Tab" + i;
+			RibbonTabItem = new RibbonTabItem { Name = name, Text = RibbonTabText ?? Text ?? "", KeyTips = RibbonTabKeyTips };
 			RibbonTabItem.Panel = this;
 			ribbon.Controls.Add(this);
 			ribbon.Items.Add(RibbonTabItem);
