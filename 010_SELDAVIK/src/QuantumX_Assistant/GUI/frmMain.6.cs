@@ -218,6 +218,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             tv.BeforeCheck += new TreeViewCancelEventHandler(SensorTreeView_BeforeCheck);
             tv.AfterCheck -= new TreeViewEventHandler(SensorTreeView_AfterCheck);
             tv.AfterCheck += new TreeViewEventHandler(SensorTreeView_AfterCheck);
+            tv.AfterSelect -= new TreeViewEventHandler(SensorTreeView_AfterSelect);
+            tv.AfterSelect += new TreeViewEventHandler(SensorTreeView_AfterSelect);
             if (m_SensorDBContainer.Visible)
             {
                 m_SensorDBContainer.Visible = false;
@@ -243,6 +245,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             // remove our event delegates and others
             tv.BeforeCheck -= new TreeViewCancelEventHandler(SensorTreeView_BeforeCheck);
             tv.AfterCheck -= new TreeViewEventHandler(SensorTreeView_AfterCheck);
+            tv.AfterSelect -= new TreeViewEventHandler(SensorTreeView_AfterSelect);
             // Checkboxes are switched off only after the check handlers are removed, so clearing
             // them cannot reach SensorTreeView_BeforeCheck or SensorTreeView_AfterCheck.
             tv.CheckBoxes = false;
