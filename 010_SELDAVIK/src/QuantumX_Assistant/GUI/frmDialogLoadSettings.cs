@@ -190,8 +190,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             }
 
             // Cancel and other results leave UUIDs empty. The splitter distance is still stored
-            // above.
-            if (DialogResult != DialogResult.OK)
+            // above. IsCanceled is read, not DialogResult: under Mono the OK button hands its
+            // result to the form only after its Click handler, whose Close() runs this.
+            if (IsCanceled)
             {
                 return;
             }
