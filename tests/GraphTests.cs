@@ -2,14 +2,22 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using FarPoint.Win.Spread;
 using SELDAVIK.Graph.Interfaces;
 using SELDAVIK.Graph.TeeChartGraph;
+using SELDAVIK.QuantumX_Assistant.BusinessTier;
+using SELDAVIK.QuantumX_Assistant.GUI;
+using SELDAVIK.QuantumX_Assistant.GUI.UserControls;
 using Xunit;
 
 /// <summary>
 /// The scope graph (003): its curves keep a rolling window of values, its axes scale, and the graph saves
-/// the values it shows.
+/// the values it shows; the main window's graph tab measures.
 /// </summary>
+[Collection("MainWindow")]
 public class GraphTests
 {
 	private static ICurve NewCurve(IAxis xAxis, IAxis yAxis, string caption, double range)
@@ -115,5 +123,36 @@ public class GraphTests
 	private static string F(double value)
 	{
 		return value.ToString(CultureInfo.CurrentCulture);
+	}
+
+	[Fact]
+	public void Graph_tab_starts_and_stops_beside_the_channels_tab()
+	{
+		const BindingFlags cPrivate = BindingFlags.Instance | BindingFlags.NonPublic;
+		using (frmMain form = Tests.MainWindowTests.NewMainWindow("ChannelsContainer", "SignalsContainer", "GraphContainer"))
+		using (CMeasuringThreadWorker worker = new CMeasuringThreadWorker(form))
+		{
+			XDevices x = (XDevices)Tests.MainWindowTests.Field(form, "m_XDevices");
+			worker.Devices = x;	// the measuring thread as frmMain's constructor and Load start it
+			worker.StartThread(true);
+			typeof(frmMain).GetField("m_MeasuringThread", cPrivate).SetValue(form, worker);
+			((ButtonItem)Tests.MainWindowTests.Field(form, "m_TabGraph")).Checked = true;
+			typeof(frmMain).GetMethod("ShowContainerGraph", cPrivate).Invoke(form, null);
+			GraphContainer graph = (GraphContainer)Tests.MainWindowTests.Field(form, "m_GraphContainer");
+			graph.SetSignalsInGrid(false, true, new ImageList().Images, x.ActiveSignalDatas);
+			FpSpread grid = (FpSpread)Tests.MainWindowTests.Field(graph, "m_Grid");
+			int row = Enumerable.Range(0, grid.ActiveSheet.RowCount).First(r => grid.ActiveSheet.GetTag(r, -1) is SignalData);
+			grid.ActiveSheet.SetValue(row, (int)GraphContainer.eGraphGridCol.Layer1, true);	// a signal ticked for the first layer
+			typeof(GraphContainer).GetMethod("m_Grid_ButtonClicked", cPrivate).Invoke(graph, new object[] { grid, new EditorNotifyEventArgs(
+				(SpreadView)typeof(FpSpread).GetField("m_View", cPrivate).GetValue(grid), new FarPoint.Win.FpCheckBox { Checked = true }, row, (int)GraphContainer.eGraphGridCol.Layer1) });
+			RibbonTabItem channelsTab = (RibbonTabItem)Tests.MainWindowTests.Field(form, "m_TabChannels");
+
+			Tests.MainWindowTests.Click(graph, "biGraphMeasurementStart");
+			Assert.True(graph.IsStarted);
+			Assert.False(channelsTab.Enabled);
+			Tests.MainWindowTests.Click(graph, "biGraphMeasurementStop");
+			Assert.False(graph.IsStarted);
+			Assert.True(channelsTab.Enabled);
+		}
 	}
 }

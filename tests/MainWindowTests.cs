@@ -1,6 +1,8 @@
 // Tests of the main program's window (010): its dialogs against the simulated modules, the scan
-// dialog's choice, saving and loading device settings, the language from the command line.
-// The business tier's licence stays in force: XDevices is made here without its constructor
+// dialog's choice, saving and loading device settings, the language from the command line, the jobs
+// of its module menu (system time, sample rate domain, factory settings, firmware update) and the
+// sensor tree.
+// The business tier's licence stays in force: XDevices (and frmMain) are made here without their constructors
 // (the constructor's helpers are created as it creates them, the licence check is left out).
 using System;
 using System.Collections;
@@ -9,10 +11,17 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
+using System.Threading;
 using System.Windows.Forms;
+using DevComponents.DotNetBar;
+using SELDAVIK.GUI;
 using SELDAVIK.QuantumX_Assistant.BusinessTier;
+using SELDAVIK.QuantumX_Assistant.BusinessTier.Modules;
 using SELDAVIK.QuantumX_Assistant.GUI;
+using SELDAVIK.QuantumX_Assistant.GUI.UserControls;
 using Xunit;
+using Node = DevComponents.AdvTree.Node;
+using Timer = System.Windows.Forms.Timer;
 
 namespace Tests
 {
@@ -23,8 +32,90 @@ namespace Tests
 	[Collection("MainWindow")]
 	public class MainWindowTests
 	{
+		const BindingFlags cPrivate = BindingFlags.Instance | BindingFlags.NonPublic;
+
 		/// <summary> XDevices as its constructor builds it, without the licence check. </summary>
 		static XDevices NewXDevices(Form owner) => BusinessTierTests.Connect(owner);
+
+		internal static object Field(object o, string name) => o.GetType().GetField(name, cPrivate).GetValue(o);
+
+		/// <summary> The main window on the modules behind the licence check: its designer part, the members its constructor
+		/// sets up, the given tabs made by its own Setup methods and its system tree with every module marked. </summary>
+		internal static frmMain NewMainWindow(params string[] containers)
+		{
+			frmMain form = (frmMain)FormatterServices.GetUninitializedObject(typeof(frmMain));
+			foreach (string name in new[] { "m_OldControlStates", "m_AddIns", "m_AddInTabs", "m_AddInContainers", "m_AddInRecentSuperTabItems", "m_AddInNames", "m_NullAddInContainer" })
+				typeof(frmMain).GetField(name, cPrivate).SetValue(form, Activator.CreateInstance(typeof(frmMain).GetField(name, cPrivate).FieldType));
+			typeof(frmMain).GetField("m_DisconnectFinishedEvent", cPrivate).SetValue(form, new AutoResetEvent(true));
+			typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(form, null);
+			typeof(frmMain).GetMethod("InitializeComponent", cPrivate).Invoke(form, null);
+			_ = form.Handle;
+			typeof(frmMain).GetField("m_AccessRights", cPrivate).SetValue(form, new AccessRights { EditModule = true, EditTeds = true });
+			ImageList rowStatus = (ImageList)Field(form, "imglRowStatus");
+			foreach (object state in Enum.GetValues(typeof(frmMain).GetNestedType("eReadingState", BindingFlags.NonPublic)))
+				rowStatus.Images.Add(state.ToString(), new System.Drawing.Bitmap(18, 18));
+			XDevices x = BusinessTierTests.Connect(form);
+			typeof(frmMain).GetField("m_XDevices", cPrivate).SetValue(form, x);
+			// Its system tree subscribes the modules' notifications, which the business tier of each window made in this
+			// process would get: none reaches a window that is gone (tests of other classes leave theirs on the event).
+			EventInfo notification = typeof(SELDAVIK.QuantumX.QXSystem).GetEvent("DeviceNotification");
+			Delegate handlers = (Delegate)typeof(SELDAVIK.QuantumX.QXSystem).GetField("DeviceNotification", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			foreach (Delegate gone in handlers?.GetInvocationList().Where(d => ((XDevices)Field(d.Target, "m_XDevices")).Owner.IsDisposed) ?? new Delegate[0])
+				notification.RemoveEventHandler(null, gone);
+			Delegate handler = Delegate.CreateDelegate(notification.EventHandlerType, x.Device, "QXSystem_DeviceNotification");
+			form.HandleDestroyed += (sender, e) => notification.RemoveEventHandler(null, handler);
+			foreach (string container in containers)
+				typeof(frmMain).GetMethod("Setup" + container, cPrivate).Invoke(form, null);
+			typeof(frmMain).GetMethod("RebuildTopologiesAndSelect", cPrivate).Invoke(form, new object[] { false });
+			typeof(frmMain).GetMethod("SelectFirstNode", cPrivate).Invoke(form, null);
+			return form;
+		}
+
+		internal static void Click(object owner, string item) => ((BaseItem)Field(owner, item)).RaiseClick();
+
+		/// <summary> Right-clicks a node of the system tree, as its context menu is opened for it. </summary>
+		static Node RightClick(frmMain form, Func<DevComponents.AdvTree.NodeCollection, Node> node)
+		{
+			Node clicked = node(((DevComponents.AdvTree.AdvTree)Field(form, "systemTreeView1")).Nodes);
+			((BaseItem)Field(form, "lixSystemModuleName")).Tag = clicked;
+			return clicked;
+		}
+
+		/// <summary> Runs a job, answering each message box it shows (the texts are returned) and handing each other
+		/// dialog to the given handler until it returns true. </summary>
+		static List<string> Answering(DialogResult answer, Action job, Func<Form, bool> dialogHandled = null)
+		{
+			List<string> texts = new List<string>();
+			List<Form> done = new List<Form>();
+			using (Timer timer = new Timer { Interval = 100 })
+			{
+				timer.Tick += (sender, e) =>
+				{
+					foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !done.Contains(f)).ToList())
+					{
+						if (dialog is frmMsgBox box)
+						{
+							texts.Add((string)Field(box, "m_Text"));
+							box.DialogResult = answer;
+						}
+						else if (dialogHandled == null || !dialogHandled(dialog))
+							continue;
+						done.Add(dialog);
+					}
+				};
+				timer.Start();
+				job();
+			}
+			return texts;
+		}
+
+		/// <summary> Clicks the OK button of a dialog once the handler that shows it is back in its loop. </summary>
+		static bool ClickOk(Form dialog)
+		{
+			ButtonX ok = (ButtonX)typeof(frmDialogTemplate).GetField("btnOk", cPrivate).GetValue(dialog);
+			dialog.BeginInvoke(new Action(ok.PerformClick));
+			return true;
+		}
 
 		static void ShowAndClose(Form dialog)
 		{
@@ -122,6 +213,134 @@ namespace Tests
 			program.GetMethod("ParseArgument", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { "-lang=xx" });
 			Assert.Equal("de-DE", culture.GetValue(defaults));
 			culture.SetValue(defaults, string.Empty);
+		}
+
+		[Fact]
+		public void SetSystemTimeAsksFirst()
+		{
+			using (frmMain form = NewMainWindow())
+			{
+				Node module = RightClick(form, nodes => nodes[0].Nodes[0]);
+				List<string> questions = Answering(DialogResult.No, () => Click(form, "bixSetSystemTime"));
+				Assert.Contains(module.Text, Assert.Single(questions));
+			}
+		}
+
+		[Fact]
+		public void SampleRateDomainAsksFirstWhenAModuleCanNotChangeIt()
+		{
+			using (frmMain form = NewMainWindow())
+			{
+				RightClick(form, nodes => nodes[0].Nodes[0]);
+				List<string> questions = Answering(DialogResult.No, () => Click(form, "bixSampleRateDomain"));
+				Assert.Contains("sample rate domain", Assert.Single(questions));
+			}
+		}
+
+		[Fact]
+		public void FactorySettingsOfTheMarkedModulesRunToTheirEnd()
+		{
+			using (frmMain form = NewMainWindow("ChannelsContainer", "GraphContainer"))
+			{
+				XDevices x = (XDevices)Field(form, "m_XDevices");
+				List<ulong> two = x.UUIDs.Take(2).ToList();
+				two.ForEach(u => x.Device.SetModuleName(u, "Renamed"));
+
+				RightClick(form, nodes => nodes[0]);	// the marked modules
+				Answering(DialogResult.Yes, () => Click(form, "bixFactorySettings"));
+
+				Assert.DoesNotContain("Renamed", two.Select(u => x.Device.GetModuleName(u)));	// each has its factory name again
+			}
+		}
+
+		[Fact]
+		public void FirmwareUpdateWithAPackageRunsToItsEndOnTwoModules()
+		{
+			string package = Path.GetTempFileName();
+			File.WriteAllText(package, "FirmwareVersion=4.32.0.0");
+			using (frmMain form = NewMainWindow("ChannelsContainer", "GraphContainer"))
+			{
+				XDevices x = (XDevices)Field(form, "m_XDevices");
+				List<UpdateInfo> infos = null;
+				bool isLoaded = false;
+				List<string> messages = Answering(DialogResult.Yes, () => Click(form, "biUpdateFirmware"), dialog =>
+				{
+					if (!(dialog is frmDialogFirmwareUpdate))
+						return false;
+					if (infos == null)
+					{	// what its Load firmware button does with the chosen file
+						infos = (List<UpdateInfo>)Field(dialog, "m_UpdateInfos");
+						x.Update.UpdateInfos = infos;
+						x.Update.LoadAndProcessPackageFile(package, () => isLoaded = true);
+						return false;
+					}
+					if (!isLoaded)
+						return false;
+					dialog.GetType().GetMethod("RefreshList", cPrivate).Invoke(dialog, null);
+					CheckedListBox modules = (CheckedListBox)Field(dialog, "lstModules");
+					modules.SetItemChecked(0, true);
+					modules.SetItemChecked(1, true);
+					return ClickOk(dialog);
+				});
+
+				Assert.Equal(new[] { "Finished", "Finished" }, infos.Take(2).Select(i => i.TaskText));
+				Assert.Contains("Updates finished OK", messages);
+			}
+			File.Delete(package);
+		}
+
+		[Fact]
+		public void LoadSettingsDialogHandsBackTheModulesTheFileSettingsGoTo()
+		{
+			using (Form owner = new Form())
+			{
+				XDevices x = NewXDevices(owner);
+				var tree = new SELDAVIKCheckedAdvTreeSystem();	// frmMain's system tree
+				x.ListTree.BuildTopologyTree(tree.Nodes);
+				List<Node> modules = tree.Nodes[0].Nodes.Cast<Node>().Take(2).ToList();
+				string file = Path.GetTempFileName();
+				// the Device entries of a settings file as the dialog reads them: uuid and name
+				File.WriteAllText(file, "<Devices>" + string.Concat(modules.Select(n => string.Format("<Device uuid=\"{0:X12}\" name=\"Saved\" />", n.Tag))) + "</Devices>");
+
+				using (frmDialogLoadSettings dlg = new frmDialogLoadSettings(x, file, modules))
+				{
+					Answering(DialogResult.OK, () => dlg.ShowDialog(owner), dialog => dialog == dlg && ClickOk(dialog));
+					Assert.Equal(modules.Select(n => (ulong)n.Tag), dlg.UUIDs.Keys);
+				}
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void PickingASensorEnablesSetSensor()
+		{
+			using (frmMain form = NewMainWindow("ChannelsContainer"))
+			{
+				XDevices x = (XDevices)Field(form, "m_XDevices");
+				ChannelsContainer channels = (ChannelsContainer)Field(form, "m_ChannelsContainer");
+				channels.BuildActiveSignalList(x.UUIDs);
+				((FarPoint.Win.Spread.FpSpread)Field(channels, "m_Grid")).ActiveSheet.SetActiveCell(0, 0);
+				((RibbonTabItem)Field(form, "m_TabChannels")).Checked = true;
+				// the sensor database beside the program with a database of sensors the user opened before, loaded and shown in its dock as frmMain does it
+				string folder = Path.GetDirectoryName(typeof(frmMain).Assembly.Location), database = Path.Combine(Path.GetTempPath(), "MainWindowTests.sdb");
+				File.Copy(Path.Combine(folder, "SELDAVIKSensorDatabase.sdb"), database, true);
+				object sdbSettings = Type.GetType("SELDAVIK.SensorDatabase.Properties.Settings, SELDAVIK.SensorDatabase").GetProperty("Default").GetValue(null);
+				sdbSettings.GetType().GetProperty("OpenUserSensorDataBases").SetValue(sdbSettings, database);
+				sdbSettings.GetType().GetProperty("CallUpgrade").SetValue(sdbSettings, false);
+				typeof(frmMain).GetMethod("LoadAddIn", cPrivate).Invoke(form, new object[] { Path.Combine(folder, "SELDAVIK.SensorDatabase.exe") });
+				sdbSettings.GetType().GetProperty("OpenUserSensorDataBases").SetValue(sdbSettings, string.Empty);
+				typeof(frmMain).GetMethod("InjectSensorDBTreeView", cPrivate).Invoke(form, null);
+				TreeView sensors = ((SELDAVIK.AddinLibrary.SDB.IAppAddInSensorDB)Field(form, "m_SensorDBAddIn")).SensorTreeView;
+				_ = sensors.Handle;	// a tree on the screen raises its selection events
+				sensors.ExpandAll();
+				Func<TreeNodeCollection, IEnumerable<TreeNode>> all = null;
+				all = nodes => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+
+				sensors.SelectedNode = all(sensors.Nodes).First(n => (n.Tag as SELDAVIK.SensorDatabase.DatabaseUtils.InfoTag)?.NodeType == SELDAVIK.SensorDatabase.DatabaseUtils.InfoTag.NodeTypes.SensorEntry);
+
+				Assert.True(((BaseItem)Field(channels, "biSetSensor")).Enabled);
+				File.Delete(database);
+			}
 		}
 	}
 }
