@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using DRALARA;
+using SELDAVIK.AddinLibrary.SDB;
 using SELDAVIK.DeviceComponents;
 using SELDAVIK.QuantumX_Assistant.BusinessTier;
 using SELDAVIK.SensorDatabase;
@@ -65,6 +69,36 @@ public class TedsLibrariesTests
 		finally
 		{
 			XDevices.GetUnitConversionParameters = null;
+		}
+	}
+
+	[Theory]
+	[InlineData("SV10", eSensorTypes.Voltage)]
+	[InlineData("SPT100", eSensorTypes.Pt)]
+	public void SensorDatabaseAddIn_WritesAShippedSensorIntoATedsImage_AndReadsItBack(string sensorID, eSensorTypes type)
+	{
+		// the maker's database as the add-in reads it into its tree, and the sensor as selecting its node reads it
+		string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SELDAVIKSensorDatabase.sdb");
+		var database = new TreeNode { Name = "SELDAVIKSensorDatabaseRootNode", Tag = new DatabaseUtils.InfoTag(connectionString, "0", DatabaseUtils.InfoTag.NodeTypes.GroupEntry, false, DatabaseUtils.InfoTag.SensorTypes.UNKNOWN, (Sensor)null) };
+		DatabaseUtils.BuildTreeview(0, database, connectionString, false, "PositionIndex");
+		IEnumerable<TreeNode> Nodes(TreeNode node) => node.Nodes.Cast<TreeNode>().SelectMany(n => Nodes(n).Prepend(n));
+		Sensor sensor = DatabaseUtils.ReadSensor(Nodes(database).First(n => ((DatabaseUtils.InfoTag)n.Tag).Key == sensorID));
+
+		using (var form = new frmSensorDatabase())
+		using (var errorBox = new Timer { Interval = 500 })
+		{
+			// the converter shows its errors in a message box before it throws: closing it lets a failure end the test
+			errorBox.Tick += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+			errorBox.Start();
+			// as the channels tab's Write TEDS and Read TEDS call the add-in
+			var sensorDB = (IAppAddInSensorDB)form;
+			byte[] image = sensorDB.GetBinaryTedsImage("1400000012345678", sensor, "Rig 1");
+			var read = (Sensor)sensorDB.GetSensorFromBinaryTedsImage(image, "1400000012345678");
+
+			Assert.Equal(type, read.SensorType.ActiveType);
+			Assert.Equal(sensor.Identification.TypeName, read.Identification.TypeName);
+			Assert.Equal("Rig 1", read.Identification.SensorName);
+			Assert.Equal(sensor.PhysicalUnit, read.PhysicalUnit);
 		}
 	}
 
