@@ -2,13 +2,16 @@
 // The modules, their loopback addresses and their signals come from a data file (SimulatedSystem.xml
 // beside this assembly, or the file named by the environment variable SELDAVIK_SIMULATED_SYSTEM);
 // each module's settings are objects of the device object model, and its measured values are sines
-// computed from time.
+// computed from time (an analog input's in its output unit, by the unit table of the native TEDS
+// library, SELDAVIKTedsDll.dll).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Xml.Linq;
 using SELDAVIK.DeviceComponents;
 using Math = System.Math;
@@ -380,7 +383,9 @@ namespace SELDAVIK.QuantumX
 
 		/// <summary>
 		/// The value of a signal at a time: a sine whose amplitude and frequency the description
-		/// gives; digital pins read 1 while the sine is positive. NaN for an unknown signal.
+		/// gives; digital pins read 1 while the sine is positive. NaN for an unknown signal. An
+		/// analog input's amplitude is in its sensor's unit, and it delivers the value in its output
+		/// unit (factors from the unit table of the native TEDS library).
 		/// </summary>
 		public static double Value(SimModule module, string signalReference, DateTime time)
 		{
@@ -391,8 +396,22 @@ namespace SELDAVIK.QuantumX
 			double frequency = module.Generators[signalReference + "#f"];
 			double seconds = (time - Start).TotalSeconds;
 			double sine = Math.Sin(2 * Math.PI * frequency * seconds);
-			return signalReference.StartsWith("DIO.", StringComparison.Ordinal) ? (sine >= 0 ? 1 : 0) : amplitude * sine;
+			AnalogInChannel channel = module.Device.Connectors.Select(c => c.AnalogInChannel).FirstOrDefault(a => a?.SyncSignals?.Any(s => s.Output?.SignalReference == signalReference) == true);
+			double factor = 1, offset = 0;
+			StringBuilder from = new StringBuilder(32), to = new StringBuilder(32);
+			if (channel != null && channel.OutputUnit.UnitID != channel.Sensor.PhysicalUnit
+				&& get_PhysicalUnitFromID((uint)channel.Sensor.PhysicalUnit, from, 31) == 0 && get_PhysicalUnitFromID((uint)channel.OutputUnit.UnitID, to, 31) == 0)
+			{
+				get_Factor(from.ToString(), to.ToString(), ref factor, ref offset);
+			}
+			return signalReference.StartsWith("DIO.", StringComparison.Ordinal) ? (sine >= 0 ? 1 : 0) : amplitude * sine * factor + offset;
 		}
+
+		[DllImport("SELDAVIKTedsDll.dll", CharSet = CharSet.Ansi)]
+		private static extern int get_PhysicalUnitFromID(uint unitID, StringBuilder unitName, int unitNameLen);
+
+		[DllImport("SELDAVIKTedsDll.dll", CharSet = CharSet.Ansi)]
+		private static extern int get_Factor(string fromUnit, string toUnit, ref double factor, ref double offset);
 
 		public static double Rate(Device device, string signalReference)
 		{
