@@ -298,15 +298,20 @@ namespace Tests
 				var tree = new SELDAVIKCheckedAdvTreeSystem();	// frmMain's system tree
 				x.ListTree.BuildTopologyTree(tree.Nodes);
 				List<Node> modules = tree.Nodes[0].Nodes.Cast<Node>().Take(2).ToList();
+				List<ulong> uuids = modules.Select(n => (ulong)n.Tag).ToList();
 				string file = Path.GetTempFileName();
-				// the Device entries of a settings file as the dialog reads them: uuid and name
-				File.WriteAllText(file, "<Devices>" + string.Concat(modules.Select(n => string.Format("<Device uuid=\"{0:X12}\" name=\"Saved\" />", n.Tag))) + "</Devices>");
+				// two renamed modules saved as biSaveDevice saves them, then renamed again
+				uuids.ForEach(u => x.Device.SetModuleName(u, "Saved"));
+				x.ExportDeviceXML(new List<ulong>(), file);
+				uuids.ForEach(u => x.Device.SetModuleName(u, "Changed"));
 
 				using (frmDialogLoadSettings dlg = new frmDialogLoadSettings(x, file, modules))
 				{
 					Answering(DialogResult.OK, () => dlg.ShowDialog(owner), dialog => dialog == dlg && ClickOk(dialog));
-					Assert.Equal(modules.Select(n => (ulong)n.Tag), dlg.UUIDs.Keys);
+					Assert.Equal(uuids, dlg.UUIDs.Keys);
+					x.ImportDeviceXML(file, dlg.UUIDs);	// as biLoadDevice loads the dialog's choice
 				}
+				Assert.Equal(new[] { "Saved", "Saved" }, uuids.Select(u => x.Device.GetModuleName(u)));
 				File.Delete(file);
 			}
 		}

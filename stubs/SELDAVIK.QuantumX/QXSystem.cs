@@ -544,10 +544,19 @@ namespace SELDAVIK.QuantumX
 		#endregion
 
 		#region import and export
-		/// <summary>Writes whole modules (their settings as the object model's XML) into one file.</summary>
+		/// <summary>
+		/// Writes whole modules into one file: a Device element each (the object model's XML) that
+		/// names its module in the attributes uuid (hex) and name.
+		/// </summary>
 		public static void ExportDeviceXML(string fileName, IEnumerable<Device> devices)
 		{
-			new XDocument(new XElement("Devices", devices.Select(d => XElement.Parse(d.ConvertToXML())))).Save(fileName);
+			new XDocument(new XElement("Devices", devices.Select(d =>
+			{
+				XElement device = XElement.Parse(d.ConvertToXML());
+				device.SetAttributeValue("uuid", d.UUID.ToString("X12"));
+				device.SetAttributeValue("name", d.System.ModuleName ?? string.Empty);
+				return device;
+			}))).Save(fileName);
 		}
 
 		public static Device[] ImportDeviceXML(string fileName, bool hasMultiMapping)
