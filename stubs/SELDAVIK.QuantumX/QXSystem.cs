@@ -1,7 +1,9 @@
 // Stand-in for the maker's SELDAVIK.QuantumX library (not available): the static access to the
 // modules. The modules are simulated (see SimulatedSystem.cs and SimulatedSystem.xml): scanning
-// finds the modules of the data file, Read* returns copies of a module's settings, Assign* stores
-// copies, and a failing call leaves its text and problems to ReadLastErrorTxt/ReadLastProblems.
+// finds the modules of the data file (one linked by FireWire to a gateway also through that gateway),
+// Read* returns copies of a module's settings, Assign* stores copies, control requests of mode 40 run
+// an iPerf link test between linked modules, and a failing call leaves its text and problems to
+// ReadLastErrorTxt/ReadLastProblems.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -165,7 +167,7 @@ namespace SELDAVIK.QuantumX
 				string[] wanted = (adapterMacAddresses ?? new string[0]).Select(Mac).ToArray();
 				return SimulatedSystem.Modules
 					.Where(m => wanted.Length == 0 || wanted.Contains("*") || wanted.Contains(m.ScanResult.InterfaceMacAddress.ToString("X12")))
-					.Select(m => m.ScanResult).ToList();
+					.SelectMany(m => new[] { m.ScanResult, m.FireWireScanResult }).Where(r => r != null).ToList();
 			}
 		}
 
@@ -418,11 +420,69 @@ namespace SELDAVIK.QuantumX
 			});
 		}
 
-		/// <summary>Answers a control request with an XML text that echoes the request and its parameters.</summary>
+		/// <summary>
+		/// Answers a control request with an XML text that echoes the request and its parameters. GETVALUES of mode 40
+		/// (connector 0) runs the module's iPerf (see IPerf); the answer to its item 17 holds the module's iPerf log.
+		/// </summary>
 		public static string ReadCtrlXmlWithParameters(ulong uuid, string control, params string[] parameters)
 		{
 			return Call(uuid, "ReadCtrlXmlWithParameters", m => new XElement("Ctrl", new XAttribute("name", control),
-				parameters.Select(p => new XElement("Parameter", p))).ToString());
+				parameters.Select(p => new XElement("Parameter", p)),
+				control == "GETVALUES" && parameters.Length > 2 && parameters[0] == "40" ? IPerf(m, parameters[2], parameters.Length > 3 ? parameters[3] : string.Empty) : null).ToString());
+		}
+
+		/// <summary>
+		/// The iPerf3 link test of a module. Item 10 starts its server (value: the arguments); 12 runs a client (value:
+		/// "server uuid, arguments"; 13 the same in reverse) to the server of a module linked with this one by FireWire,
+		/// and writes the run's lines to this module's log at once: the bitrate asked for (-b) over the seconds asked
+		/// for (-t); 17 answers the log (iPerf, a Result per line), 18 clears it, 19 ends the module's iPerf.
+		/// </summary>
+		private static XElement IPerf(SimModule module, string item, string value)
+		{
+			switch (item)
+			{
+				case "10":
+					module.IPerfServer = value;
+					break;
+				case "12":
+				case "13":
+					string[] parts = value.Split(new[] { ',' }, 2);
+					string[] arguments = (parts.Length > 1 ? parts[1] : string.Empty).Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+					Func<string, string, string> argument = (name, fallback) => arguments.SkipWhile(a => a != name).Skip(1).FirstOrDefault() ?? fallback;
+					ulong serverUuid = DeviceComponents.CUtil.ParseUuid(parts[0]);
+					SimModule server = SimulatedSystem.Modules.FirstOrDefault(s => s.Device.UUID == serverUuid);
+					module.IPerfLog.Add(string.Format("Server:  UUID = {0:X12}", serverUuid));
+					if (server?.IPerfServer == null || (server.FireWireScanResult?.ParentUUID != module.Device.UUID && module.FireWireScanResult?.ParentUUID != serverUuid))
+					{
+						module.IPerfLog.Add("iperf3: error - unable to connect to server: Connection refused");
+						break;
+					}
+					int seconds = int.Parse(argument("-t", "10"), CultureInfo.InvariantCulture);
+					string bitrate = argument("-b", "1M");
+					double bitsPerSecond = double.Parse(bitrate.TrimEnd('K', 'M', 'G', 'T'), CultureInfo.InvariantCulture) * System.Math.Pow(1000, "KMGT".IndexOf(bitrate[bitrate.Length - 1]) + 1);
+					Func<int, int, string> line = (from, to) => string.Format(CultureInfo.InvariantCulture, "[  5] {0,6:0.00}-{1:0.00}   sec  {2:0.00} MBytes  {3:0.0} Mbits/sec",
+						from, to, bitsPerSecond / 8 * (to - from) / 1048576, bitsPerSecond / 1e6);
+					module.IPerfLog.Add(string.Format("Connecting to host {0}, port 5201", server.ScanResult.IPAddress));
+					if (item == "13")
+					{
+						module.IPerfLog.Add(string.Format("Reverse mode, remote host {0} is sending", server.ScanResult.IPAddress));
+					}
+					module.IPerfLog.Add("[ ID] Interval           Transfer     Bitrate");
+					module.IPerfLog.AddRange(Enumerable.Range(0, seconds).Select(s => line(s, s + 1)));
+					module.IPerfLog.Add("- - - - - - - - - - - - - - - - - - - - - - - - -");
+					module.IPerfLog.Add(line(0, seconds) + "                  sender");
+					module.IPerfLog.Add(line(0, seconds) + "                  receiver");
+					break;
+				case "17":
+					return new XElement("iPerf", module.IPerfLog.Select(l => new XElement("Result", l)));
+				case "18":
+					module.IPerfLog.Clear();
+					break;
+				case "19":
+					module.IPerfServer = null;
+					break;
+			}
+			return null;
 		}
 
 		public static void AssignCtrlParameters(ulong uuid, string control, string[] parameters)

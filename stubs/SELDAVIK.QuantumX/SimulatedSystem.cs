@@ -21,6 +21,7 @@ namespace SELDAVIK.QuantumX
 		public XElement Description;
 		public Device Device;
 		public ScanResult ScanResult;
+		public ScanResult FireWireScanResult;
 		public bool IsConnected;
 		public eDeviceNotificationTypes Notifications;
 		public readonly Dictionary<int, byte[]> Teds = new Dictionary<int, byte[]>();
@@ -35,6 +36,8 @@ namespace SELDAVIK.QuantumX
 		public TimeSpan ClockOffset;
 		public string SysLogServerIp = string.Empty;
 		public string LastErrorText = string.Empty;
+		public string IPerfServer;
+		public readonly List<string> IPerfLog = new List<string>();
 	}
 
 	internal static class SimulatedSystem
@@ -296,6 +299,18 @@ namespace SELDAVIK.QuantumX
 			foreach (XElement service in description.Elements("Service"))
 			{
 				module.ScanResult.Services.Add(new KeyValuePair<string, int>(Text(service, "type"), (int)Number(service, "port", 0)));
+			}
+			// A module linked by FireWire to a gateway is found a second time, through that gateway (on the same address).
+			ulong gateway = ulong.Parse(Text(description, "firewire", "0"), NumberStyles.HexNumber);
+			if (gateway != 0)
+			{
+				ScanResult direct = module.ScanResult;
+				module.FireWireScanResult = new ScanResult
+				{
+					UUID = uuid, Name = direct.Name, ModuleLabel = direct.ModuleLabel, FirmwareVersion = direct.FirmwareVersion, IPAddress = address,
+					SubNetMask = direct.SubNetMask, Port = direct.Port, Location = direct.Location, ParentUUID = gateway, IsConnectable = true,
+					InterfaceMacAddress = direct.InterfaceMacAddress
+				};
 			}
 			return module;
 		}
