@@ -1,7 +1,7 @@
 // Tests of the main program's window (010): its dialogs against the simulated modules, the scan
 // dialog's choice, saving and loading device settings, the language from the command line, the jobs
-// of its module menu (system time, sample rate domain, factory settings, firmware update) and the
-// sensor tree.
+// of its module menu (system time, sample rate domain, factory settings, firmware update, network test)
+// and the sensor tree.
 // The business tier's licence stays in force: XDevices (and frmMain) are made here without their constructors
 // (the constructor's helpers are created as it creates them, the licence check is left out).
 using System;
@@ -287,6 +287,37 @@ namespace Tests
 				Assert.Contains("Updates finished OK", messages);
 			}
 			File.Delete(package);
+		}
+
+		[Fact]
+		public void NetworkTestRunsToItsEndOnAModuleAndItsGateway()
+		{
+			using (frmMain form = NewMainWindow("ChannelsContainer", "GraphContainer"))
+			{
+				string output = null;
+				DateTime giveUp = DateTime.Now.AddMinutes(1);
+				Answering(DialogResult.Yes, () => Click(form, "biModuleFirewireTest"), dialog =>
+				{
+					if (!(dialog is frmDialogFireWireTest))
+						return false;
+					if ((bool)Field(dialog, "m_IsTestPerformed") || DateTime.Now > giveUp)
+					{
+						output = ((Control)Field(dialog, "rtbLogOutput")).Text;
+						dialog.Close();	// it stays open while a test runs
+						return false;
+					}
+					// the scan lists the testable modules below their gateways: one is checked, then Start
+					Node module = ((DevComponents.AdvTree.AdvTree)Field(dialog, "advTreeModuleList")).Nodes.Cast<Node>().SelectMany(n => n.Nodes.Cast<Node>()).FirstOrDefault(n => n.Enabled);
+					if (module != null && !module.Checked)
+					{
+						module.SetChecked(true, DevComponents.AdvTree.eTreeAction.Mouse);
+						dialog.BeginInvoke(new Action(((ButtonX)Field(dialog, "btnStartTest")).PerformClick));
+					}
+					return false;
+				});
+
+				Assert.Equal(2, output.Split('\n').Count(line => line.TrimEnd().EndsWith("receiver")));	// the run there and back
+			}
 		}
 
 		[Fact]

@@ -667,7 +667,7 @@ namespace DevComponents.AdvTree
 
 		public bool Checked
 		{
-			get { return m_CheckState != CheckState.Unchecked; }
+			get { return m_CheckState == CheckState.Checked; }
 			set { SetChecked(value, eTreeAction.Code); }
 		}
 
