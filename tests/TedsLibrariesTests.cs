@@ -84,21 +84,24 @@ public class TedsLibrariesTests
 		IEnumerable<TreeNode> Nodes(TreeNode node) => node.Nodes.Cast<TreeNode>().SelectMany(n => Nodes(n).Prepend(n));
 		Sensor sensor = DatabaseUtils.ReadSensor(Nodes(database).First(n => ((DatabaseUtils.InfoTag)n.Tag).Key == sensorID));
 
-		using (var form = new frmSensorDatabase())
 		using (var errorBox = new Timer { Interval = 500 })
 		{
-			// the converter shows its errors in a message box before it throws: closing it lets a failure end the test
+			// the converter (and the form, for a database of its settings that is gone) shows its errors in a message box
+			// before it goes on: closing it lets a failure end the test
 			errorBox.Tick += (s, e) => Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
 			errorBox.Start();
-			// as the channels tab's Write TEDS and Read TEDS call the add-in
-			var sensorDB = (IAppAddInSensorDB)form;
-			byte[] image = sensorDB.GetBinaryTedsImage("1400000012345678", sensor, "Rig 1");
-			var read = (Sensor)sensorDB.GetSensorFromBinaryTedsImage(image, "1400000012345678");
+			using (var form = new frmSensorDatabase())
+			{
+				// as the channels tab's Write TEDS and Read TEDS call the add-in
+				var sensorDB = (IAppAddInSensorDB)form;
+				byte[] image = sensorDB.GetBinaryTedsImage("1400000012345678", sensor, "Rig 1");
+				var read = (Sensor)sensorDB.GetSensorFromBinaryTedsImage(image, "1400000012345678");
 
-			Assert.Equal(type, read.SensorType.ActiveType);
-			Assert.Equal(sensor.Identification.TypeName, read.Identification.TypeName);
-			Assert.Equal("Rig 1", read.Identification.SensorName);
-			Assert.Equal(sensor.PhysicalUnit, read.PhysicalUnit);
+				Assert.Equal(type, read.SensorType.ActiveType);
+				Assert.Equal(sensor.Identification.TypeName, read.Identification.TypeName);
+				Assert.Equal("Rig 1", read.Identification.SensorName);
+				Assert.Equal(sensor.PhysicalUnit, read.PhysicalUnit);
+			}
 		}
 	}
 
