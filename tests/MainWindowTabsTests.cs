@@ -29,7 +29,7 @@ namespace Tests
 		static XDevices NewXDevices(Form owner) => BusinessTierTests.Connect(owner);
 
 		/// <summary> The main form as the containers see it: its designer part (the rest of its constructor is left out). </summary>
-		static frmMain NewMainForm()
+		internal static frmMain NewMainForm()
 		{
 			frmMain form = (frmMain)FormatterServices.GetUninitializedObject(typeof(frmMain));
 			typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(form, null);

@@ -43,17 +43,10 @@ namespace Tests
 		/// sets up, the given tabs made by its own Setup methods and its system tree with every module marked. </summary>
 		internal static frmMain NewMainWindow(params string[] containers)
 		{
-			frmMain form = (frmMain)FormatterServices.GetUninitializedObject(typeof(frmMain));
+			frmMain form = MainWindowTabsTests.NewMainForm();
 			foreach (string name in new[] { "m_OldControlStates", "m_AddIns", "m_AddInTabs", "m_AddInContainers", "m_AddInRecentSuperTabItems", "m_AddInNames", "m_NullAddInContainer" })
 				typeof(frmMain).GetField(name, cPrivate).SetValue(form, Activator.CreateInstance(typeof(frmMain).GetField(name, cPrivate).FieldType));
 			typeof(frmMain).GetField("m_DisconnectFinishedEvent", cPrivate).SetValue(form, new AutoResetEvent(true));
-			typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(form, null);
-			typeof(frmMain).GetMethod("InitializeComponent", cPrivate).Invoke(form, null);
-			_ = form.Handle;
-			typeof(frmMain).GetField("m_AccessRights", cPrivate).SetValue(form, new AccessRights { EditModule = true, EditTeds = true });
-			ImageList rowStatus = (ImageList)Field(form, "imglRowStatus");
-			foreach (object state in Enum.GetValues(typeof(frmMain).GetNestedType("eReadingState", BindingFlags.NonPublic)))
-				rowStatus.Images.Add(state.ToString(), new System.Drawing.Bitmap(18, 18));
 			XDevices x = BusinessTierTests.Connect(form);
 			typeof(frmMain).GetField("m_XDevices", cPrivate).SetValue(form, x);
 			// Its system tree subscribes the modules' notifications, which the business tier of each window made in this
