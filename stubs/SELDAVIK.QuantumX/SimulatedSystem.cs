@@ -411,15 +411,17 @@ namespace SELDAVIK.QuantumX
 			double frequency = module.Generators[signalReference + "#f"];
 			double seconds = (time - Start).TotalSeconds;
 			double sine = Math.Sin(2 * Math.PI * frequency * seconds);
+			if (signalReference.StartsWith("DIO.", StringComparison.Ordinal))
+				return sine >= 0 ? 1 : 0;
 			AnalogInChannel channel = module.Device.Connectors.Select(c => c.AnalogInChannel).FirstOrDefault(a => a?.SyncSignals?.Any(s => s.Output?.SignalReference == signalReference) == true);
 			double factor = 1, offset = 0;
-			StringBuilder from = new StringBuilder(32), to = new StringBuilder(32);
-			if (channel != null && channel.OutputUnit.UnitID != channel.Sensor.PhysicalUnit
-				&& get_PhysicalUnitFromID((uint)channel.Sensor.PhysicalUnit, from, 31) == 0 && get_PhysicalUnitFromID((uint)channel.OutputUnit.UnitID, to, 31) == 0)
+			if (channel != null && channel.OutputUnit.UnitID != channel.Sensor.PhysicalUnit)
 			{
-				get_Factor(from.ToString(), to.ToString(), ref factor, ref offset);
+				StringBuilder from = new StringBuilder(32), to = new StringBuilder(32);
+				if (get_PhysicalUnitFromID((uint)channel.Sensor.PhysicalUnit, from, 31) == 0 && get_PhysicalUnitFromID((uint)channel.OutputUnit.UnitID, to, 31) == 0)
+					get_Factor(from.ToString(), to.ToString(), ref factor, ref offset);
 			}
-			return signalReference.StartsWith("DIO.", StringComparison.Ordinal) ? (sine >= 0 ? 1 : 0) : amplitude * sine * factor + offset;
+			return amplitude * sine * factor + offset;
 		}
 
 		[DllImport("SELDAVIKTedsDll.dll", CharSet = CharSet.Ansi)]
