@@ -152,6 +152,48 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ElectricalUnitIsReadBackAndKeptByAnEditOfAnotherProperty()
+		{
+			// As the grid saves an edit (ModifySensor) and shows the sensor read back (ReadSensor).
+			TreeNode database = NewDatabase(out string connectionString);
+			TreeNode node = AddVoltageSensor(database.Nodes[0], "Bridge out");
+			DatabaseUtils.ReadSensor(node).SensorType.ElectricalUnit = ePhysicalUnits.mV;
+			DatabaseUtils.ModifySensor(node);
+			DatabaseUtils.ReadSensor(node).Identification.Comment = "checked";
+			DatabaseUtils.ModifySensor(node);
+
+			Assert.Equal(ePhysicalUnits.mV, DatabaseUtils.ReadSensor(Find(ReadTree(connectionString), "Bridge out")).SensorType.ElectricalUnit);
+		}
+
+		[Fact]
+		public void PhysicalUnitUserChosenOnASensorAndACanSignalStaysAndTakesItsText()
+		{
+			TreeNode database = NewDatabase(out string connectionString);
+			TreeNode sensorNode = AddVoltageSensor(database.Nodes[0], "Force");
+			DatabaseUtils.ReadSensor(sensorNode).PhysicalUnit = ePhysicalUnits.N;
+			DatabaseUtils.ModifySensor(sensorNode);
+			var signalNode = new TreeNode("Speed")
+			{
+				Tag = new DatabaseUtils.InfoTag(connectionString, DatabaseUtils.GetUniqueTID(), DatabaseUtils.InfoTag.NodeTypes.SensorEntry, true,
+				                                DatabaseUtils.InfoTag.SensorTypes.CAN, new CanSensor { SignalName = "Speed", PhysicalUnit = ePhysicalUnits.N })
+			};
+			database.Nodes[0].Nodes.Add(signalNode);
+			DatabaseUtils.AddSensor(signalNode);
+
+			DatabaseUtils.ReadSensor(sensorNode).PhysicalUnit = ePhysicalUnits.UserUnit;
+			DatabaseUtils.ModifySensor(sensorNode);
+			CanDatabaseUtils.ReadCanSensor(signalNode).PhysicalUnit = ePhysicalUnits.UserUnit;
+			DatabaseUtils.ModifySensor(signalNode);
+			Assert.Equal(ePhysicalUnits.UserUnit, CanDatabaseUtils.ReadCanSensor(signalNode).PhysicalUnit);
+			Sensor sensor = DatabaseUtils.ReadSensor(sensorNode);
+			Assert.Equal(ePhysicalUnits.UserUnit, sensor.PhysicalUnit);
+			sensor.PhysicalUnitUser = "kgf";
+			DatabaseUtils.ModifySensor(sensorNode);
+
+			Assert.Equal("kgf", DatabaseUtils.ReadSensor(Find(ReadTree(connectionString), "Force")).PhysicalUnitUser);
+		}
+
+		[Fact]
 		public void SearchFindsOneSensorByDescriptionOrTidAndNoneForOtherText()
 		{
 			TreeNode database = NewDatabase(out _);

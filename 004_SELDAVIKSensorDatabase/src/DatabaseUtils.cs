@@ -1052,6 +1052,7 @@ namespace SELDAVIK.SensorDatabase
 					infoTag.Sensor.Identification.SensorID = tID;
 					infoTag.Sensor.Identification.SensorName = description;
 					infoTag.Sensor.Identification.SerialNumber = sNR;
+					infoTag.Sensor.SensorType.ElectricalUnit = GetPhysicalUnit(elecUnit);
 
 					// Unit texts that no known unit matches are kept as a user unit, so the text
 					// is preserved for saving.
@@ -2586,7 +2587,7 @@ namespace SELDAVIK.SensorDatabase
 				}
 				else if (infoTag.CanSensor.PhysicalUnit == ePhysicalUnits.UserUnit)
 				{
-					fields[40] = infoTag.CanSensor.PhysicalUnitUser;
+					fields[40] = infoTag.CanSensor.PhysicalUnitUser ?? string.Empty;
 				}
 				else if (string.IsNullOrEmpty(GetPhysicalUnitString(infoTag.CanSensor.PhysicalUnit)))
 				{
@@ -2637,7 +2638,7 @@ namespace SELDAVIK.SensorDatabase
 
 				if (infoTag.Sensor.PhysicalUnit == ePhysicalUnits.UserUnit)
 				{
-					fields[6] = infoTag.Sensor.PhysicalUnitUser;
+					fields[6] = infoTag.Sensor.PhysicalUnitUser ?? string.Empty;
 				}
 				else
 				{
