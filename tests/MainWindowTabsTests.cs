@@ -87,6 +87,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void UnitDropDownListsItsRowsUnitsAtTheFirstOpen()
+		{
+			using (frmMain form = NewMainForm())
+			{
+				XDevices x = NewXDevices(form);
+				var channels = Container<ChannelsContainer>(form, x);
+				channels.BuildActiveSignalList(Uuids(x));
+				FpSpread grid = Grid(channels);
+
+				grid.ActiveSheet.SetActiveCell(Row(grid, sd => sd.IsAnalogInChannel), (int)frmMain.eMainGridCol.OutputUnit);
+				grid.EditMode = true;
+
+				Assert.Equal(XDevices.GetPhysicalUnits(), grid.Controls.OfType<ComboBox>().Single().Items.Cast<string>());	// as the drop-down handler sets them without the sensor database
+				grid.CancelCellEditing();
+			}
+		}
+
+		[Fact]
 		public void OutputTakesTheSourceChosenInItsSourcesTree()
 		{
 			using (frmMain form = NewMainForm())

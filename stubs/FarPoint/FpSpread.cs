@@ -603,6 +603,9 @@ namespace FarPoint.Win.Spread
 			if (editor is ComboBox box && m_Editor == editor)
 			{
 				ComboDropDown?.Invoke(this, new EditorNotifyEventArgs(m_View, editor, row, column));
+				object value = type.GetEditorValue();
+				type.GetEditorControl(s.MakeAppearance(style, style.Font ?? Font), Zoom);	// the list as the handler set it for this row
+				type.SetEditorValue(value);
 				box.DroppedDown = true;
 			}
 		}
