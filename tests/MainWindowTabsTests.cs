@@ -5,6 +5,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -161,6 +162,25 @@ namespace Tests
 				Assert.Equal(2, curves.Count);
 				Assert.Contains(curves, c => c.YValues.SequenceEqual(new[] { 1.0, 2.0, 3.0 }));
 				Assert.Contains(curves, c => c.YValues.SequenceEqual(new[] { -1.0, -2.0, -3.0 }));
+			}
+		}
+
+		[Fact]
+		public void GraphTabShowsItsSignalGridBesideAChartFillingTheRest()
+		{
+			using (frmMain form = NewMainForm())
+			{
+				var graph = Container<GraphContainer>(form, NewXDevices(form));
+				form.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "frmMain_Load");	// shown without its start-up (settings, scan)
+				form.Show();
+				Application.DoEvents();
+
+				Control chart = (Control)All(graph).OfType<IGraph>().Single();
+				Rectangle tab = graph.RectangleToScreen(graph.ClientRectangle), shown = chart.Parent.RectangleToScreen(chart.Bounds);
+				Assert.True(Grid(graph).Visible && Grid(graph).Width > 0 && Grid(graph).Height > tab.Height / 2);
+				Assert.Equal(new[] { tab.Right, tab.Bottom }, new[] { shown.Right, shown.Bottom });	// the chart fills the tab beside the grid
+				Assert.True(shown.Width > tab.Width / 2 && shown.Top == tab.Top);
+				Assert.DoesNotContain(chart.Parent.Controls.Cast<Control>(), c => c != chart && c.Visible && c.Bounds.IntersectsWith(chart.Bounds));	// and nothing covers it
 			}
 		}
 

@@ -1017,7 +1017,7 @@ namespace DevComponents.DotNetBar
 		public Control Control
 		{
 			get { return m_Control; }
-			set { m_Control = value; NotifyChanged(); }
+			set { m_Control = value; if (value != null) value.Visible = false; NotifyChanged(); }	// hidden where the designer left it, until the item shows it
 		}
 
 		public bool AllowItemResize { get; set; }
@@ -1028,12 +1028,13 @@ namespace DevComponents.DotNetBar
 		{
 			if (m_Control == null)
 				return base.CreateView();
+			m_Control.Visible = true;
 			return m_Control;
 		}
 
 		internal override ToolStripItem CreateMenuItem()
 		{
-			return m_Control == null ? base.CreateMenuItem() : new ToolStripControlHost(m_Control);
+			return m_Control == null ? base.CreateMenuItem() : new ToolStripControlHost(CreateView());
 		}
 	}
 
