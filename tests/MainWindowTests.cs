@@ -209,6 +209,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SettingsSavedByThePreferencesAreReadBackAtTheNextStart()
+		{
+			Type settings = typeof(frmMain).Assembly.GetType("SELDAVIK.QuantumX_Assistant.Properties.Settings");
+			var saved = (System.Configuration.ApplicationSettingsBase)Activator.CreateInstance(settings, true);
+			_ = saved["ColorScheme"];	// its provider finds its file
+			// a first start: the file of Mono's settings provider is not there yet
+			string folder = (string)typeof(System.Configuration.ApplicationSettingsBase).Assembly.GetType("System.Configuration.CustomizableFileSettingsProvider")
+				.GetField("userLocalPath", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			File.Delete(Path.Combine(folder, "user.config"));
+			saved.Reload();
+			Assert.Equal("blue", saved["ColorScheme"]);
+			saved.Save();	// as the preferences' OK saves them
+			object next = Activator.CreateInstance(settings, true);	// the next start's
+			Assert.Equal("blue", settings.GetProperty("ColorScheme").GetValue(next));
+		}
+
+		[Fact]
 		public void SetSystemTimeAsksFirst()
 		{
 			using (frmMain form = NewMainWindow())

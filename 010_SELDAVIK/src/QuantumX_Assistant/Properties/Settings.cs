@@ -20,6 +20,16 @@ namespace SELDAVIK.QuantumX_Assistant.Properties {
             }
         }
         
+        public Settings() {
+            // Mono saves a setting that still has its default as an empty value, which then replaces
+            // the default at the next start; every value is set again before saving so it is written.
+            this.SettingsSaving += delegate(object sender, global::System.ComponentModel.CancelEventArgs e) {
+                foreach (global::System.Configuration.SettingsProperty property in this.Properties) {
+                    this[property.Name] = this[property.Name];
+                }
+            };
+        }
+        
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool ActivateTedsAfterWritingFromDB {
