@@ -243,5 +243,38 @@ namespace Tests
 				x.Device.Disconnect();
 			}
 		}
+
+		[Fact]
+		public void FirmwareUpdateLeavesThePackageVersionInTheModulesItIsFor()
+		{
+			string package = Path.GetTempFileName(), version = "4.52.7.0";
+			File.WriteAllText(package, "FirmwareVersion=" + version + " ModuleType=MX471B,MX878B");
+			using (Form form = new Form())
+			{
+				XDevices x = Connect(form);
+				Dictionary<ulong, string> before = x.Device.DeviceList.ToDictionary(d => d.Key, d => d.Value.System.FirmwareVersion);
+				// as the module menu's update dialog: the package is checked for every module, then they are updated
+				bool isDone = false;
+				x.Update.Init();
+				x.Update.UpdateInfos = x.Device.DirectConnectedScanResults.Select(s => new UpdateInfo(s)).ToList();
+				x.Update.LoadAndProcessPackageFile(package, () => isDone = true);
+				while (!isDone) Application.DoEvents();
+				isDone = false;
+				x.Update.Update(false, false, () => isDone = true);
+				while (!isDone) Application.DoEvents();
+				x.Update.Unload();
+				x.Device.Disconnect();	// and the main window connects again
+				x.Device.Connect("*", string.Empty, false);
+
+				foreach (SELDAVIK.QuantumX.ScanResult scan in x.Device.DirectConnectedScanResults)
+				{
+					string expected = scan.ModuleLabel == "MX471B" || scan.ModuleLabel == "MX878B" ? version : before[scan.UUID];
+					Assert.Equal(expected, scan.FirmwareVersion);
+					Assert.Equal(expected, x.Device.DeviceList[scan.UUID].System.FirmwareVersion);
+				}
+				x.Device.Disconnect();
+			}
+			File.Delete(package);
+		}
 	}
 }

@@ -267,7 +267,7 @@ namespace Tests
 		public void FirmwareUpdateWithAPackageRunsToItsEndOnTwoModules()
 		{
 			string package = Path.GetTempFileName();
-			File.WriteAllText(package, "FirmwareVersion=4.32.0.0");
+			File.WriteAllText(package, "FirmwareVersion=4.50.0.0");	// the flashed modules stay testable by the network test
 			using (frmMain form = NewMainWindow("ChannelsContainer", "GraphContainer"))
 			{
 				XDevices x = (XDevices)Field(form, "m_XDevices");

@@ -3,7 +3,8 @@
 // finds the modules of the data file (one linked by FireWire to a gateway also through that gateway),
 // Read* returns copies of a module's settings, Assign* stores copies, control requests of mode 40 run
 // an iPerf link test between linked modules, and a failing call leaves its text and problems to
-// ReadLastErrorTxt/ReadLastProblems.
+// ReadLastErrorTxt/ReadLastProblems. A module runs the firmware the update library's stand-in
+// (stubs/native/SELDAVIK_Update.c) last flashed into it from the next scan or connect on.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -12,6 +13,8 @@ using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Xml.Linq;
 using SELDAVIK.DeviceComponents;
 using SELDAVIK.DeviceComponents.BaseClasses;
@@ -167,7 +170,7 @@ namespace SELDAVIK.QuantumX
 				string[] wanted = (adapterMacAddresses ?? new string[0]).Select(Mac).ToArray();
 				return SimulatedSystem.Modules
 					.Where(m => wanted.Length == 0 || wanted.Contains("*") || wanted.Contains(m.ScanResult.InterfaceMacAddress.ToString("X12")))
-					.SelectMany(m => new[] { m.ScanResult, m.FireWireScanResult }).Where(r => r != null).ToList();
+					.Select(Flashed).SelectMany(m => new[] { m.ScanResult, m.FireWireScanResult }).Where(r => r != null).ToList();
 			}
 		}
 
@@ -191,9 +194,29 @@ namespace SELDAVIK.QuantumX
 					s_LastProblems.Add(new Problem { ID = -1, Type = Problem.eProblemType.Error, Text = text, Context = "/Connect" });
 					throw new ConnectFailedException(text);
 				}
-				module.IsConnected = true;
+				Flashed(module).IsConnected = true;
 				return module.Device.UUID;
 			}
+		}
+
+		[DllImport("SELDAVIK_Update.dll", CharSet = CharSet.Ansi)]
+		private static extern int SELDAVIK_Update_FlashedVersion(int devId, string moduleType, StringBuilder version, int size);
+
+		/// <summary>
+		/// A module takes the version the update library flashed into it (by the low 32 bits of its
+		/// uuid), in its settings, its scan results and its description (factory settings keep it).
+		/// </summary>
+		private static SimModule Flashed(SimModule module)
+		{
+			StringBuilder version = new StringBuilder(32);
+			if (SELDAVIK_Update_FlashedVersion((int)(module.Device.UUID & 0xFFFFFFFF), module.Device.System.ModuleType, version, 31) != 0)
+			{
+				module.Description.SetAttributeValue("firmware", version.ToString());
+				module.Device.System.FirmwareVersion = module.Device.System.Platform.FirmwareVersion = module.ScanResult.FirmwareVersion = version.ToString();
+				if (module.FireWireScanResult != null)
+					module.FireWireScanResult.FirmwareVersion = version.ToString();
+			}
+			return module;
 		}
 
 		public static void Disconnect(ulong uuid)

@@ -4,7 +4,10 @@
  * "ModuleType=<type,...>". The devices are the ones "connected" by ConnectDevice; no socket is
  * opened: the image versions and the update progress are reported through the callbacks from a
  * worker thread, each device in a few steps ("Transferring", "Flashing", "Rebooting") until it is
- * finished with success. Return values are the eUpdateError codes of UpdateHelper. */
+ * finished with success. Return values are the eUpdateError codes of UpdateHelper. The version
+ * flashed into a device is kept for the process; the module stand-in (stubs/SELDAVIK.QuantumX)
+ * asks for it through SELDAVIK_Update_FlashedVersion, which the real library lacks, and a module
+ * whose type the package's ModuleType does not list keeps its own. */
 #include <pthread.h>
 #include <stdint.h>
 #include <stdio.h>
@@ -46,6 +49,8 @@ static char package_version[SERV_TYPE_LEN], service_type[SERV_TYPE_LEN];
 static int package_loaded;
 static struct { int id; unsigned options; } devices[MAX_DEVICES];
 static int device_count;
+static struct { int id; char version[SERV_TYPE_LEN], types[SERV_TYPE_LEN]; } flashed[MAX_DEVICES];
+static int flashed_count;
 static StatusCallback status_cb;
 static VersionCallback version_cb;
 
@@ -232,6 +237,22 @@ static void report_status(int id, const char *task, double task_progress, double
 		cb(id, &s);
 }
 
+/* the device runs the package's version (and the types it is for) from its reboot on */
+static void keep_flashed(int id)
+{
+	pthread_mutex_lock(&lock);
+	int f = 0;
+	while (f < flashed_count && flashed[f].id != id)
+		f++;
+	if (f < MAX_DEVICES) {
+		flashed[f].id = id;
+		strcpy(flashed[f].version, package_version);
+		strcpy(flashed[f].types, service_type);
+		flashed_count += f == flashed_count;
+	}
+	pthread_mutex_unlock(&lock);
+}
+
 static void *run_update(void *arg)
 {
 	int ids[MAX_DEVICES], n = snapshot(ids);
@@ -243,6 +264,7 @@ static void *run_update(void *arg)
 				report_status(ids[i], tasks[t], p, (t * 100 + p) / 2.0, 0, 0, 0);
 				sleep_ms(STEP_MS);
 			}
+		keep_flashed(ids[i]);
 		report_status(ids[i], "Rebooting", 50, 100, 0, 1, 0);
 		report_status(ids[i], "Success", 100, 100, 1, 0, 0);
 		if (i == n - 1)
@@ -302,4 +324,24 @@ void SELDAVIK_Update_RemoveProgressStatusCallback(void)
 	pthread_mutex_lock(&lock);
 	status_cb = NULL;
 	pthread_mutex_unlock(&lock);
+}
+
+/* Not in the real library: the version last flashed into a device of the given type in this
+ * process (1), or 0 when none was or the package's ModuleType names other types only. */
+int SELDAVIK_Update_FlashedVersion(int devId, const char *moduleType, char *version, int size)
+{
+	int found = 0;
+	pthread_mutex_lock(&lock);
+	for (int i = 0; i < flashed_count; i++)
+		if (flashed[i].id == devId) {
+			char types[SERV_TYPE_LEN], *save, *t;
+			strcpy(types, flashed[i].types);
+			found = strcmp(types, "firmware") == 0;	/* the package names no type */
+			for (t = strtok_r(types, ",", &save); t && !found; t = strtok_r(NULL, ",", &save))
+				found = strcasecmp(t, moduleType) == 0;
+			if (found)
+				snprintf(version, (size_t)size, "%s", flashed[i].version);
+		}
+	pthread_mutex_unlock(&lock);
+	return found;
 }
