@@ -87,6 +87,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SensorSetOnTwoRowsLeavesEveryAnalogRowItsStatus()
+		{
+			using (frmMain form = MainWindowTests.NewMainWindow("ChannelsContainer"))	// its system tree subscribes the modules' notifications
+			{
+				XDevices x = (XDevices)MainWindowTests.Field(form, "m_XDevices");
+				var channels = (ChannelsContainer)MainWindowTests.Field(form, "m_ChannelsContainer");
+				channels.BuildActiveSignalList(Uuids(x));
+				FpSpread grid = Grid(channels);
+				Func<bool> allConnected = () => { Application.DoEvents(); return x.ListTree.SignalDatas.Where(sd => sd.IsAnalogInChannel).All(sd => sd.IsSensorConnected); };
+				Assert.True(System.Threading.SpinWait.SpinUntil(allConnected, 5000));
+				int row = Row(grid, sd => sd.IsAnalogInChannel);
+				grid.ActiveSheet.SetActiveCell(row, 6);
+				grid.ActiveSheet.AddSelection(row, 6, 1, 1);
+				grid.ActiveSheet.AddSelection(Row(grid, sd => sd.IsAnalogInChannel && sd.ConnectorNo == 1), 6, 1, 1);
+
+				// the sensor of another row, as frmMain hands on a sensor picked in the database
+				typeof(ChannelsContainer).GetMethod("SetSensorsInSelection", cPrivate).Invoke(channels, new[] { grid.ActiveSheet, grid.ActiveSheet.Rows[Row(grid, sd => sd.IsAnalogInChannel && sd.ConnectorNo == 2)].Tag });
+
+				Assert.True(System.Threading.SpinWait.SpinUntil(allConnected, 5000));
+			}
+		}
+
+		[Fact]
 		public void OutputTakesTheSourceChosenInItsSourcesTree()
 		{
 			using (frmMain form = NewMainForm())

@@ -1,6 +1,7 @@
 // Stand-in for the maker's SELDAVIK.QuantumX library (not available): Read*/Assign* of the module
 // settings, one pair per object kind. Read* returns a copy of the simulated module's object and
-// Assign* stores a copy of the given one, so what is assigned is read back.
+// Assign* stores a copy of the given one, so what is assigned is read back. After its inputs' settings
+// (connectors, sensor) are assigned, a module reports their status again.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -131,6 +132,7 @@ namespace SELDAVIK.QuantumX
 		public static void AssignConnector(ulong uuid, Connector connector)
 		{
 			Change(uuid, "AssignConnector", d => Put(d.Connectors, connector.Number, Copy(connector), "connector"));
+			Notify(uuid, eDeviceNotificationTypes.StatusChanged);
 		}
 
 		public static void AssignConnectors(ulong uuid, Device device)
@@ -152,6 +154,7 @@ namespace SELDAVIK.QuantumX
 					Put(d.Connectors, i, Copy(connectors[i]), "connector");
 				}
 			});
+			Notify(uuid, eDeviceNotificationTypes.StatusChanged);
 		}
 
 		/// <summary>
@@ -207,6 +210,7 @@ namespace SELDAVIK.QuantumX
 		public static void AssignSensor(ulong uuid, int connectorNo, Sensor sensor)
 		{
 			Change(uuid, "AssignSensor", d => Connector(d, connectorNo).AnalogInChannel.Sensor = Copy(sensor));
+			Notify(uuid, eDeviceNotificationTypes.StatusChanged);
 		}
 
 		public static double ReadManualSensorSupplyVoltage(ulong uuid, int connectorNo)
