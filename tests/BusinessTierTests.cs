@@ -125,6 +125,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ZeroWithATargetShiftsTheValueAndResetBringsItBack()
+		{
+			using (Form form = new Form())
+			{
+				XDevices x = Connect(form);
+				SignalData sd = AnalogIn(x);
+				x.Channel.SetZeroWithManualTargetValue(sd, 100);
+				Assert.InRange(x.Signal.GetCurrentMeasVal(sd), 90, 110);	// the sine of 5 V reads about the target
+				x.Channel.SetZero(sd, true);
+				Assert.InRange(x.Signal.GetCurrentMeasVal(sd), -10, 10);
+				x.Device.Disconnect();
+			}
+		}
+
+		[Fact]
 		public void CanBitRateIsWrittenAndReadBack()
 		{
 			using (Form form = new Form())

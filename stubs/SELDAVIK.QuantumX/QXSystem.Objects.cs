@@ -339,7 +339,7 @@ namespace SELDAVIK.QuantumX
 				AnalogInChannel channel = (AnalogInChannel)Channel(d, connectorNo, channelNo, eConnectorTypes.AnalogIn);
 				double value = SimulatedSystem.Value(Module(d.UUID), channel.SyncSignals[0].Output.SignalReference, DateTime.UtcNow);
 				channel.ZeroOffset.Target = targetValue;
-				channel.ZeroOffset.Offset = value - targetValue;
+				channel.ZeroOffset.Offset = channel.ZeroOffset.Offset.GetValueOrDefault() + value - targetValue;
 			});
 		}
 

@@ -3,7 +3,7 @@
 // beside this assembly, or the file named by the environment variable SELDAVIK_SIMULATED_SYSTEM);
 // each module's settings are objects of the device object model, and its measured values are sines
 // computed from time (an analog input's in its output unit, by the unit table of the native TEDS
-// library, SELDAVIKTedsDll.dll).
+// library, SELDAVIKTedsDll.dll, less its zero offset).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -400,7 +400,7 @@ namespace SELDAVIK.QuantumX
 		/// The value of a signal at a time: a sine whose amplitude and frequency the description
 		/// gives; digital pins read 1 while the sine is positive. NaN for an unknown signal. An
 		/// analog input's amplitude is in its sensor's unit, and it delivers the value in its output
-		/// unit (factors from the unit table of the native TEDS library).
+		/// unit (factors from the unit table of the native TEDS library) less its zero offset.
 		/// </summary>
 		public static double Value(SimModule module, string signalReference, DateTime time)
 		{
@@ -421,7 +421,7 @@ namespace SELDAVIK.QuantumX
 				if (get_PhysicalUnitFromID((uint)channel.Sensor.PhysicalUnit, from, 31) == 0 && get_PhysicalUnitFromID((uint)channel.OutputUnit.UnitID, to, 31) == 0)
 					get_Factor(from.ToString(), to.ToString(), ref factor, ref offset);
 			}
-			return amplitude * sine * factor + offset;
+			return amplitude * sine * factor + offset - (channel?.ZeroOffset?.Offset ?? 0);
 		}
 
 		[DllImport("SELDAVIKTedsDll.dll", CharSet = CharSet.Ansi)]
