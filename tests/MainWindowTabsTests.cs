@@ -286,5 +286,24 @@ namespace Tests
 				File.Delete(a2l);
 			}
 		}
+
+		[Fact]
+		public void MainWindowItemsHaveCaptionsAndTheModuleTreeFillsItsPanel()
+		{
+			using (frmMain form = NewMainForm())
+			{
+				IEnumerable<BaseItem> Items(IEnumerable list) => list.Cast<BaseItem>().SelectMany(i => new[] { i }.Concat(Items(i.SubItems)));
+				var ribbon = (RibbonControl)MainWindowTests.Field(form, "menuBar");
+				var backstage = (SuperTabControl)MainWindowTests.Field(form, "superTabControl1");
+				var menus = (ContextMenuBar)MainWindowTests.Field(form, "contextMenuBar1");
+				IEnumerable<BaseItem> shown = Items(ribbon.Items).Concat(Items(ribbon.QuickToolbarItems)).Concat(Items(backstage.Tabs)).Concat(Items(menus.Items))
+					.Concat(All(backstage).OfType<ItemPanel>().SelectMany(p => Items(p.Items)))
+					.Where(i => (i is ButtonItem || i is SuperTabItem) && !i.Name.EndsWith("Ribbon"));	// the shrink and expand buttons show only their images
+
+				Assert.Empty(shown.Where(i => string.IsNullOrEmpty(i.Text) || i.Text == i.Name).Select(i => i.Name));
+				Assert.Equal(DockStyle.Fill, ((Control)MainWindowTests.Field(form, "systemTreeView1")).Dock);	// in its dock panel
+				Assert.NotEmpty(form.Text);
+			}
+		}
 	}
 }

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevComponents.DotNetBar
@@ -147,7 +148,8 @@ namespace DevComponents.DotNetBar
 			ArrangeBars();
 		}
 
-		/// <summary>Bars of a dock container share the site; tool bars stack at its edge.</summary>
+		/// <summary>Bars of a dock container share the site in the container's order, the first one taking the
+		/// room the others leave; tool bars stack at its edge.</summary>
 		void ArrangeBars()
 		{
 			bool vertical = Dock == DockStyle.Left || Dock == DockStyle.Right;
@@ -155,15 +157,18 @@ namespace DevComponents.DotNetBar
 			List<DocumentBarContainer> containers = new List<DocumentBarContainer>();
 			if (m_Documents != null)
 				m_Documents.CollectBars(containers);
+			containers.RemoveAll(c => c.Bar.Parent != this || c.Bar.IsEmptyDockWindow);
+			for (int i = 0; i < containers.Count; i++)
+				Controls.SetChildIndex(containers[i].Bar, i);	// docked from the last: the first one fills
 			foreach (Control control in Controls)
 			{
 				Bar bar = control as Bar;
-				if (bar == null)
+				if (bar == null || bar.IsEmptyDockWindow)
 					continue;
 				DocumentBarContainer container = containers.Find(c => c.Bar == bar);
 				if (container != null)
 				{
-					bar.Dock = containers.Count == 1 ? DockStyle.Fill : (vertical ? DockStyle.Top : DockStyle.Left);
+					bar.Dock = container == containers[0] ? DockStyle.Fill : (vertical ? DockStyle.Bottom : DockStyle.Right);
 					if (vertical)
 					{
 						bar.Height = container.LayoutBounds.Height > 0 ? container.LayoutBounds.Height : bar.Height;
@@ -313,6 +318,9 @@ namespace DevComponents.DotNetBar
 			return !args.Cancel;
 		}
 
+		/// <summary>True for a dock window whose container items are all hidden.</summary>
+		internal bool IsEmptyDockWindow { get; private set; }
+
 		List<DockContainerItem> DockItems()
 		{
 			List<DockContainerItem> items = new List<DockContainerItem>();
@@ -330,8 +338,17 @@ namespace DevComponents.DotNetBar
 			m_Strip.Filter = dockWindow || this is ContextMenuBar ? (Func<BaseItem, bool>)(i => false) : null;
 			m_Strip.Rebuild();
 			m_Strip.Visible = !dockWindow;
+			m_Caption.Visible = dockWindow && GrabHandleStyle == eGrabHandleStyle.Caption;	// the caption bar of a dock window
 			if (!dockWindow)
 				return;
+			// A dock window whose container items are all hidden is hidden too, and its site gives up its room.
+			bool empty = items.Count == 0 && m_Items.OfType<DockContainerItem>().Any();
+			if (empty != IsEmptyDockWindow)
+			{
+				IsEmptyDockWindow = empty;
+				Visible = !empty;
+				(Parent as DockSite)?.RecalcLayout();
+			}
 			DockContainerItem selected = m_SelectedDockTab >= 0 && m_SelectedDockTab < items.Count ? items[m_SelectedDockTab] : (items.Count > 0 ? items[0] : null);
 			foreach (BaseItem item in m_Items)
 			{
