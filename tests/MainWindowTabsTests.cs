@@ -222,6 +222,8 @@ namespace Tests
 				Assert.Equal(new[] { tab.Right, tab.Bottom }, new[] { shown.Right, shown.Bottom });	// the chart fills the tab beside the grid
 				Assert.True(shown.Width > tab.Width / 2 && shown.Top == tab.Top);
 				Assert.DoesNotContain(chart.Parent.Controls.Cast<Control>(), c => c != chart && c.Visible && c.Bounds.IntersectsWith(chart.Bounds));	// and nothing covers it
+				Assert.Equal(new[] { "Signals", "Cursors" }, All(graph).OfType<DevComponents.DotNetBar.TabControl>().Single().Tabs.Cast<TabItem>().Select(t => t.Text));	// the grid's tabs have their captions,
+				Assert.Equal("Scope", ((ButtonItem)typeof(frmMain).GetField("m_TabGraph", cPrivate).GetValue(form)).Text);	// and so has the graph's ribbon tab
 			}
 		}
 

@@ -667,6 +667,8 @@ namespace DevComponents.DotNetBar
 	public class ComboBoxItem : BaseItem
 	{
 		readonly Controls.ComboBoxEx m_ComboBox = new Controls.ComboBoxEx { DropDownStyle = ComboBoxStyle.DropDownList, Width = 120 };
+		bool m_AlwaysShowCaption;
+		string m_Caption;
 
 		public ComboBoxItem() : this(null, "") { }
 		public ComboBoxItem(string name) : this(name, "") { }
@@ -689,8 +691,8 @@ namespace DevComponents.DotNetBar
 		public int DropDownWidth { get { return m_ComboBox.DropDownWidth; } set { if (value > 0) m_ComboBox.DropDownWidth = value; } }
 		public int ItemHeight { get; set; }
 		public ComboBoxStyle DropDownStyle { get { return m_ComboBox.DropDownStyle; } set { m_ComboBox.DropDownStyle = value; } }
-		public bool AlwaysShowCaption { get; set; }
-		public string Caption { get; set; }
+		public bool AlwaysShowCaption { get { return m_AlwaysShowCaption; } set { m_AlwaysShowCaption = value; NotifyChanged(); } }
+		public string Caption { get { return m_Caption; } set { m_Caption = value; NotifyChanged(); } }
 		public bool PreventEnterBeep { get { return m_ComboBox.PreventEnterBeep; } set { m_ComboBox.PreventEnterBeep = value; } }
 
 		public override string Text
@@ -710,15 +712,45 @@ namespace DevComponents.DotNetBar
 			set { base.Enabled = value; m_ComboBox.Enabled = value; }
 		}
 
-		internal override bool ViewIsShared { get { return true; } }
-
+		/// <summary>The combo box, behind its caption when AlwaysShowCaption is set (both may be set after the view is made).</summary>
 		internal override Control CreateView()
 		{
 			ItemViews.Bind(this, m_ComboBox, () => m_ComboBox.Visible = Visible);
-			return m_ComboBox;
+			Label caption = new Label { AutoSize = true, Margin = new Padding(2, 6, 2, 2) };
+			Control view = new CaptionedView(caption, m_ComboBox);
+			ItemViews.Bind(this, view, () =>
+			{
+				caption.Text = Markup.Plain(Caption);
+				caption.Visible = AlwaysShowCaption && !string.IsNullOrEmpty(Caption);
+				view.Visible = Visible;
+			});
+			return view;
 		}
 
 		internal override ToolStripItem CreateMenuItem() { return new ToolStripControlHost(m_ComboBox); }
+
+		/// <summary>Caption label beside the item's own combo box, which outlives the view.</summary>
+		class CaptionedView : FlowLayoutPanel
+		{
+			readonly Control m_Control;
+
+			public CaptionedView(Label caption, Control control)
+			{
+				m_Control = control;
+				AutoSize = true;
+				WrapContents = false;
+				Margin = new Padding(0);
+				Controls.Add(caption);
+				Controls.Add(control);
+			}
+
+			protected override void Dispose(bool disposing)
+			{
+				if (disposing)
+					Controls.Remove(m_Control);
+				base.Dispose(disposing);
+			}
+		}
 	}
 
 	/// <summary>Text label item.</summary>
@@ -1041,9 +1073,16 @@ namespace DevComponents.DotNetBar
 	/// <summary>Item that lays out its sub items in a row or a column.</summary>
 	public class ItemContainer : BaseItem
 	{
+		eOrientation m_LayoutOrientation;
+
 		public ItemContainer() { }
 
-		public eOrientation LayoutOrientation { get; set; }
+		/// <summary>Row or column; a view made before the designer sets it follows it.</summary>
+		public eOrientation LayoutOrientation
+		{
+			get { return m_LayoutOrientation; }
+			set { m_LayoutOrientation = value; NotifyChanged(); }
+		}
 		public int ItemSpacing { get; set; }
 		public eHorizontalItemsAlignment HorizontalItemAlignment { get; set; }
 		public eVerticalItemsAlignment VerticalItemAlignment { get; set; }
@@ -1074,11 +1113,14 @@ namespace DevComponents.DotNetBar
 			{
 				AutoSize = true,
 				AutoSizeMode = AutoSizeMode.GrowAndShrink,
-				FlowDirection = LayoutOrientation == eOrientation.Vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight,
 				WrapContents = MultiLine,
 				Margin = new Padding(0)
 			};
-			ItemViews.Bind(this, strip, () => strip.Visible = Visible);
+			ItemViews.Bind(this, strip, () =>
+			{
+				strip.FlowDirection = LayoutOrientation == eOrientation.Vertical ? FlowDirection.TopDown : FlowDirection.LeftToRight;
+				strip.Visible = Visible;
+			});
 			return strip;
 		}
 
@@ -1123,11 +1165,11 @@ namespace DevComponents.DotNetBar
 			update();
 		}
 
-		/// <summary>Text shown for the item: its text without markup, its name when it has no text and no image (a label shows none).</summary>
+		/// <summary>Text shown for the item: its text without markup, its name when it has no text and no image (a label or separator shows none).</summary>
 		public static string Caption(BaseItem item)
 		{
 			string text = Markup.Plain(item.Text);
-			if (string.IsNullOrEmpty(text) && item.Image == null && !(item is LabelItem))
+			if (string.IsNullOrEmpty(text) && item.Image == null && !(item is LabelItem) && item.AccessibleRole != AccessibleRole.Separator)
 				text = item.Name ?? "";
 			return text;
 		}

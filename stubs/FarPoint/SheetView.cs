@@ -364,13 +364,14 @@ namespace FarPoint.Win.Spread
 
 		internal Appearance MakeAppearance(StyleInfo style, Font font)
 		{
+			Color fore = style.ForeColor.IsEmpty ? SystemColors.WindowText : style.ForeColor;
 			return new Appearance
 			{
 				BackColor = style.BackColor.IsEmpty ? SystemColors.Window : style.BackColor,
-				ForeColor = style.ForeColor.IsEmpty ? SystemColors.WindowText : style.ForeColor,
+				ForeColor = fore,
 				LockBackColor = LockBackColor,
 				SelectionBackColor = SelectionBackColor,
-				SelectionForeColor = SelectionForeColor,
+				SelectionForeColor = SelectionForeColor.IsEmpty ? fore : SelectionForeColor,	// none set: the cell's own text colour
 				Font = font,
 				HorizontalAlignment = style.HorizontalAlignment,
 				VerticalAlignment = style.VerticalAlignment,
@@ -498,7 +499,7 @@ namespace FarPoint.Win.Spread
 		public HeaderAutoText RowHeaderAutoText { get; set; }
 		public Color LockBackColor { get; set; } = Color.Empty;
 		public Color SelectionBackColor { get; set; } = SystemColors.Highlight;
-		public Color SelectionForeColor { get; set; } = SystemColors.HighlightText;
+		public Color SelectionForeColor { get; set; } = Color.Empty;
 		public Color GrayAreaBackColor { get; set; } = SystemColors.ControlDark;
 		public GridLine HorizontalGridLine { get; } = new GridLine(Color.LightGray, SystemColors.ControlDark);
 
