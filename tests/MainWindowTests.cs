@@ -388,5 +388,31 @@ namespace Tests
 				File.Delete(database);
 			}
 		}
+
+		[Fact]
+		public void PreferencesShowEachOptionWithItsCaptionInsideItsTab()
+		{
+			using (frmDialogCommonPreferences dlg = new frmDialogCommonPreferences { HelpButton = true })	// as biCommon makes it
+			{
+				dlg.Show();
+				Application.DoEvents();
+				Assert.Equal("Preferences", dlg.Text);
+				var tabs = (DevComponents.DotNetBar.TabControl)Field(dlg, "tabControl1");
+				Assert.True(tabs.Bottom <= ((Control)Field(dlg, "panel1")).Top);	// above Help, OK, Cancel
+				foreach (TabControlPanel page in tabs.Controls.OfType<TabControlPanel>())
+				{
+					Assert.NotEmpty(tabs.Tabs.Cast<TabItem>().Single(t => t.AttachedControl == page).Text);
+					List<CheckBox> boxes = page.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Prepend(c)).OfType<CheckBox>().ToList();
+					Assert.NotEmpty(boxes);
+					foreach (CheckBox box in boxes)
+					{
+						System.Drawing.Rectangle bounds = box.Bounds;
+						for (Control parent = box.Parent; parent != page; parent = parent.Parent)
+							bounds.Offset(parent.Location);
+						Assert.True(page.ClientRectangle.Contains(bounds) && box.Text.Length > 0, box.Name);
+					}
+				}
+			}
+		}
 	}
 }

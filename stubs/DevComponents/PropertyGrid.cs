@@ -60,7 +60,7 @@ namespace DevComponents.DotNetBar
 	}
 
 	/// <summary>Property grid: a tree of the selected object's browsable properties under a tool bar.</summary>
-	public class AdvPropertyGrid : Control
+	public class AdvPropertyGrid : Control, ISupportInitialize
 	{
 		const int c_MaxDepth = 6;
 		readonly AdvTree.AdvTree m_Tree = new AdvTree.AdvTree { Dock = DockStyle.Fill, PathSeparator = "\\" };
@@ -105,6 +105,8 @@ namespace DevComponents.DotNetBar
 			}
 		}
 
+		public void BeginInit() { }
+		public void EndInit() { }
 		public void ExpandAllGridItems() { m_Tree.ExpandAll(); }
 		public void CollapseAllGridItems() { m_Tree.CollapseAll(); }
 
