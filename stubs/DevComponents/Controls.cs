@@ -255,6 +255,18 @@ namespace DevComponents.DotNetBar
 
 		public void ClosePopup() { m_Popup.ClosePopup(); }
 
+		static readonly bool s_IsMono = Type.GetType("Mono.Runtime") != null;
+
+		/// <summary>Mono's button leaves its text out when it is less than a text line and 8 pixels high (as a button
+		/// fitted to its text is): the text is then drawn over the whole button, as the real one draws it.</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (s_IsMono && Text.Length > 0 && ClientSize.Height - 8 < TextRenderer.MeasureText(e.Graphics, Text, Font).Height)
+				TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+					TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+		}
+
 		/// <summary>Holds the sub items of the button and shows them as a menu.</summary>
 		sealed class PopupHolder : PopupItem
 		{

@@ -218,9 +218,12 @@ namespace FarPoint.Win.Spread
 			DataCell(row, column).Text = text;
 		}
 
-		/// <summary>A cell's tag; column -1 means the row's own tag.</summary>
+		/// <summary>A cell's tag; column -1 means the row's own tag, row and column -1 the sheet's, which keeps none (as
+		/// for an empty sheet's active row).</summary>
 		public object GetTag(int row, int column)
 		{
+			if (row < 0 && column < 0)
+				return null;
 			return column < 0 ? m_Data.RowAt(row).Tag : DataCell(row, column).Tag;
 		}
 
