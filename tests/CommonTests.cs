@@ -119,8 +119,10 @@ public class CommonTests
 		{
 			Assert.True(first.Start());
 			// a failing Send shows a message box: it runs aside so the test fails instead of waiting
-			new Thread(() => second.Send(new[] { "-UUIDs=0x9E5000000001" })) { IsBackground = true }.Start();
+			var sender = new Thread(() => second.Send(new[] { "-UUIDs=0x9E5000000001" })) { IsBackground = true };
+			sender.Start();
 			Assert.Equal(new[] { "-UUIDs=0x9E5000000001" }, first.WaitReceived(10000));
+			sender.Join(10000);	// its reply comes back before the first instance closes its channel
 		}
 		finally
 		{

@@ -1165,11 +1165,11 @@ namespace DevComponents.DotNetBar
 			update();
 		}
 
-		/// <summary>Text shown for the item: its text without markup, its name when it has no text and no image (a label or separator shows none).</summary>
+		/// <summary>Text shown for the item: its text without markup, its name when it has no text and no image, of its own or of an image list (a label or separator shows none).</summary>
 		public static string Caption(BaseItem item)
 		{
 			string text = Markup.Plain(item.Text);
-			if (string.IsNullOrEmpty(text) && item.Image == null && !(item is LabelItem) && item.AccessibleRole != AccessibleRole.Separator)
+			if (string.IsNullOrEmpty(text) && item.Image == null && !(item is ButtonItem button && button.ImageIndex >= 0) && !(item is LabelItem) && item.AccessibleRole != AccessibleRole.Separator)
 				text = item.Name ?? "";
 			return text;
 		}
