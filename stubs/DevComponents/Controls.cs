@@ -305,15 +305,25 @@ namespace DevComponents.DotNetBar
 		public Color HighlightColor { get; set; }
 		public eImagePosition ImagePosition { get; set; }
 
+		bool m_Painting;
+
 		/// <summary>The text as set (with markup); the label shows it without markup.</summary>
 		public override string Text
 		{
-			get { return m_Text; }
+			get { return m_Painting ? base.Text : m_Text; }
 			set
 			{
 				m_Text = value ?? "";
 				base.Text = Markup.Plain(m_Text);
 			}
+		}
+
+		/// <summary>The label paints its Text: while it paints, Text is the plain text.</summary>
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			m_Painting = true;
+			try { base.OnPaint(e); }
+			finally { m_Painting = false; }
 		}
 	}
 
@@ -413,6 +423,17 @@ namespace DevComponents.DotNetBar.Controls
 		public bool PreventEnterBeep { get; set; }
 		public object CommandParameter { get; set; }
 		public ElementStyle BackgroundStyle { get; } = new ElementStyle();
+
+		/// <summary>Owner-drawn, the box and each item are drawn here (background, item text, focus), then DrawItem is raised.</summary>
+		protected override void OnDrawItem(DrawItemEventArgs e)
+		{
+			e.DrawBackground();
+			if (e.Index >= 0 && e.Index < Items.Count)
+				TextRenderer.DrawText(e.Graphics, GetItemText(Items[e.Index]), e.Font, e.Bounds, e.ForeColor,
+					TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoPrefix);
+			e.DrawFocusRectangle();
+			base.OnDrawItem(e);
+		}
 	}
 
 	/// <summary>Check box; with CheckBoxStyle RadioButton a check unchecks the radio siblings.</summary>
