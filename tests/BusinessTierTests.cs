@@ -203,6 +203,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SampleRateDomainIsSetOnlyOnAModuleThatListsIt()
+		{
+			using (Form form = new Form())
+			{
+				XDevices x = Connect(form);
+				ulong amplifier = x.UUIDs.First(u => x.Device.DeviceList[u].System.ModuleType == "MX840B");
+				ulong can = x.UUIDs.First(u => x.Device.DeviceList[u].System.ModuleType == "MX471B");
+				// as the module menu's dialog edits it
+				var domain = (SELDAVIK.DeviceComponents.SampleRateDomain)x.Device.GetSampleRateDomain(amplifier);
+				domain.Request = SELDAVIK.DeviceComponents.eSampleRateDomain.Classic;
+				Assert.True(x.Device.SetSampleRateDomain(amplifier, domain));
+				Assert.False(x.Device.SetSampleRateDomain(can, domain));	// the CAN module does not list Classic
+				x.Device.ReloadModuleSettings(new List<ulong> { amplifier, can });	// read back from the modules
+				Assert.Equal(domain.Request, ((SELDAVIK.DeviceComponents.SampleRateDomain)x.Device.GetSampleRateDomain(amplifier)).CurrentState);
+				Assert.Equal(SELDAVIK.DeviceComponents.eSampleRateDomain.Decimal, ((SELDAVIK.DeviceComponents.SampleRateDomain)x.Device.GetSampleRateDomain(can)).CurrentState);
+				domain.Request = SELDAVIK.DeviceComponents.eSampleRateDomain.Decimal;
+				x.Device.SetSampleRateDomain(amplifier, domain);	// as the other tests find it
+				x.Device.Disconnect();
+			}
+		}
+
+		[Fact]
 		public void LiveValuesArriveThroughTheMeasuringThread()
 		{
 			using (Form form = new Form())

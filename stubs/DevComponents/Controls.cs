@@ -240,6 +240,8 @@ namespace DevComponents.DotNetBar
 				FormClosingEventHandler veto = (s, a) => vetoed |= a.Cancel;
 				form.FormClosing += veto;
 				DialogResult = DialogResult.None;
+				// Its handlers (and the FormClosing of a Close they call) read the form's result, as they do on Windows.
+				typeof(Form).GetField(s_IsMono ? "dialog_result" : "dialogResult", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, result);
 				try { base.OnClick(e); } finally { DialogResult = result; form.FormClosing -= veto; }
 				if (!form.IsDisposed && !vetoed)
 					form.DialogResult = result;

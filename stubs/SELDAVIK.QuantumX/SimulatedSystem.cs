@@ -123,6 +123,7 @@ namespace SELDAVIK.QuantumX
 			device.System.Platform.FirmwareVersion = Text(description, "firmware");
 			device.System.HardwareRevision = Text(description, "hardware", "1");
 			device.System.TimeSource.ActiveType = eTimeSourceTypes.Free;
+			device.System.FieldbusMode = (eFieldbusMode)Enum.Parse(typeof(eFieldbusMode), Text(description, "fieldbusMode", "None"));
 			device.System.SampleRateDomain = new SampleRateDomain { Request = eSampleRateDomain.Decimal, CurrentState = eSampleRateDomain.Decimal };
 			device.System.SampleRateSpeedMode = new SampleRateSpeedMode { Request = eSpeedMode.NormalSpeed };
 			device.Communication.Network.GateWay = Text(description, "gateway", "0.0.0.0");
@@ -282,8 +283,8 @@ namespace SELDAVIK.QuantumX
 			}
 			device.Features[eFeatureTypes.AnalogInput] = connectors.Where(c => c.ActiveType == eConnectorTypes.AnalogIn).Select(c => (object)c.Number).ToList();
 			device.Features[eFeatureTypes.MathChannels] = new List<object>();
-			device.Features[eFeatureTypes.SampleRateDomain] = new List<object> { new List<eSampleRateDomain> { eSampleRateDomain.Decimal } };
-			device.Features[eFeatureTypes.FieldbusModes] = new List<object> { new List<eFieldbusMode> { eFieldbusMode.None } };
+			device.Features[eFeatureTypes.SampleRateDomain] = new List<object> { Offered(device, device.System.SampleRateDomain.CurrentState) };
+			device.Features[eFeatureTypes.FieldbusModes] = new List<object> { Offered(device, device.System.FieldbusMode) };
 
 			module.ScanResult = new ScanResult
 			{
@@ -316,6 +317,13 @@ namespace SELDAVIK.QuantumX
 				};
 			}
 			return module;
+		}
+
+		/// <summary>The values of an enum the module's Supports entries list, else only the one it runs.</summary>
+		private static List<T> Offered<T>(Device device, T running)
+		{
+			List<T> offered = Enum.GetValues(typeof(T)).Cast<T>().Where(v => device.ContainsFeature(0, (Enum)(object)v)).ToList();
+			return offered.Count > 0 ? offered : new List<T> { running };
 		}
 
 		/// <summary>The input of an output part: the module and signal reference the description names.</summary>

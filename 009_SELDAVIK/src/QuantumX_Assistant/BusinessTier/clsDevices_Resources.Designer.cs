@@ -462,7 +462,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to &lt;br&gt;{0}: Module {1} connector {2}.
+        ///   Looks up a localized string similar to &lt;br&gt;Module {0} {1} {2:X12}.
         /// </summary>
         internal static string brModule_0_1_2X12 {
             get {
