@@ -515,6 +515,7 @@ namespace DevComponents.AdvTree
 		Image m_Image;
 		int m_ImageIndex = -1;
 		string m_ImageKey;
+		ElementStyle m_Style;
 
 		public Node()
 		{
@@ -531,7 +532,6 @@ namespace DevComponents.AdvTree
 		public string Name { get; set; }
 		public object Tag { get; set; }
 		public object DataKey { get; set; }
-		public ElementStyle Style { get; set; }
 		public ElementStyle StyleSelected { get; set; }
 		public ElementStyle StyleExpanded { get; set; }
 		public ElementStyle StyleMouseOver { get; set; }
@@ -550,6 +550,13 @@ namespace DevComponents.AdvTree
 		public NodeCollection Nodes
 		{
 			get { return m_Nodes ?? (m_Nodes = new NodeCollection(this, null)); }
+		}
+
+		/// <summary>Style of the row; set while the row is shown, it is drawn at once.</summary>
+		public ElementStyle Style
+		{
+			get { return m_Style; }
+			set { m_Style = value; UpdateView(); }
 		}
 
 		public string Text
@@ -1057,9 +1064,13 @@ namespace DevComponents.AdvTree
 
 		internal void RaiseAfterCollapse(Node node, eTreeAction action) { OnAfterCollapse(new AdvTreeNodeEventArgs(action, node)); }
 
+		/// <summary>Raised for the node and for each node under it: they all join the tree.</summary>
 		internal void RaiseAfterNodeInsert(Node node, Node parent)
 		{
 			AfterNodeInsert?.Invoke(this, new TreeNodeCollectionEventArgs(eTreeAction.Code, node, parent));
+			if (node.HasChildNodes)
+				foreach (Node child in node.Nodes)
+					RaiseAfterNodeInsert(child, node);
 		}
 
 		internal void RaiseAfterNodeRemove(Node node, Node parent)

@@ -29,15 +29,24 @@ namespace DevComponents.DotNetBar
 		public PropertyDescriptor PropertyDescriptor { get; }
 		readonly object m_Target;
 
-		/// <summary>True when the value has properties of its own (shown as child nodes).</summary>
+		/// <summary>True when the property's converter gives the value at least one property (shown as child nodes).</summary>
 		public bool HasChildProperties
 		{
-			get
+			get { return ChildProperties().Count > 0; }
+		}
+
+		/// <summary>The browsable properties the property's converter gives the value (an array's [0], [1], ...).</summary>
+		internal PropertyDescriptorCollection ChildProperties()
+		{
+			object value = Value;
+			TypeConverter converter = PropertyDescriptor?.Converter;
+			try
 			{
-				object value = Value;
-				return value != null && PropertyDescriptor.Converter != null && PropertyDescriptor.Converter.GetPropertiesSupported()
-					&& !(value is string) && !value.GetType().IsPrimitive;
+				if (value != null && converter != null && converter.GetPropertiesSupported())
+					return converter.GetProperties(null, value, new Attribute[] { BrowsableAttribute.Yes }) ?? PropertyDescriptorCollection.Empty;
 			}
+			catch (Exception) { }
+			return PropertyDescriptorCollection.Empty;
 		}
 
 		public object Value
@@ -62,8 +71,8 @@ namespace DevComponents.DotNetBar
 	/// <summary>Property grid: a tree of the selected object's browsable properties under a tool bar.</summary>
 	public class AdvPropertyGrid : Control, ISupportInitialize
 	{
-		const int c_MaxDepth = 6;
-		readonly AdvTree.AdvTree m_Tree = new AdvTree.AdvTree { Dock = DockStyle.Fill, PathSeparator = "\\" };
+		const int c_MaxDepth = 10;
+		readonly AdvTree.AdvTree m_Tree = new AdvTree.AdvTree { Dock = DockStyle.Fill, PathSeparator = ";" };
 		readonly Bar m_Toolbar = new Bar { Dock = DockStyle.Top };
 		object m_SelectedObject;
 		ePropertySort m_Sort = ePropertySort.Categorized;
@@ -90,7 +99,7 @@ namespace DevComponents.DotNetBar
 		public object SelectedObject
 		{
 			get { return m_SelectedObject; }
-			set { m_SelectedObject = value; LoadProperties(); }
+			set { m_SelectedObject = value; LoadProperties(true); }
 		}
 
 		public ePropertySort PropertySort
@@ -101,7 +110,7 @@ namespace DevComponents.DotNetBar
 				if (m_Sort == value)
 					return;
 				m_Sort = value;
-				LoadProperties();
+				LoadProperties(true);
 			}
 		}
 
@@ -110,12 +119,18 @@ namespace DevComponents.DotNetBar
 		public void ExpandAllGridItems() { m_Tree.ExpandAll(); }
 		public void CollapseAllGridItems() { m_Tree.CollapseAll(); }
 
-		/// <summary>Reads the values again into the value cells.</summary>
+		/// <summary>Builds the rows again from the selected object (values read afresh); the selected row stays selected by its path.</summary>
 		public void RefreshPropertyValues()
 		{
-			foreach (PropertyNode node in AllNodes(m_Tree.Nodes).OfType<PropertyNode>())
-				if (node.Cells.Count > 1)
-					node.Cells[1].Text = node.ValueText();
+			string path = m_Tree.SelectedNode?.FullPath;
+			LoadProperties(false);
+			Node node = AllNodes(m_Tree.Nodes).FirstOrDefault(n => n.FullPath == path);
+			if (node != null)
+			{
+				// The same row: put back without the selection events, then shown selected.
+				m_Tree.SelectedNodes.InnerListAdd(node);
+				m_Tree.SelectNode(node, eTreeAction.Code);
+			}
 		}
 
 		static IEnumerable<Node> AllNodes(NodeCollection nodes)
@@ -128,7 +143,8 @@ namespace DevComponents.DotNetBar
 			}
 		}
 
-		void LoadProperties()
+		/// <summary>Builds the rows; PropertiesLoaded is raised for a new object or sort, not for a refresh.</summary>
+		void LoadProperties(bool raiseLoaded)
 		{
 			m_Tree.BeginUpdate();
 			try
@@ -136,7 +152,7 @@ namespace DevComponents.DotNetBar
 				m_Tree.Nodes.Clear();
 				if (m_SelectedObject != null)
 				{
-					List<PropertyNode> nodes = CreateNodes(m_SelectedObject, 0, new HashSet<object>());
+					List<PropertyNode> nodes = CreateNodes(m_SelectedObject, null, 0, new HashSet<object>());
 					if (m_Sort == ePropertySort.Categorized)
 					{
 						foreach (IGrouping<string, PropertyNode> group in nodes.GroupBy(n => n.PropertyDescriptor.Category ?? "Misc").OrderBy(g => g.Key))
@@ -153,14 +169,16 @@ namespace DevComponents.DotNetBar
 				}
 			}
 			finally { m_Tree.EndUpdate(); }
-			PropertiesLoaded?.Invoke(this, EventArgs.Empty);
+			if (raiseLoaded)
+				PropertiesLoaded?.Invoke(this, EventArgs.Empty);
 		}
 
-		List<PropertyNode> CreateNodes(object target, int depth, HashSet<object> path)
+		/// <summary>Rows of the object's properties, or of those its owner's converter gives.</summary>
+		List<PropertyNode> CreateNodes(object target, PropertyNode owner, int depth, HashSet<object> path)
 		{
 			List<PropertyNode> nodes = new List<PropertyNode>();
 			PropertyDescriptorCollection properties;
-			try { properties = TypeDescriptor.GetProperties(target, new Attribute[] { BrowsableAttribute.Yes }); }
+			try { properties = owner != null ? owner.ChildProperties() : TypeDescriptor.GetProperties(target, new Attribute[] { BrowsableAttribute.Yes }); }
 			catch (Exception) { return nodes; }
 			IEnumerable<PropertyDescriptor> ordered = properties.Cast<PropertyDescriptor>();
 			ordered = ordered.OrderBy(p => p.DisplayName);
@@ -173,7 +191,7 @@ namespace DevComponents.DotNetBar
 				if (depth < c_MaxDepth && node.HasChildProperties && !path.Contains(value))
 				{
 					path.Add(value);
-					foreach (PropertyNode child in CreateNodes(value, depth + 1, path))
+					foreach (PropertyNode child in CreateNodes(value, node, depth + 1, path))
 						node.Nodes.Add(child);
 					path.Remove(value);
 				}
