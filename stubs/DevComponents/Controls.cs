@@ -233,15 +233,15 @@ namespace DevComponents.DotNetBar
 			// hands its DialogResult on, so the handlers run first and the result is handed on after them.
 			DialogResult result = DialogResult;
 			Form form = FindForm();
-			if (result != DialogResult.None && form != null && form.Modal)
+			if (s_IsMono && result != DialogResult.None && form != null && form.Modal)
 			{
 				// A close that a handler starts and a FormClosing handler vetoes keeps the dialog open.
 				bool vetoed = false;
 				FormClosingEventHandler veto = (s, a) => vetoed |= a.Cancel;
 				form.FormClosing += veto;
 				DialogResult = DialogResult.None;
-				// Its handlers (and the FormClosing of a Close they call) read the form's result, as they do on Windows.
-				typeof(Form).GetField(s_IsMono ? "dialog_result" : "dialogResult", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, result);
+				// Its handlers (and the FormClosing of a Close they call) read the form's result, as they do on .NET.
+				typeof(Form).GetField("dialog_result", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, result);
 				try { base.OnClick(e); } finally { DialogResult = result; form.FormClosing -= veto; }
 				if (!form.IsDisposed && !vetoed)
 					form.DialogResult = result;
