@@ -173,12 +173,11 @@ namespace DevComponents.DotNetBar
 				PropertiesLoaded?.Invoke(this, EventArgs.Empty);
 		}
 
-		/// <summary>Rows of the object's properties, or of those its owner's converter gives.</summary>
-		List<PropertyNode> CreateNodes(object target, PropertyNode owner, int depth, HashSet<object> path)
+		/// <summary>Rows of the given properties of the object (null: all its browsable properties).</summary>
+		List<PropertyNode> CreateNodes(object target, PropertyDescriptorCollection properties, int depth, HashSet<object> path)
 		{
 			List<PropertyNode> nodes = new List<PropertyNode>();
-			PropertyDescriptorCollection properties;
-			try { properties = owner != null ? owner.ChildProperties() : TypeDescriptor.GetProperties(target, new Attribute[] { BrowsableAttribute.Yes }); }
+			try { properties = properties ?? TypeDescriptor.GetProperties(target, new Attribute[] { BrowsableAttribute.Yes }); }
 			catch (Exception) { return nodes; }
 			IEnumerable<PropertyDescriptor> ordered = properties.Cast<PropertyDescriptor>();
 			ordered = ordered.OrderBy(p => p.DisplayName);
@@ -188,10 +187,11 @@ namespace DevComponents.DotNetBar
 				if (property.IsReadOnly)
 					node.Style = m_Tree.Styles["ReadOnlyStyle"];
 				object value = node.Value;
-				if (depth < c_MaxDepth && node.HasChildProperties && !path.Contains(value))
+				PropertyDescriptorCollection children = depth < c_MaxDepth ? node.ChildProperties() : PropertyDescriptorCollection.Empty;
+				if (children.Count > 0 && !path.Contains(value))
 				{
 					path.Add(value);
-					foreach (PropertyNode child in CreateNodes(value, node, depth + 1, path))
+					foreach (PropertyNode child in CreateNodes(value, children, depth + 1, path))
 						node.Nodes.Add(child);
 					path.Remove(value);
 				}
