@@ -358,6 +358,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CompareSelectorShowsTheModuleWhoseSettingsItsGridShows()
+		{
+			using (Form owner = new Form())
+			{
+				XDevices x = NewXDevices(owner);
+				List<ulong> uuids = x.UUIDs.OrderBy(u => u).Take(2).ToList();
+				x.Device.SetModuleName(uuids[0], "SaveB");	// the names sort in the other order than the modules
+				x.Device.SetModuleName(uuids[1], "SaveA");
+				string file = Path.GetTempFileName();
+				x.ExportDeviceXML(new List<ulong>(), file);
+
+				// as the load dialog's Compare opens it on the row of the first module
+				using (frmDialogCompareObjects dlg = new frmDialogCompareObjects(x) { UUID1 = uuids[0], File1 = file })
+				{
+					dlg.Show();
+					Application.DoEvents();
+					object shown = ((AdvPropertyGrid)Field(dlg, "propertyGrid1")).SelectedObject;
+					Assert.Equal(uuids[0], x.Device.GetUuid(shown));
+					Assert.Equal(x.Device.GetModuleName(shown), ((Control)Field(dlg, "cboixSelectObject1")).Text);
+				}
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
 		public void PickingASensorEnablesSetSensor()
 		{
 			using (frmMain form = NewMainWindow("ChannelsContainer"))

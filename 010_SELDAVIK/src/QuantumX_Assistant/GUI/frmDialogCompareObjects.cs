@@ -1543,7 +1543,6 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 			cboixSelectObject1.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboixSelectObject1.FormattingEnabled = true;
 			cboixSelectObject1.Name = "cboixSelectObject1";
-			cboixSelectObject1.Sorted = true;
 			cboixSelectObject1.Style = eDotNetBarStyle.StyleManagerControlled;
 			cboixSelectObject1.SelectedIndexChanged += cboixSelectObject_SelectedIndexChanged;
 			// 
@@ -1571,7 +1570,6 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 			cboixSelectObject2.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboixSelectObject2.FormattingEnabled = true;
 			cboixSelectObject2.Name = "cboixSelectObject2";
-			cboixSelectObject2.Sorted = true;
 			cboixSelectObject2.Style = eDotNetBarStyle.StyleManagerControlled;
 			cboixSelectObject2.SelectedIndexChanged += cboixSelectObject_SelectedIndexChanged;
 			// 
