@@ -715,7 +715,6 @@ namespace DevComponents.DotNetBar
 		/// <summary>The combo box, behind its caption when AlwaysShowCaption is set (both may be set after the view is made).</summary>
 		internal override Control CreateView()
 		{
-			ItemViews.Bind(this, m_ComboBox, () => m_ComboBox.Visible = Visible);
 			Label caption = new Label { AutoSize = true, Margin = new Padding(2, 6, 2, 2) };
 			Control view = new CaptionedView(caption, m_ComboBox);
 			ItemViews.Bind(this, view, () =>
