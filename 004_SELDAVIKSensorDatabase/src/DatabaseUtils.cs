@@ -2776,7 +2776,7 @@ namespace SELDAVIK.SensorDatabase
 								}
 							}
 
-							fields[18] = "" + infoTag.Sensor.ScalingType.Polynom.Segments[0].NumberOfUsedCoefficients;
+							fields[18] = "" + (maxExponent >= 0 ? (int)maxExponent + 1 : 0);
 							for (int i = 0; i <= (int)maxExponent; i++)
 							{
 								bool foundExponent = false;
@@ -3088,7 +3088,7 @@ namespace SELDAVIK.SensorDatabase
 						{
 							fields[70] = infoTag.Sensor.SensorType.IndCrankshaftWheelCounter.SpecialParameters.IndexShift.ToString();
 							fields[72] =
-								infoTag.Sensor.SensorType.IndCrankshaftWheelCounter.SpecialParameters.InterpolationEnabled.ToString();
+								(infoTag.Sensor.SensorType.IndCrankshaftWheelCounter.SpecialParameters.InterpolationEnabled == eActive.active) ? "1" : "0";
 						}
 
 						fields[16] = GetRangeString(infoTag.Sensor.ScalingType,
@@ -3128,7 +3128,7 @@ namespace SELDAVIK.SensorDatabase
 						{
 							fields[70] = infoTag.Sensor.SensorType.CrankshaftWheelCounter.SpecialParameters.IndexShift.ToString();
 							fields[72] =
-								infoTag.Sensor.SensorType.CrankshaftWheelCounter.SpecialParameters.InterpolationEnabled.ToString();
+								(infoTag.Sensor.SensorType.CrankshaftWheelCounter.SpecialParameters.InterpolationEnabled == eActive.active) ? "1" : "0";
 						}
 
 						fields[16] = GetRangeString(infoTag.Sensor.ScalingType,
