@@ -127,7 +127,7 @@ namespace SELDAVIK.Modules
     {
       int n = items.Count;
       bool hasVisibleSplitter = false;
-      PinnedEntry firstEntry = items[0] as PinnedEntry;
+      PinnedEntry firstEntry = (n > 0) ? (items[0] as PinnedEntry) : null;
       PinnedEntry lastEntry = (n > 0) ? (items[n - 1] as PinnedEntry) : null;
       // The separator is shown only when there are more than two items and the first and last
       // entries differ in pin state, that is, when both groups are present.
