@@ -887,13 +887,14 @@ namespace SELDAVIK.SensorDatabase
                 // Trims the extra pixel so the highlight does not touch the next node.
                 newBounds.Width -= 1; // Remove surplus pixel
 
+                if (isStateSelected)
+                {
+                    e.Graphics.FillRectangle(SystemBrushes.Highlight, newBounds);
+                }
+
                 if (isStateFocused)
                 {
                     ControlPaint.DrawFocusRectangle(e.Graphics, newBounds, fore, SystemColors.Highlight);
-                }
-                else
-                {
-                    e.Graphics.FillRectangle(SystemBrushes.Highlight, newBounds);
                 }
             }
 
