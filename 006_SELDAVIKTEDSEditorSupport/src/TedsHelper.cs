@@ -216,6 +216,7 @@ namespace SELDAVIK.TEDSEditorSupport
         public String EditTedsFromHexString(String hexString, String tid, String errString, String warnString)
         {
 			// assume a TEDS-Editor hex string
+			m_XmlDocument = null;
 			m_Tid = tid;
 
 			m_BinTeds = GetBinTedsFromHexString(hexString);
@@ -228,6 +229,7 @@ namespace SELDAVIK.TEDSEditorSupport
 
 		public void EditTedsFromBin(Byte[] byteBuf, String tid, String errString, String warnString)
 		{
+			m_XmlDocument = null;
 			m_Tid  = tid;
 			m_BinTeds = new Byte[byteBuf.Length];
 			Buffer.BlockCopy(byteBuf, 0, m_BinTeds, 0, byteBuf.Length);
