@@ -108,6 +108,8 @@ namespace DRALARA
                             {
                                 int read;
                                 int start = -1;
+                                Decoder decoder = Encoding.UTF8.GetDecoder();
+                                char[] chars = new char[Encoding.UTF8.GetMaxCharCount(BlockSize)];
                                 while ((read = ms.Read(buff, 0, buff.Length)) > 0)
                                 {
                                     // Only the first block is checked: start is -1 before it and 0
@@ -121,9 +123,11 @@ namespace DRALARA
                                     {
                                         start = 0;
                                     }
-                                    xml.Append(Encoding.UTF8.GetString(buff, start, read - start));
+                                    int charCount = decoder.GetChars(buff, start, read - start, chars, 0);
+                                    xml.Append(chars, 0, charCount);
                                     start = 0;
                                 }
+                                xml.Append(chars, 0, decoder.GetChars(buff, 0, 0, chars, 0, true));
                             }
 
                             CreatePdf(xml.ToString(), xslt, fileName, showPdf);
