@@ -495,6 +495,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
             }
             catch 
             {
+                return false; // => no values
             }
 
             return true;
