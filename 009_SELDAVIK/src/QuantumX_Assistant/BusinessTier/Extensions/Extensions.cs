@@ -227,12 +227,12 @@ using Math = System.Math;
         /// <param name="xPath"></param>
         public static void RemoveNodes(this XmlNode rootNode, XmlNamespaceManager namespaceMgr, string xPath)
             {
-            // SelectNodes returns a snapshot list, so removing nodes while looping over it does
-            // not skip any entries.
+            // The matches are copied into a list first, so removing nodes while looping over it
+            // does not skip any entries.
             XmlNodeList nodeList = rootNode.SelectNodes(xPath, namespaceMgr);
             if (nodeList != null)
                 {
-                foreach (XmlNode node in nodeList)
+                foreach (XmlNode node in nodeList.Cast<XmlNode>().ToList())
                     {
                     // remove node
                     node.ParentNode.RemoveChild(node);
@@ -265,7 +265,7 @@ using Math = System.Math;
             XmlDocument document = rootNode.OwnerDocument;
             string namespaceUri = rootNode.NamespaceURI;
             //read appropriate sensor node
-            XmlElement createdNode = rootNode.SelectSingleNode(tagName) as XmlElement;
+            XmlElement createdNode = rootNode[tagName, namespaceUri];
             if (createdNode == null)
                 {
                 //create the sensor-node by xml document
