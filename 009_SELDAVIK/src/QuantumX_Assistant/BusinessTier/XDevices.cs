@@ -1614,7 +1614,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
         // Note: The last valid value is set for the failed FireWire shot!!!!!!
         catch (GetSingleShotFailedException ex)
         {
-          if (ex.DAQProblems == null)
+          if (ex.DAQProblems == null || ex.DAQProblems.Count == 0)
           {
             CUtil.WriteLog(CUtil.eTraceType.Warning, (int)eException.IGNORE, CUtil.BuildExceptionString(ex));
             tries = 0;
@@ -4199,8 +4199,11 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
       {
         // A failed block read is logged and returned to the caller, but the per-signal data is
         // still fetched afterwards.
-        daqProblems = new List<DAQProblem>(exception.DAQProblems);
-        CUtil.WriteLog(CUtil.eTraceType.Warning, (int)eException.IGNORE, "GetDataBlock(): {0} ({1}) - {2}", daqProblems[0].Message, daqProblems[0].DAQError.ToString(), CUtil.BuildExceptionString(exception));
+        daqProblems = exception.DAQProblems == null ? null : new List<DAQProblem>(exception.DAQProblems);
+        if (daqProblems == null || daqProblems.Count == 0)
+          CUtil.WriteLog(CUtil.eTraceType.Warning, (int)eException.IGNORE, "GetDataBlock(): {0}", CUtil.BuildExceptionString(exception));
+        else
+          CUtil.WriteLog(CUtil.eTraceType.Warning, (int)eException.IGNORE, "GetDataBlock(): {0} ({1}) - {2}", daqProblems[0].Message, daqProblems[0].DAQError.ToString(), CUtil.BuildExceptionString(exception));
       }
       catch (Exception ex)
       {
