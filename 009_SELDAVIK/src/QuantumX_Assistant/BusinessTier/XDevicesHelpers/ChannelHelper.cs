@@ -487,9 +487,9 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
                     {
                         CanInChannel canIn = signalData.CanInChannel;
                         canIn.Active = SELDAVIK.QuantumX.QXSystem.ReadCanInChannelActivation(
-                            signalData.UUID, signalData.ConnectorNo, signalData.ChannelNo);
+                            signalData.UUID, signalData.ConnectorNo, 0 > signalData.ChannelNo ? 0 : signalData.ChannelNo);
                         canIn.CanSensor.ConvertFromXML(SELDAVIK.QuantumX.QXSystem.ReadCanSensor(
-                            signalData.UUID, signalData.ConnectorNo, signalData.ChannelNo).ConvertToXML());
+                            signalData.UUID, signalData.ConnectorNo, 0 > signalData.ChannelNo ? 0 : signalData.ChannelNo).ConvertToXML());
                     }
                     else if (signalData.IsCanTransmitChannel)
                     {
@@ -1115,7 +1115,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
                 }
                 else if (null != mMap)
                 {
-                    SELDAVIK.QuantumX.QXSystem.AssignXcpOnEthernetMemoryMap(signalData.UUID, signalData.ConnectorNo, mMap);
+                    SELDAVIK.QuantumX.QXSystem.AssignXcpOnEthernetMemoryMap(signalData.UUID, signalData.ChannelNo, mMap);
                 }
             }
             catch (Exception ex)
