@@ -389,8 +389,9 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
                 AdditionalConnector sourceConnector = signalData.AdditionalConnector;
                 AnalogOutChannel sourceChannel = sourceConnector.AnalogOutChannel;
                 sourceChannel.ScalingType.ActiveType = eAnalogOutScalingTypes.LinTable;
-                // Only the X of the second table point is set to the source maximum. The first
-                // point and both Y values keep their current values.
+                // The X of the first and second table point are set to the source minimum and
+                // maximum. Both Y values keep their current values.
+                sourceChannel.ScalingType.LinTable.Points[ 0 ].X = sourceMin;
                 sourceChannel.ScalingType.LinTable.Points[ 1 ].X = sourceMax;
 
                 try
@@ -703,7 +704,8 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
             }
 
             // has the config changed?
-            if( signalData.CanBus.ErrorMode.ConvertToXML().Equals( errorMode.ConvertToXML() ) == true )
+            if( signalData.CanBus.ErrorMode != null &&
+                signalData.CanBus.ErrorMode.ConvertToXML().Equals( errorMode.ConvertToXML() ) == true )
             {
                 return;
             }
