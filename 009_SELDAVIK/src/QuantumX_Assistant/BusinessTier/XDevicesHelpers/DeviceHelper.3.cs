@@ -1150,6 +1150,8 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
             // The lookup uses m_ScanResults, not the direct-connected list. A device that is in
             // the device list but has no scan result gives a null result here.
             ScanResult result = m_ScanResults.Find(sr => sr.UUID == uuid);
+            if (result == null)
+                return null;
             // The host IP is found by matching the interface MAC address, written as 12 hex
             // digits, together with the module's IP address and subnet mask.
             string sHostIP = CUtil.GetNetworAdapterIp(result.InterfaceMacAddress.ToString("X12"), result.IPAddress, result.SubNetMask);
