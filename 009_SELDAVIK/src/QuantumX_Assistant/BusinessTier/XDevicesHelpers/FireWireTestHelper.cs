@@ -712,6 +712,8 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
             // testFinished.
             Task.Run(async () =>
             {
+                try
+                {
                 if (!PrepareTest(testInfoServer, testInfoClient))
                 {
                     FinishTest(testFinished, Resources.Test_not_run);
@@ -735,6 +737,12 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
 
                 // The client's log is read only after both runs, so it holds both directions.
                 FinishTest(testFinished, GetTestResult(testInfoClient.Uuid));
+                }
+                catch (Exception ex)
+                {
+                    CUtil.WriteLog(CUtil.eTraceType.Error, -1, "{0} - '{1}'{2}{3}", FIREWIRE_TEST, "Test failed", Environment.NewLine, CUtil.BuildExceptionString(ex));
+                    FinishTest(testFinished, Resources.Test_not_run);
+                }
             });
         }
 
