@@ -1019,7 +1019,8 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
               ePhysicalUnits? nativePhysUnit = GetNativePhysUnitWhenDifferent(sensor);
               // This branch runs after a connector-type switch, so the whole connector or
               // additional connector is written.
-              AnalogInChannel analogInChannel = ((Connector) signalData.Connector.Clone()).AnalogInChannel;
+              Connector connector = (Connector) signalData.Connector.Clone();
+              AnalogInChannel analogInChannel = connector.AnalogInChannel;
 
               analogInChannel.Sensor = sensor;
               if (isSetChannelName)
@@ -1052,9 +1053,8 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
 
               if (!signalData.IsAdditionalConnector)
               {
-                // signalData.Connector is written here, not the edited clone. What the device
-                // receives therefore depends on that shared object.
-                QXSystem.AssignConnector(signalData.UUID, signalData.Connector);
+                // The edited clone is written here.
+                QXSystem.AssignConnector(signalData.UUID, connector);
               }
               else
               {
@@ -1205,7 +1205,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
           if (nativePhysUnit.HasValue)
           {
             outputUnit.UnitID = sensor.PhysicalUnit;
-            AdaptScaling(sensor, nativePhysUnit.Value);
+            AdaptScaling(signalData.Sensor, nativePhysUnit.Value);
           }
           else if (m_IsChangeOutputUnitToPhysUnit && (outputUnit.UnitID != sensor.PhysicalUnit))
           {
