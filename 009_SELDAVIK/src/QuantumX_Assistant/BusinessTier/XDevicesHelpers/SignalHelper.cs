@@ -2222,7 +2222,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
                                                            signalRef,
                                                            sourceParameters))
                         {
-                            System.Diagnostics.Debugger.Break();
+                            if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
 
                             clsDevices_Resources.Culture = CUtil.English;
                             CUtil.WriteLog(CUtil.eTraceType.Error, 0, clsDevices_Resources.No_possible_start_bit_position_found);
@@ -2560,7 +2560,7 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
                                                            signalRef,
                                                            sourceParameters))
                         {
-                            System.Diagnostics.Debugger.Break();
+                            if (System.Diagnostics.Debugger.IsAttached) System.Diagnostics.Debugger.Break();
 
                             clsDevices_Resources.Culture = CUtil.English;
                             CUtil.WriteLog(CUtil.eTraceType.Error, 0, clsDevices_Resources.No_possible_start_bit_position_found);
