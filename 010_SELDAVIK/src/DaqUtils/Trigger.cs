@@ -27,7 +27,7 @@ namespace SELDAVIK.DaqUtils
         private eTriggerState mTriggerState = eTriggerState.None;
         private int mTriggerSearchIndex = 0;
         /// <summary>
-        /// The start of the window that will be exported next. In single-shot mode it starts at
+        /// The start of the window that will be exported next. In single-shot mode without a trigger it starts at
         /// double.MaxValue so the first block's earliest timestamp replaces it; otherwise it starts
         /// at 0 so the newest data pushes it forward.
         /// </summary>
@@ -185,7 +185,7 @@ namespace SELDAVIK.DaqUtils
         {
             mTriggerState = eTriggerState.None;
             mTriggerSearchIndex = 0;
-            mExpectedFirstTimestampInTimeWindow = mIsSingleShot ? double.MaxValue : 0.0;
+            mExpectedFirstTimestampInTimeWindow = (mIsSingleShot && mTriggerType == TriggerType.None) ? double.MaxValue : 0.0;
             mTriggerTimestamp = 0.0;
             mTriggerXChannelYValue = 0.0;
 
@@ -468,9 +468,8 @@ namespace SELDAVIK.DaqUtils
                 while (startIndex < lastValuesLength && xValues[startIndex] < mTriggerTimestamp)
                     ++startIndex;
                 // Takes the X channel's value at the first sample at or after the trigger time. If
-                // none exists, startIndex equals the valid length and this reads a stale or
-                // out-of-range slot.
-                mTriggerXChannelYValue = mLastYValues[mXChannelIndex][startIndex];
+                // none exists, the last valid sample is used instead.
+                mTriggerXChannelYValue = mLastYValues[mXChannelIndex][System.Math.Min(startIndex, lastValuesLength - 1)];
             }
 
             mTriggerState = eTriggerState.DataReady;
