@@ -14,10 +14,10 @@ namespace SELDAVIK.Modules
 			float pictX=0, pictY=0, textX=0, textY=0, textW=0, textH=0, blockW=0, blockH=0, pictW=0, pictH=0, pictPadding=0;
 			SizeF sizeF = SizeF.Empty;
 			StringFormat format = null;
-		    // Integer division truncates, so the scale factor only changes at whole multiples of
-		    // 96 DPI: 144 DPI gives 1 and 192 DPI gives 2.
-		    int factorX = (int)(g.DpiX / 96);
-		    int factorY = (int)(g.DpiY / 96);
+		    // Device-context coordinates are already in pixels, so the scale factor stays 1 at
+		    // every DPI.
+		    int factorX = 1;
+		    int factorY = 1;
 			bool bVisualStyles = false;
 
 			System.PlatformID os = Environment.OSVersion.Platform;
@@ -54,8 +54,8 @@ namespace SELDAVIK.Modules
 					int state = pressed ? PBS_PRESSED : mouseOver ? PBS_HOT : PBS_NORMAL;
 
 					// Both the cell rectangle and the clip rectangle are scaled by the
-					// whole-number DPI factor before the native call. At 192 DPI a cell starting
-					// at X=10 is passed as left=20.
+					// factor before the native call. A cell starting at X=10 is passed as
+					// left=10.
 					rectStruct.left = rectStruct.left * factorX;
 					rectStruct.top = rectStruct.top * factorY;
 					rectStruct.bottom = rectStruct.bottom * factorY;
