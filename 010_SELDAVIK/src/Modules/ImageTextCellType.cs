@@ -208,6 +208,8 @@ namespace SELDAVIK.Modules
 						sizePreferred.Height = Math.Max(iImageHeight, s.Height);
 						break;
 					default:
+						sizePreferred.Width = iImageWidth;
+						sizePreferred.Height = iImageHeight;
 						break;
 				}
 			}
@@ -364,13 +366,24 @@ namespace SELDAVIK.Modules
 							case eImagePosition.ImageOnly:
 								imageX = (r.Width - iImageWidth) / 2;
 								break;
+							case eImagePosition.Left:
+								if (string.IsNullOrEmpty(ci.Text) == false)
+								{
+									delX -= (iImageWidth + m_ImageTextPadding);
+									textX += -delX;
+								}
+								break;
 							case eImagePosition.Right:
 								imageX = r.Width - iImageWidth - m_Padding;
+								if (string.IsNullOrEmpty(ci.Text) == false)
+								{
+									delX -= (iImageWidth + m_ImageTextPadding);
+								}
 								break;
 						}
 					}
 					else
-						textX = (r.Width - sText.Width) / 2;
+						textX = m_Padding;
 
 					break;
 				case CellHorizontalAlignment.Right:
@@ -402,7 +415,7 @@ namespace SELDAVIK.Modules
 						}
 					}
 					else
-						textX = r.Width - sText.Width - m_Padding;
+						textX = m_Padding;
 
 					break;
 				default:
@@ -451,7 +464,7 @@ namespace SELDAVIK.Modules
 						}
 					}
 					else
-						textY = (r.Height - sText.Height) / 2;
+						textY = m_Padding;
 
 					break;
 				case CellVerticalAlignment.Bottom:
