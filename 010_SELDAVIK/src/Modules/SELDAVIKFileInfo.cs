@@ -16,6 +16,10 @@ namespace SELDAVIK.Modules
             public const uint SHGFI_LARGEICON = 0x000000000;     // get large icon
             public const uint SHGFI_SMALLICON = 0x000000001;     // get small icon
 
+            [DllImport("user32.dll")]
+            [return: MarshalAs(UnmanagedType.Bool)]
+            public static extern bool DestroyIcon(nint hIcon);
+
             [DllImport("shell32.dll")]
             public static extern nint SHGetFileInfo(string pszPath,
                                         uint dwFileAttributes,
@@ -47,9 +51,11 @@ namespace SELDAVIK.Modules
                                 (uint)Marshal.SizeOf<SHFILEINFO>(shfi),
                                 Win32.SHGFI_ICON | Win32.SHGFI_LARGEICON);
 
-            // The icon handle from SHGetFileInfo is never given back with DestroyIcon here, so
-            // each call keeps one icon handle.
-            return Icon.FromHandle(shfi.hIcon).ToBitmap();
+            // The icon handle from SHGetFileInfo is given back with DestroyIcon once the
+            // bitmap has been made from it.
+            Image image = Icon.FromHandle(shfi.hIcon).ToBitmap();
+            Win32.DestroyIcon(shfi.hIcon);
+            return image;
         }
     }
 }
