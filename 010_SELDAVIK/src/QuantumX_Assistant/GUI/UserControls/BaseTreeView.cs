@@ -441,12 +441,12 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 			else
 			{
 				height += node.Bounds.Size.Height;
-				// A deeper level resets the width to that node's width, so the width tracks the
-				// widest node on the deepest level reached.
+				// A deeper level raises the width to that node's width if it is wider, so the
+				// width never shrinks below a node already measured.
 				if (maxLevel < node.Level)
 				{
 					maxLevel = node.Level;
-					width = node.Bounds.Size.Width;
+					width = Math.Max(width, node.Bounds.Size.Width);
 				}
 				else if (maxLevel == node.Level)
 				{
