@@ -98,6 +98,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
          {
             CUtil.ShowMsgBox(ctlChannelsContainer_Resources.Unable_to_set_the_signal_reference_not_found
                , ctlChannelsContainer_Resources.Set_signal_in_selection, eMsgBoxButtons.OK, MessageBoxIcon.Warning);
+            ResumeThread();
             SetStatusText(null);
             SetDefaultCursor();
             ExitProgress();
