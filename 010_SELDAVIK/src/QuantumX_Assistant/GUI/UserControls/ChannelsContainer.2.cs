@@ -336,9 +336,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 // in this very special case: hide connectors and deactivate them.
                 foreach (Row row in rows)
                 {
-                    // This casts with as and dereferences without a null check, so it expects
-                    // every selected row's Tag to be SignalData.
-                    if ((row.Tag as SignalData).ChannelNo > 0)
+                    // Rows whose Tag is not SignalData are left as they are.
+                    if (row.Tag is SignalData hiddenSignal && hiddenSignal.ChannelNo > 0)
                     {
                         row.Visible = false;
                         // go to channel above
@@ -722,9 +721,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 readings += reading;
             }
 
-            // If no row is visible, the text is empty, and an empty string passed to
-            // Clipboard.SetText throws an ArgumentException.
-            Clipboard.SetText(readings);
+            // If no row is visible, the text is empty, and nothing is copied.
+            if (!string.IsNullOrEmpty(readings))
+            {
+                Clipboard.SetText(readings);
+            }
         }
 
 
