@@ -445,44 +445,48 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             var r = sheet.ActiveRowIndex;
             var c = sheet.ActiveColumnIndex;
 
-            // Parsed with the invariant culture, so a decimal comma entered on a German locale
-            // throws instead of being read; text that is not a number also throws here, after the
-            // thread has already been paused.
-            double threshold =
-                double.Parse(tbiFiberThreshold.TextBox.Text, CultureInfo.InvariantCulture);
-
-            double bandwidth =
-                double.Parse(tbiFiberBandwidth.TextBox.Text, CultureInfo.InvariantCulture);
-
-            m_XDevices.Connector.FiberBandAutodetection(sd, threshold, bandwidth);
-
-            // Active signal lists are rebuilt after detection because the set of active fiber
-            // channels may have changed.
-            m_XDevices.ListTree.BuildAllActiveSignalLists(GetSelectedTreeNodeUuids());
-
-            if (m_ShowTurnedOffConnectors == false)
+            try
             {
-                var rows = sheet.Rows;
-                // c0 is the row of the connector's first fiber channel: the active row minus its
-                // channel number. With the active row 12 and ChannelNo 3, c0 is 9 and rows 10 up
-                // to 9 + FiberChannelCount - 1 get their visibility updated.
-                var c0 = r - sd.ChannelNo;
-                // Skip first FiberChannel because it isn't hidden, see #48108
-                for (var i = c0 + 1; i < c0 + sd.FiberChannelCount; i++)
+                // Parsed with the current culture, matching how the threshold box is prefilled;
+                // text that is not a number throws here, after the thread has already been paused.
+                double threshold =
+                    double.Parse(tbiFiberThreshold.TextBox.Text, CultureInfo.CurrentCulture);
+
+                double bandwidth =
+                    double.Parse(tbiFiberBandwidth.TextBox.Text, CultureInfo.CurrentCulture);
+
+                m_XDevices.Connector.FiberBandAutodetection(sd, threshold, bandwidth);
+
+                // Active signal lists are rebuilt after detection because the set of active fiber
+                // channels may have changed.
+                m_XDevices.ListTree.BuildAllActiveSignalLists(GetSelectedTreeNodeUuids());
+
+                if (m_ShowTurnedOffConnectors == false)
                 {
-                    var row = (Row)rows[i];
-                    var lsd = (SignalData)row.Tag;
-                    row.Visible = lsd.IsFiberChannelActive;
+                    var rows = sheet.Rows;
+                    // c0 is the row of the connector's first fiber channel: the active row minus its
+                    // channel number. With the active row 12 and ChannelNo 3, c0 is 9 and rows 10 up
+                    // to 9 + FiberChannelCount - 1 get their visibility updated.
+                    var c0 = r - sd.ChannelNo;
+                    // Skip first FiberChannel because it isn't hidden, see #48108
+                    for (var i = c0 + 1; i < c0 + sd.FiberChannelCount; i++)
+                    {
+                        var row = (Row)rows[i];
+                        var lsd = (SignalData)row.Tag;
+                        row.Visible = lsd.IsFiberChannelActive;
+                    }
+
+                    // Selection moves to the first fiber channel, which always stays visible, because
+                    // the previously active row may now be hidden.
+                    SetActiveCell(m_Grid, c0, c, true);
                 }
-
-                // Selection moves to the first fiber channel, which always stays visible, because
-                // the previously active row may now be hidden.
-                SetActiveCell(m_Grid, c0, c, true);
             }
-
-            ResumeThread();
-            SetStatusText(null);
-            SetDefaultCursor();
+            finally
+            {
+                ResumeThread();
+                SetStatusText(null);
+                SetDefaultCursor();
+            }
         }
 
         private void biFiberBandManualConfiguration_Click(object sender, EventArgs e)
