@@ -44,9 +44,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       {
         CUtil.WriteLog (CUtil.eTraceType.DETAILS, 0, "GetSingleshotValues() - no values.");
 
-        for (int i = 0; i < activeSheet.RowCount; i++)
+        for (int i = 0; i < Math.Min (activeSheet.RowCount, m_ReadingDatas.GetLength (0)); i++)
         {
-          if (((SignalData) activeSheet.Rows[i].Tag).IsValidSignal)
+          if ((activeSheet.Rows[i].Tag as SignalData)?.IsValidSignal ?? true)
           {
             iState = eReadingState.NOK;
             sErrMsg = m_ErrorText;
