@@ -415,7 +415,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 					}
 				}
 			}
-			Clipboard.SetText(s);
+			if (!string.IsNullOrEmpty(s))
+				Clipboard.SetText(s);
 		}
 		#endregion
 		#endregion
