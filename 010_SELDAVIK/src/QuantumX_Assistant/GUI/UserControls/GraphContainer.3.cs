@@ -680,7 +680,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                                 // take max oscilloscope range
                                 foreach (string strKey in m_CurveKeys)
                                 {
-                                    if (m_ICurves[strKey].VerticalAxis.Equals(iAxis))
+                                    if (m_ICurves[strKey].VerticalAxis.Equals(iAxis) && (m_ICurves[strKey].YValues.Length > 0))
                                     {
                                         dblPosition = m_ICurves[strKey].YValues[m_ICurves[strKey].YValues.Length - 1];
                                         if (iMaxCount < m_ICurves[strKey].YValues.Length)
