@@ -33,7 +33,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 return;
             }
             // ensure that each color is at least one time used after that, independent of amount of configured graph colors. 
-            int loop = m_GraphColors.Count / m_StandardGraphColors.Length;
+            int loop = Math.Max(1, (m_GraphColors.Count + m_StandardGraphColors.Length - 1) / m_StandardGraphColors.Length);
             m_GraphColors.Clear();
             for (int l = 0; l < loop; l++)
             {
