@@ -48,11 +48,14 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                     CursorChangeEventArgs newSnapPointArgs;
                     if (!m_IsZoomed)
                     {
-                        // Unzoomed, the cursor is placed on the middle sample of its series. This
-                        // throws if the series is empty.
-                        int halfIndex = cursor.Series.Count / 2;
-                        cursor.XValue = cursor.Series.XValues[halfIndex];
-                        cursor.YValue = cursor.Series.YValues[halfIndex];
+                        // Unzoomed, the cursor is placed on the middle sample of its series. An
+                        // empty series leaves the cursor where it is.
+                        if (cursor.Series.Count > 0)
+                        {
+                            int halfIndex = cursor.Series.Count / 2;
+                            cursor.XValue = cursor.Series.XValues[halfIndex];
+                            cursor.YValue = cursor.Series.YValues[halfIndex];
+                        }
                     }
                     else
                     {
@@ -269,9 +272,10 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 {
                     // The stored value is seeded from the first entry in the dictionary. In this
                     // mode every entry is brought to the same minimum, so any entry would serve.
+                    // For absolute scope time the entries hold 0.0, so the earliest timestamp is used.
                     Dictionary<ulong, double>.Enumerator enm = m_ZeroTime.GetEnumerator();
                     enm.MoveNext();
-                    iMin = enm.Current.Value;
+                    iMin = m_IsAbsScopeTime ? m_FirstTimeStamp : enm.Current.Value;
                 }
 
                 for (int queueIndex = 0; queueIndex < e.TimeStamps.Length; queueIndex++)
@@ -321,7 +325,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 {
                     // Entries that were added before a smaller start arrived are lowered so that
                     // every signal is zeroed against the same time.
-                    foreach (KeyValuePair<ulong, double> handleKey in m_ZeroTime)
+                    foreach (KeyValuePair<ulong, double> handleKey in new List<KeyValuePair<ulong, double>>(m_ZeroTime))
                     {
                         if (handleKey.Value > iMin)
                         {
