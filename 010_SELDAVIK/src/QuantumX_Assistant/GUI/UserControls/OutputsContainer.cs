@@ -315,8 +315,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls {
 				)
 			);
 			if(widthTreeLike < width) {
-				btnTreeExpandAll.Width += width/2;
-				btnTreeCollapseAll.Width += width/2;
+				btnTreeExpandAll.Width += (width - widthTreeLike)/2;
+				btnTreeCollapseAll.Width += (width - widthTreeLike) - (width - widthTreeLike)/2;
 			}
 			// The collapse button is anchored 4 px from the right and bottom of the title panel.
 			// The expand button sits 8 px to its left, matching the gap used in widthTreeLike.
