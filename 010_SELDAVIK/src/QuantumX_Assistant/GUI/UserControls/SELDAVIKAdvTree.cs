@@ -130,7 +130,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         /// Indicates whether drag and drop is enabled.
         /// </summary>
         [Browsable(true)]
-        [DefaultValue(true)]
+        [DefaultValue(false)]
         [Category("Behavior")]
         [Description("Indicates whether drag and drop is enabled.")]
         public bool DragDropEnabled
@@ -364,6 +364,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             // Der Fall eines DragDropPostHandlerOmponenten wird hier nicht behandelt
             // Grund: Ein solcher Knoten darf nicht selektiert werden können
             base.OnDragDrop(drgevent);
+            DragDropAPI.ImageList_DragLeave(FindForm().Handle);
             ReleaseDragNode(true);
         }
 
@@ -481,8 +482,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             m_ImageListDrag.Images.Clear();
 
             m_ImageListDrag.ImageSize = new Size(width, height);
-            // Needs an image list on the tree; otherwise this throws.
-            m_ImageListDrag.ColorDepth = treeView.ImageList.ColorDepth;
+            // Uses the tree's image list depth, or 32 bit to match the canvas when there is none.
+            m_ImageListDrag.ColorDepth = treeView.ImageList != null ? treeView.ImageList.ColorDepth : ColorDepth.Depth32Bit;
 
             // Create the canvas (graphics context)
             Bitmap canvas = new Bitmap(width, height, PixelFormat.Format32bppArgb);
@@ -502,7 +503,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
         /// <summary>
         /// Grows height by each node height plus 2 while the total stays within MAXHEIGHT; width is
-        /// that of the widest node on the deepest level.
+        /// that of the widest node on the deepest level, never less than a node already measured.
         /// </summary>
         private static int GetNodeCount(DevComponents.AdvTree.Node node, ref int maxLevel, ref int width, ref int height)
         {
@@ -523,7 +524,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 if (maxLevel < node.Level)
                 {
                     maxLevel = node.Level;
-                    width = nodeSize.Width;
+                    width = Math.Max(width, nodeSize.Width);
                 }
                 else if (maxLevel == node.Level && width < nodeSize.Width)
                 {
@@ -544,11 +545,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             DevComponents.AdvTree.AdvTree treeView = node.TreeControl;
 
             // Draw the image
-            if (node.ImageIndex > -1)
+            if (treeView.ImageList != null && node.ImageIndex > -1)
             {
                 g.DrawImage(treeView.ImageList.Images[node.ImageIndex], x, y);
             }
-            else if (treeView.ImageList.Images.ContainsKey(node.ImageKey))
+            else if (treeView.ImageList != null && treeView.ImageList.Images.ContainsKey(node.ImageKey))
             {
                 g.DrawImage(treeView.ImageList.Images[node.ImageKey], x, y);
             }
