@@ -594,7 +594,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                         // checks.
                         SetCheckedStateOfAllInternal(GetAllCheckedNodesWithoutChildren(node), null, false);
                         SetCheckedStateOfAllInternal(childNodes, node, false);
-                        cancel = true;
+                        cancel = false;
                     }
                 }
                 else
