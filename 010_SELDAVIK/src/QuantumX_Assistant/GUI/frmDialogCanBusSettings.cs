@@ -412,7 +412,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI {
 			// they are checked below.
 			base.ValidateChildren();
 
-			// Checks run in a fixed order: bit rate, then supply voltage, then ECU files. The
+			// Checks run in a fixed order: bit rate, then supply voltage, then sample point and
+			// SJW, then ECU files. The
 			// first failure keeps the form open and focuses the offending control. Nothing is
 			// written to the device object until all checks pass.
 			if (!string.IsNullOrEmpty(errorProvider1.GetError(cboBitRate))) {
@@ -428,6 +429,15 @@ namespace SELDAVIK.QuantumX_Assistant.GUI {
 				CancelClosing();
 				tbxSupplyVoltage.Focus();
 				return;
+			}
+			foreach (Control control in new Control[] { tbxSamplePointRatio, tbxSjw, tbxSamplePointRatioFD, tbxSjwFD }) {
+				if (control.Visible && !string.IsNullOrEmpty(errorProvider1.GetError(control))) {
+					CUtil.ShowMsgBox(errorProvider1.GetError(control), frmDialogCanBusSettings_Resources.CAN_Bus_settings, eMsgBoxButtons.OK, MessageBoxIcon.Exclamation);
+					e.Cancel = true;
+					CancelClosing();
+					control.Focus();
+					return;
+				}
 			}
 
 			if (!ValidateEcuSettings()) {
@@ -623,7 +633,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI {
 			if (!Regex.IsMatch(textBox.Text, @"^\d*\.?\d+$")) {
 				if (sender.Equals(tbxSupplyVoltage)) {
 					errorMessage = "The entered supply voltage is not valid";
-				} else if (sender.Equals(tbxSamplePointRatio)) {
+				} else if (sender.Equals(tbxSamplePointRatio) || sender.Equals(tbxSamplePointRatioFD)) {
 					errorMessage = "The entered sample point ratio is not valid";
 				}
 				textBox.Focus();
@@ -833,7 +843,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI {
                 // cboBitRateFD to be filled already. The cboBitRate.Text assignment above fires
                 // cboBitRate_TextChanged, which rebuilds the list, so that assignment must stay
                 // before this line.
-                cboBitRateFD.SelectedIndex = m_CanBusSettings.FDBitRate.Value / m_CanBusSettings.BitRate - 1;
+                cboBitRateFD.SelectedIndex = Math.Min(m_CanBusSettings.FDBitRate.Value / m_CanBusSettings.BitRate, MAX_FD_FACTOR) - 1;
                 tbxActiveBitRateFD.Text = CUtil.GetBitRateText(m_CanBusSettings.FDActiveBitRate.GetValueOrDefault());
                 tbxSamplePointRatioFD.Text = m_CanBusSettings.FDSamplePointRatio?
                     .ToString(Thread.CurrentThread.CurrentUICulture);
