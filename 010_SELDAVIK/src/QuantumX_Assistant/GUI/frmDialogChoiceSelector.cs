@@ -262,10 +262,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI {
                     if (Settings.Default.CanSourceChoiceSelector_SignalLength != intinSignalLength.Value) {
                         Settings.Default.CanSourceChoiceSelector_SignalLength = intinSignalLength.Value;
                     }
-                    // This stores the choice from the parameters, which InitControls may have
-                    // replaced with the stored choice, not the choice picked in this dialog.
-                    if (Settings.Default.CanSourceChoiceSelector_Choice != m_Parameters.SelectedChoice) {
-                        Settings.Default.CanSourceChoiceSelector_Choice = m_Parameters.SelectedChoice;
+                    // This stores the choice picked in this dialog.
+                    if (Settings.Default.CanSourceChoiceSelector_Choice != SelectedChoice) {
+                        Settings.Default.CanSourceChoiceSelector_Choice = SelectedChoice;
                     }
                 }
             }
