@@ -377,6 +377,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 			if (propGrid2Change.PropertySort != propGridSelected.PropertySort)
 			{
 				propGrid2Change.PropertySort = propGridSelected.PropertySort;
+				ClearTreeTagData(propertyGrid1.PropertyTree);
+				ClearTreeTagData(propertyGrid2.PropertyTree);
+				FindAndMarkAllDifferences(propertyGrid1.PropertyTree, propertyGrid2.PropertyTree);
 				SyncAutoScrollPosition(propGrid2Change.PropertyTree, propGridSelected.PropertyTree, eSyncMode.AsSource);
 			}
 		}
@@ -690,7 +693,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 			int heightDst = treeDst.ClientSize.Height;
 			int minSrc = treeSrc.AutoScrollMinSize.Height - heightSrc;
 			int minDst = treeDst.AutoScrollMinSize.Height - heightDst;
-			// Both trees must have a selected node here; a null SelectedNode throws.
+			// Both trees need a selected node to align their rows.
+			if (treeSrc.SelectedNode is null || treeDst.SelectedNode is null)
+			{
+				return;
+			}
 			int srcSelectedY = treeSrc.SelectedNode.Bounds.Y;
 			int dstSelectedY = treeDst.SelectedNode.Bounds.Y;
 
@@ -1126,12 +1133,12 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 
 			if (node1 is null)
 			{
-				return true;
+				return false;
 			}
 
 			if (node2 is null)
 			{
-				return true;
+				return false;
 			}
 			var data1 = node1.TreeControl.Tag as TreeTagData;
 			var data2 = node2.TreeControl.Tag as TreeTagData;
