@@ -513,10 +513,10 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             this.SetInputsInGrid();
             this.SetLastAssignmentResult(assignedCount, availableCount, assignedCount == availableCount);
             // AssignSourceAll leaves rowNo one past the last written row, and possibly further
-            // past the end; this clamp handles only the first extra step.
+            // past the end; this clamp moves it back to the last row.
             if (rowNo > sheetView.RowCount - 1)
             {
-                --rowNo;
+                rowNo = sheetView.RowCount - 1;
             }
             this.SetActiveCell(this.m_Grid, rowNo, columnNo, true);
         }
@@ -958,7 +958,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             }
             else
             {
-                this.SetSignalRefInSelection(sheetView, htn);
+                this.SetSignalRefInSelection(sheetView, htn.Tag);
             }
         }
 
@@ -1375,7 +1375,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                 this.m_PhysMaxs[rowNo] = references[7];
                 // A row without a module link but with a name containing "(" is shown in bold, as
                 // are isochronous signals.
-                bool frontBackNamed = frontBackReferenced && references[0].Contains("(");
+                bool frontBackNamed = frontBackReferenced && !String.IsNullOrEmpty(references[1]) && references[1].Contains("(");
                 sheetView.Cells[rowNo, (int)frmDialogEditEtherCat.eSourcesGridCol.SignalName].Font = isIso || frontBackNamed ? this.m_GridFontBold : null;
                 MarkRow(sheetView, rowNo, modActive);
             }
@@ -1590,19 +1590,18 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
         }
 
         /// <summary>
-        /// The dirty-after-export flag is latched only on the first edit. Edits made after an
-        /// export while the dialog is already dirty are covered by the dirty-before-export flag
-        /// instead.
+        /// The dirty-after-export flag is latched on any edit made after an export, whether or
+        /// not the dialog was already dirty.
         /// </summary>
         private void MarkDirty()
         {
             if (!this.m_IsDirty)
             {
                 this.m_IsDirty = true;
-                if (!this.m_IsDirtyAfterEsiExport)
-                {
-                    this.m_IsDirtyAfterEsiExport = this.m_IsEsiExported;
-                }
+            }
+            if (!this.m_IsDirtyAfterEsiExport)
+            {
+                this.m_IsDirtyAfterEsiExport = this.m_IsEsiExported;
             }
         }
 
