@@ -382,7 +382,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
       bool bHide = Settings.Default.HideSecondarySignals;
       // Enabled equal to bHide means the Enabled state no longer matches the setting; otherwise
       // nothing has changed since the last tick.
-      if (cbiSignal2.Enabled == bHide)
+      if (cbiSignal2.Enabled != bHide)
       {
         return;
       }
