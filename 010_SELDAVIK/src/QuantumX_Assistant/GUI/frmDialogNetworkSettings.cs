@@ -500,6 +500,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                     0,
                     "Error changing network settings - {0}",
                     CUtil.BuildExceptionString(ex));
+                CUtil.ShowMsgBox(
+                    ex.Message,
+                    frmDialogNetworkSettings_Resources.Network_settings,
+                    eMsgBoxButtons.OK,
+                    MessageBoxIcon.Error);
             }
             finally
             {
@@ -693,7 +698,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             if (isEnabled)
             {
                 // IP address format valid?
-                isError = !isOk && !string.IsNullOrEmpty(textBox.Text);
+                isError = !isOk && (!isGateway || !string.IsNullOrEmpty(textBox.Text));
                 if (isError)
                 {
                     if (isGateway)
