@@ -841,7 +841,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                         // Cul", into the Source column. The trailing "(...)" part is cut off the
                         // message text.
                         var versionMatch = Regex.IsMatch(lineText, @"(.*, Version=\d+\.\d+\.\d+\.\d+, Culture=.*, PublicKeyToken=.*)$");
-                        if (versionMatch)
+                        if (versionMatch && lineText.LastIndexOf('(') >= 0)
                         {
                             var source = lineText.Substring(lineText.LastIndexOf('(') + 1);
                             source = source.Substring(0, source.IndexOf(", Cul"));
