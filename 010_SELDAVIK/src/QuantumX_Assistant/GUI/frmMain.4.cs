@@ -370,6 +370,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             // m_AddIns.
             if (m_AddIns.Count == 0)
             {
+                m_AddInNames.Clear();
                 return;
             }
 
