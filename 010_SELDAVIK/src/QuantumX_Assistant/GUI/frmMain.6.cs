@@ -198,7 +198,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             }
 
             // move
-            foreach (Control ctrl in m_SensorDBOriginalTreeViewParent.Controls)
+            Control[] originalCtrls = new Control[m_SensorDBOriginalTreeViewParent.Controls.Count];
+            m_SensorDBOriginalTreeViewParent.Controls.CopyTo(originalCtrls, 0);
+            foreach (Control ctrl in originalCtrls)
             {
                 if (ctrl is Panel)
                 {
@@ -253,7 +255,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             contextMenuBar1.SetContextMenuEx(tv, null);
 
             // move back
-            foreach (Control ctrl in pnldcSensorDB.Controls)
+            Control[] dockedCtrls = new Control[pnldcSensorDB.Controls.Count];
+            pnldcSensorDB.Controls.CopyTo(dockedCtrls, 0);
+            foreach (Control ctrl in dockedCtrls)
             {
                 m_SensorDBOriginalTreeViewParent.Controls.Add(ctrl);
                 if (!ctrl.Visible)
@@ -615,7 +619,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                     dlg.Object = timeSource;
                     dlg.ExpandAll = true;
                     dlg.ShowDialog(this);
-                    if (null != dlg.Object)
+                    if (!dlg.IsCanceled && null != dlg.Object)
                     {
                         // The one edited time source goes to all listed UUIDs, so with several
                         // modules each one ends up with the header module's settings as changed in
