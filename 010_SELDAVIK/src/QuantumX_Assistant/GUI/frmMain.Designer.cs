@@ -416,7 +416,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 					this.biFileMenu.BackstageTab.SelectedTab = stiRecentFound;
 				}
 			}
-			if (m_ChannelsContainer.m_Grid == null) return;
+			if (m_ChannelsContainer == null || m_ChannelsContainer.m_Grid == null) return;
 			if (Properties.Settings.Default.frmMainSelectedTabIndex != (int)tabulator) this.ShowContent(tabulator);
 			if (m_ChannelsContainer.m_Grid.Visible) m_ChannelsContainer.m_Grid_Resize(m_ChannelsContainer.m_Grid, System.EventArgs.Empty);
 			this.SelectNextControl(rti.Panel, true, true, true, true);
