@@ -663,9 +663,11 @@ namespace SELDAVIK.Modules
                     else
                         low = mid;
 
-                    if (mid == high)
+                    // When the whole tail from charIndex fits, or the bounds meet, low is the
+                    // earliest start that fits.
+                    if (low == high || strWidth < ctrl.Width)
                     {
-                        finalStartIndex = mid;
+                        finalStartIndex = low;
                         break;
                     }
                     // Once the bounds are adjacent, high is the earliest start known to fit.
