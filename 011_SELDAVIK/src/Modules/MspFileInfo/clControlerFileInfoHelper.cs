@@ -583,10 +583,14 @@ namespace SELDAVIK.Modules.MspFileInfo
 				{
 					Info2 += Buffer[Index];
 				}
-				Info = (Int32)(BitConverter.ToInt32(Buffer, (int)FileInfo + 24) - m_Info1.EntryPrgBgn);	//.cdegGetPrgChkSum
+				Info = BitConverter.ToInt32(Buffer, (int)FileInfo + 24);	//.cdegGetPrgChkSum
 				if (m_Loader == false && FileBgn == 0)
 				{
 					Info -= BitConverter.ToInt32(Buffer, (int)FileInfo + 4);	//.cdegGetBgnAppl
+				}
+				else
+				{
+					Info -= (Int32)m_Info1.EntryPrgBgn;
 				}
 				if (!InBuffer(Info, 4, Buffer))
 				{
