@@ -141,8 +141,8 @@ namespace SELDAVIK.Modules.Spread
 				return 1;
 
 			// Ordering uses only the text, with culture-sensitive string comparison. The image and
-			// colour are ignored.
-			return m_Text.CompareTo(info.Text);
+			// colour are ignored, and a null text orders before any other text.
+			return String.Compare(m_Text, info.Text);
 		}
 
 		/// <summary>
