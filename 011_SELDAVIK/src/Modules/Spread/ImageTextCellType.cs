@@ -319,13 +319,16 @@ namespace SELDAVIK.Modules.Spread
 			if (!isSelected)
 			{
 				if (!isLocked)
-					g.FillRectangle(new SolidBrush(appearance.BackColor), r);
+					using (SolidBrush brush = new SolidBrush(appearance.BackColor))
+						g.FillRectangle(brush, r);
 				else
-					g.FillRectangle(new SolidBrush(appearance.LockBackColor), r);
+					using (SolidBrush brush = new SolidBrush(appearance.LockBackColor))
+						g.FillRectangle(brush, r);
 			}
 			else
 			{
-				g.FillRectangle(new SolidBrush(appearance.SelectionBackColor), r);
+				using (SolidBrush brush = new SolidBrush(appearance.SelectionBackColor))
+					g.FillRectangle(brush, r);
 			}
 
 			// Draw the text and image
@@ -387,8 +390,8 @@ namespace SELDAVIK.Modules.Spread
 
 			// Get the size of text
 			Size textSize = new Size(paintBounds.Width - 2 * this.m_Padding, paintBounds.Height);
-			// Text is measured against the cell width minus both paddings. Without an image, this
-			// measured size drives the centred and right-aligned positions.
+			// Text is measured against the cell width minus both paddings. The format flags place
+			// the text within its box.
 			Size preferredSize = Size.Round(TextRenderer.MeasureText(info.Text, displayFont, textSize, stringFormatFlags));
 
 			#region GetPaintPosition
@@ -474,15 +477,22 @@ namespace SELDAVIK.Modules.Spread
 									break;
 								case eImagePosition.Right:
 									imageX = paintBounds.Width - imageWidth - m_Padding;
+									if (!String.IsNullOrEmpty(info.Text))
+										stringOffSetX -= (imageWidth + m_ImageTextPadding);
 									break;
 								case eImagePosition.Left:
+									if (!String.IsNullOrEmpty(info.Text))
+									{
+										stringOffSetX -= (imageWidth + m_ImageTextPadding);
+										textX += -stringOffSetX;
+									}
 									break;
 							}
 						}
 						else
 						{
-							// For example, a 100px cell with 60px text gives x=20.
-							textX = (paintBounds.Width - preferredSize.Width) / 2;
+							// The centre flag centres the text within the padded box.
+							textX = m_Padding;
 						}
 
 						break;
@@ -521,8 +531,8 @@ namespace SELDAVIK.Modules.Spread
 						}
 						else
 						{
-							// For example, a 100px cell with 60px text and padding 2 gives x=38.
-							textX = paintBounds.Width - preferredSize.Width - m_Padding;
+							// The right flag places the text against the right padding.
+							textX = m_Padding;
 						}
 
 						break;
@@ -587,8 +597,8 @@ namespace SELDAVIK.Modules.Spread
 						}
 						else
 						{
-							// For example, a 24px cell height with 13px text gives y=5.
-							textY = (paintBounds.Height - preferredSize.Height) / 2;
+							// The vertical-centre flag centres the text within the padded box.
+							textY = m_Padding;
 						}
 
 						break;
@@ -660,6 +670,9 @@ namespace SELDAVIK.Modules.Spread
 
 				TextRenderer.DrawText(g, info.Text, displayFont, paintBounds, foreColor, stringFormatFlags);
 			}
+
+			if (zoomFactor != 1.0f)
+				displayFont.Dispose();
 
 			// Restore the graphics
 			g.Restore(originalState);
