@@ -118,7 +118,7 @@ namespace SELDAVIK.Modules
                                 if (File.Exists(Path.Combine(pathToCreate, fileName)))
                                 {
                                     DialogResult result = CUtil.ShowMsgBox("Die Datei '" + fileName + "' existiert bereits im Ordner '" + pathToCreate + "'" + "\r\n\r\n" + "Soll diese Datei überschrieben werden?",
-                                        Application.ProductName, eMsgBoxButtons.OKCancel, MessageBoxIcon.Question);
+                                        Application.ProductName, eMsgBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                                     switch (result)
                                     {
                                         case DialogResult.Yes:
@@ -135,7 +135,7 @@ namespace SELDAVIK.Modules
                                     {
                                         DialogResult result2;
                                         switch (result2=CUtil.ShowMsgBox("Sollen alle vorhandenen Dateien automatisch überschrieben werden?",
-                                            Application.ProductName, eMsgBoxButtons.OKCancel, MessageBoxIcon.Question))
+                                            Application.ProductName, eMsgBoxButtons.YesNoCancel, MessageBoxIcon.Question))
                                         {
                                             case DialogResult.Yes:
                                                 overwriteAllFiles = true;
