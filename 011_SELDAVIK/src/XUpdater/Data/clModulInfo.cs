@@ -1130,13 +1130,13 @@ namespace SELDAVIK.XUpdater.Data
                         if (result != QXFramework.enError.ERR_SUCCESS && result != QXFramework.enError.ERR_TCP_IPADR_ALREADY_CONNECTED)
                         {
                             clQXFrameworkUtilites.Disconnect(ModuleInfo.IpAddress, ModuleInfo.TcpPort);
-                            // The shared static timer is started only once, on the first failed
-                            // connect, by any module. Later failures read the scan results it
+                            // The shared static timer is marked only once, on the first failed
+                            // connect, by any module, and the UI thread starts it on the next
+                            // progress report. Later failures read the scan results it
                             // refreshes every 5 seconds to pick up a changed IP address or port.
                             if (timer.Tag == null)
                             {
                                 timer.Tag = true;
-                                timer.Start();
                             }
                             else if (preScanResult != null && preScanResult.Count > 0)
                             {
@@ -1443,13 +1443,13 @@ namespace SELDAVIK.XUpdater.Data
                 {
                 }
 
+                if (!doUpdate)
                 try
                 {
                     if (m_SystemParameters.AnalogOut != null)
                     {
-                        // Output modus names are offset by 40000 in the same way. This check runs
-                        // even when an input channel already needs an update, and it overwrites
-                        // doUpdate with its own result.
+                        // Output modus names are offset by 40000 in the same way. This check only
+                        // runs when no input channel already needs an update.
                         uint channelMask = Convert.ToUInt32(modusName) - 40000;
                         uint allChannels = (uint)Math.Pow(2, m_SystemParameters.AnalogOut.Length) - 1;
                         if (channelMask == 0)
@@ -2128,13 +2128,16 @@ namespace SELDAVIK.XUpdater.Data
                                 {
 
                                     // When the application file system is excluded, device
-                                    // settings are saved first. The conditions file is cut down to
-                                    // entries for this type and revision and written into the
-                                    // working folder.
+                                    // settings are saved first. A conditions file, when present, is
+                                    // cut down to entries for this type and revision and written
+                                    // into the working folder.
                                     if (FirmwareFilesExclude.Exists(iter => iter.Type == "APPLICATIONFS"))
                                     {
                                         msgBFirmware = Resources.TxtItIsNotPossibleToMakeFurtherFirmwareUpdate;
                                         storeViews();
+
+                                        if (m_FirmwareUpdateConditions != null)
+                                        {
 
                                         m_FirmwareUpdateConditions.Modules.RemoveAll(item => !(item.Conditions.System.ModuleType.Exists(itmstr => itmstr == m_SystemParameters.ModuleType.Split('_')[0]) && item.Conditions.System.Revision.Exists(itmstr => itmstr == m_SystemParameters.Revision)));
                                         
@@ -2146,6 +2149,7 @@ namespace SELDAVIK.XUpdater.Data
                                         serializer.Serialize(textWriter, m_FirmwareUpdateConditions, ns);
                                         textWriter.Close();
                                         matchFirmwareUpdateConditionsFile = new FileInfo(Path.Combine(ExtractName, Settings.Default.FirmwareConditionsFiles));
+                                        }
 
                                         // Excluded package files are renamed to the fixed target
                                         // names the device expects for each part type; only the
@@ -2314,7 +2318,7 @@ namespace SELDAVIK.XUpdater.Data
                                         // when the module answers again; MX410 connectors are
                                         // switched off once more first.
                                         Reboot(m_uuid, true);
-                                        if (ModuleInfo.IsConnectable)
+                                        if (ModuleInfo != null && ModuleInfo.IsConnectable)
                                         {
                                             if (m_SystemParameters.ModuleFamily == "MX410")
                                             {
@@ -2330,7 +2334,7 @@ namespace SELDAVIK.XUpdater.Data
                                         // Connector settings saved before flashing are written
                                         // back after the reboot. The connector then gets time and
                                         // a reconnect so the settings take effect.
-                                        if (!string.IsNullOrEmpty(m_ConnectorParamsAktual) && ModuleInfo.IsConnectable)
+                                        if (!string.IsNullOrEmpty(m_ConnectorParamsAktual) && (ModuleInfo == null || ModuleInfo.IsConnectable))
                                         {
                                             m_BackgroundWorker.ReportProgress(0, new clBackgroundWorkerEventArgs(eFlashStates.wait, 0, Resources.TxtHWParamRestore));
                                             Thread.Sleep(1000);
@@ -2343,7 +2347,7 @@ namespace SELDAVIK.XUpdater.Data
                                     }
                                 }
 
-                                if (getRebootMode == clOptions.eRebootMode.AutoReboot && ModuleInfo.IsConnectable)
+                                if (getRebootMode == clOptions.eRebootMode.AutoReboot && (ModuleInfo == null || ModuleInfo.IsConnectable))
                                 {
                                     if (Controler_Appl == true || Controler_Loader == true || FirmwareFiles != null)
                                     {
@@ -2773,6 +2777,10 @@ namespace SELDAVIK.XUpdater.Data
                 }
                 case eFlashStates.rebootTimer:
                 {
+                    if (timer.Tag != null && !timer.Enabled)
+                    {
+                        timer.Start();
+                    }
                     m_progressCellType.Text = CUtil.GetLocalizedEnumText(myStatus);
                     m_ProgressValue.CellType = m_progressCellType;
                     m_ProgressValue.Value = e.ProgressPercentage;
