@@ -72,7 +72,7 @@ namespace SELDAVIK.XUpdater.Data
 
             XmlSerializer xmlSerializer = new XmlSerializer(this.GetType());
             MemoryStream memoryStream = new MemoryStream();
-            XmlTextWriter xmlWriter = new XmlTextWriter(memoryStream, Encoding.UTF8);
+            XmlTextWriter xmlWriter = new XmlTextWriter(memoryStream, new UTF8Encoding(false));
 
             XmlSerializerNamespaces  namespaceOmit = new XmlSerializerNamespaces();
             // An empty prefix-to-namespace pair suppresses the default xsi and xsd declarations,
