@@ -127,7 +127,7 @@ namespace SELDAVIK.XUpdater.Data
             #region "obj to xml"
             XmlSerializer s = new XmlSerializer(this.GetType());
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
-            XmlTextWriter w = new XmlTextWriter(ms, System.Text.Encoding.UTF8);
+            XmlTextWriter w = new XmlTextWriter(ms, new System.Text.UTF8Encoding(false));
             XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
             // Registering an empty prefix with an empty namespace stops XmlSerializer from adding
             // the xsi and xsd namespace declarations to the root element.
