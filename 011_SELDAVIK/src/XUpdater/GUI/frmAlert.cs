@@ -67,6 +67,11 @@ namespace SELDAVIK.XUpdater.GUI
       {
         components.Dispose();
       }
+      if (disposing && (_timer != null))
+      {
+        _timer.Stop();
+        _timer.Dispose();
+      }
       base.Dispose(disposing);
     }
     #endregion
