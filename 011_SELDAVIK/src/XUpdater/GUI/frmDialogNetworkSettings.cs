@@ -147,6 +147,11 @@ namespace SELDAVIK.XUpdater.GUI
       {
         return;
       }
+      // Without data read at load there is nothing to write.
+      if (m_NetworkData == null)
+      {
+        return;
+      }
 
       if (!String.IsNullOrEmpty(errorProvider1.GetError(txtIpAddressBack)))
       {
@@ -279,6 +284,9 @@ namespace SELDAVIK.XUpdater.GUI
       catch (Exception ex)
       {
         TTrace.Error.Send("Error changing network settings - " + CUtil.BuildExceptionString(ex));
+        CUtil.ShowMsgBox(ex.Message, frmDialogNetworkSettings_Resources.Error, eMsgBoxButtons.OK, MessageBoxIcon.Error);
+        e.Cancel = true;
+        base.CancelClosing();
       }
       finally
       {
@@ -325,6 +333,12 @@ namespace SELDAVIK.XUpdater.GUI
         if (!String.IsNullOrEmpty(errorProvider1.GetError(txtIpAddressFront)))
         {
           errorProvider1.SetError(txtIpAddressFront, String.Empty);
+        }
+        // A side that is still static keeps its own format error.
+        TextBox l_Other = sender.Equals(cbDhcpBack) ? txtIpAddressFront : txtIpAddressBack;
+        if (l_Other.Enabled)
+        {
+          txtIpAddress_Validating(l_Other, new CancelEventArgs());
         }
       }
       else
