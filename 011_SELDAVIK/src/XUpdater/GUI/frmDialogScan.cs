@@ -1843,18 +1843,17 @@ namespace SELDAVIK.XUpdater.GUI
                     }
                 }
                 m_IpListResults.AddRange(readIpList.ToArray());
-                
-                foreach (Node node in advTreeIpListFromFile.Nodes)
-                {
-                    clDataScanModule dataModule = node.DataKey as clDataScanModule;
-                    if (checkedIps.Contains(dataModule.IpAddress))
-                    {
-                        node.SetChecked(System.Windows.Forms.CheckState.Checked, DevComponents.AdvTree.eTreeAction.Mouse);
-                    }
-                }
             }
             advTreeIpListFromFile.RefreshItems();
             advTreeIpListFromFile.Nodes.Sort();
+            foreach (Node node in advTreeIpListFromFile.Nodes)
+            {
+                clDataScanModule dataModule = node.DataKey as clDataScanModule;
+                if (dataModule != null && checkedIps.Contains(dataModule.IpAddress))
+                {
+                    node.SetChecked(System.Windows.Forms.CheckState.Checked, DevComponents.AdvTree.eTreeAction.Mouse);
+                }
+            }
             advTreeIpListFromFile.EndUpdate(true);
             btnOpenFile.Enabled = true;
             // Editing is enabled only when the path names an existing file.
