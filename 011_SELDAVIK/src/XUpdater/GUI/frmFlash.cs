@@ -226,8 +226,6 @@ namespace SELDAVIK.XUpdater.GUI
         /// </summary>
         private void frmFlash_FormClosing(object sender, FormClosingEventArgs e)
         {
-            m_MX471device.Clear();
-
             // Closing before any work started and outside auto mode either stays open during a
             // device message or drops the leaf list and closes.
             if (!m_IsClosedOk && !timer1.Enabled && !CommandLineArgs.AutoStart && !RebootOnly)
@@ -255,6 +253,7 @@ namespace SELDAVIK.XUpdater.GUI
                 e.Cancel = true;
 
                 m_FormState = enFlashFormState.StartFlashing;
+                m_MX471device.Clear();
 
                 foreach (ulong key in m_Leafdevice.Keys)
                 {
@@ -454,7 +453,7 @@ namespace SELDAVIK.XUpdater.GUI
 
             // Compares against the count left after removal, so routers start once every remaining
             // leaf waits for reboot or no leaves remain.
-            if (waitForRebootLeaf.Count == m_Leafdevice.Count || doneleafs.Count == m_Leafdevice.Count)
+            if (waitForRebootLeaf.Count == m_Leafdevice.Count || m_Leafdevice.Count == 0)
             {
                 #region [Start flash RouterDevices]
                 foreach (ulong key in m_RouterDevice.Keys)
@@ -566,7 +565,10 @@ namespace SELDAVIK.XUpdater.GUI
                     {
                         m_MX471device[key].StartRebooting();
                     }
-                    Opacity = 0;
+                    if (m_FormState != enFlashFormState.SplashMessage)
+                    {
+                        Opacity = 0;
+                    }
 
 
                     m_Leafdevice.Add(key, m_MX471device[key]);
