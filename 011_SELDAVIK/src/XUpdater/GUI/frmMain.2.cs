@@ -565,6 +565,7 @@ namespace SELDAVIK.XUpdater.GUI
         /// </summary>
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (m_FlashMessage == null)
             try
             {
                 if (Directory.Exists(clControlerFileInfoHelper.subFolderName))
@@ -760,7 +761,8 @@ namespace SELDAVIK.XUpdater.GUI
             {
 
                 // Parents are appended after the selected modules, so the flash list handles
-                // children first. A parent that is also selected appears twice.
+                // children first. A parent that is also selected moves to the end.
+                flashModules.RemoveAll(delegate(clModulInfo m) { return tempParent.ContainsKey(m.UUID); });
                 if (tempParent.Count > 0)
                     flashModules.AddRange(tempParent.Values);
 
