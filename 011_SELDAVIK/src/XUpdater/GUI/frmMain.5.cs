@@ -25,6 +25,7 @@ namespace SELDAVIK.XUpdater.GUI
     using System.IO;
     using System.Linq;
     using System.Runtime.Remoting.Contexts;
+    using System.Security;
     using System.Text;
     using System.Windows.Forms;
     using System.Xml;
@@ -529,8 +530,8 @@ namespace SELDAVIK.XUpdater.GUI
             clModulInfo modul = item.Tag as clModulInfo;
 
             string section = "System";
-            // The new name is embedded as-is in the XML written to the "System" section.
-            string strXML = string.Format("<{0}>{1}</{0}>", "ModuleName", item.Text);
+            // The new name is XML-escaped and embedded in the XML written to the "System" section.
+            string strXML = string.Format("<{0}>{1}</{0}>", "ModuleName", SecurityElement.Escape(item.Text));
             int iErrorCode = clQXFrameworkUtilites.WriteSysParamSection(modul.UUID, section, strXML);
             // The local name is updated whatever the write returned. The grid row and property
             // grid are refreshed only when the write reports 0.
