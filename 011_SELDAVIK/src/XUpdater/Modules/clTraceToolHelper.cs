@@ -34,7 +34,7 @@ namespace SELDAVIK.XUpdater.Modules
                     {
                         m_ProcessStartInfoTraceTool = new ProcessStartInfo(appName);
                         m_ProcessTraceTool = Process.Start ( m_ProcessStartInfoTraceTool );
-                        while (m_ProcessTraceTool.HasExited)
+                        while (!m_ProcessTraceTool.HasExited && !isTraceToolStarted())
                         {
                             Thread.Sleep(200);
                         }
