@@ -226,17 +226,17 @@ namespace SELDAVIK.XUpdater.XAPI
             try
             {
                 // The restart is sent once, then repeated up to 10 more times while the system
-                // reports it is still flashing, with a 5 s pause after each of those tries. That
+                // reports it is still flashing, with a 5 s pause before each of those tries. That
                 // is at most about 50 s of waiting.
                 QXFramework.LastResult = (QXFramework.enError)QXFramework.SELDAVIK_XSYS_DoRestartSystem(UUID, bCold, useUDP);
                 for (int i = 0; i < 10; i++)
                 {
-                    QXFramework.LastResult = (QXFramework.enError)QXFramework.SELDAVIK_XSYS_DoRestartSystem(UUID, bCold, useUDP);
                     if (QXFramework.LastResult != QXFramework.enError.ERR_MTHD_SYS_STILLFLASHING)
                     {
                         break;
                     }
                     Thread.Sleep(5000);
+                    QXFramework.LastResult = (QXFramework.enError)QXFramework.SELDAVIK_XSYS_DoRestartSystem(UUID, bCold, useUDP);
                 }
                 // success is set even when the framework returns an error code. The LastResult
                 // check below is what turns a failed reboot into false.
@@ -368,7 +368,7 @@ namespace SELDAVIK.XUpdater.XAPI
                 {
                     MemoryStream ms = new MemoryStream();
 
-                    SysParamXslst.Transform(new XPathDocument(new MemoryStream(data)), null, ms);
+                    SysParamXslst.Transform(new XPathDocument(new MemoryStream(data, 0, (int)length)), null, ms);
 
                     ms.Seek(0, SeekOrigin.Begin);
 
