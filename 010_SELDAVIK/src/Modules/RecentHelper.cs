@@ -73,7 +73,7 @@ namespace SELDAVIK.Modules
 		{
 			int count = items.Count;
 			bool visible = false;
-			var firstItem = items[0] as PinnedEntry;
+			var firstItem = count > 0 ? items[0] as PinnedEntry : null;
 			var lastItem = count > 0 ? items[count - 1] as PinnedEntry : null;
 			if (count > 2 && firstItem != null && lastItem != null)
 			{
