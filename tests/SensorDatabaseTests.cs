@@ -194,6 +194,36 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CrankshaftCounterWithInterpolationAndAPolynomialWithAGapIsStoredAndReadBack()
+		{
+			// As btnAddSensor_Click adds a sensor: y = 1 + 0.5 x^2 (no x^1 term), interpolation on.
+			TreeNode database = NewDatabase(out string connectionString);
+			var sensor = new Sensor();
+			sensor.SensorType.ActiveType = eSensorTypes.CrankshaftWheelCounter;
+			sensor.SensorType.CrankshaftWheelCounter.SpecialParameters.InterpolationEnabled = eActive.active;
+			sensor.ScalingType.ActiveType = eScalingTypes.Polynom;
+			sensor.ScalingType.Polynom.NumberOfUsedSegments = 1;
+			sensor.ScalingType.Polynom.Segments[0].NumberOfUsedCoefficients = 2;
+			sensor.ScalingType.Polynom.Segments[0].a[0].Factor = 1;
+			sensor.ScalingType.Polynom.Segments[0].a[1].Factor = 0.5;
+			sensor.ScalingType.Polynom.Segments[0].a[1].Exponent = 2;
+			sensor.Identification = new Identification { SensorID = DatabaseUtils.GetUniqueTID(), SensorName = "Crank" };
+			var node = new TreeNode("Crank")
+			{
+				Tag = new DatabaseUtils.InfoTag(connectionString, sensor.Identification.SensorID, DatabaseUtils.InfoTag.NodeTypes.SensorEntry,
+				                                true, DatabaseUtils.InfoTag.SensorTypes.UNKNOWN, sensor)
+			};
+			database.Nodes[0].Nodes.Add(node);
+			DatabaseUtils.AddSensor(node);
+
+			Sensor stored = DatabaseUtils.ReadSensor(Find(ReadTree(connectionString), "Crank"));
+			Assert.Equal(eActive.active, stored.SensorType.CrankshaftWheelCounter.SpecialParameters.InterpolationEnabled);
+			Polynom.Segment segment = stored.ScalingType.Polynom.Segments[0];
+			Assert.Equal(3, segment.NumberOfUsedCoefficients);
+			Assert.Equal(new[] { 1.0, 0.0, 0.5 }, segment.a.Take(3).Select(c => c.Factor));
+		}
+
+		[Fact]
 		public void SearchFindsOneSensorByDescriptionOrTidAndNoneForOtherText()
 		{
 			TreeNode database = NewDatabase(out _);
