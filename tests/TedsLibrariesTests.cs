@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DRALARA;
 using SELDAVIK.AddinLibrary.SDB;
@@ -141,6 +142,38 @@ public class TedsLibrariesTests
 		finally
 		{
 			File.Delete(file);
+		}
+	}
+
+	[Fact]
+	public void Xpdf_CreatePdfFromZip_KeepsUmlautsAcrossTheReadBlocks()
+	{
+		// an .xml entry of a device's zip (UTF-8 with byte order mark), a run of "ü" across its 4096-byte read blocks
+		string head = "<?xml version=\"1.0\" encoding=\"utf-8\"?><overview><Name>";
+		string text = (head.Length % 2 == 1 ? "x" : "") + new string('ü', 3000); // the first "ü" at an odd byte, after the 3-byte mark
+		byte[] xml = Encoding.UTF8.GetPreamble().Concat(Encoding.UTF8.GetBytes(head + text + "</Name></overview>")).ToArray();
+		byte[] zip;
+		using (var stream = new MemoryStream())
+		{
+			using (var archive = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(stream) { IsStreamOwner = false })
+			{
+				archive.PutNextEntry(new ICSharpCode.SharpZipLib.Zip.ZipEntry("report.xml"));
+				archive.Write(xml, 0, xml.Length);
+			}
+			zip = stream.ToArray();
+		}
+		string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		try
+		{
+			string file = Assert.Single(XPDF.CreatePdfFromZip(zip, folder, false));
+
+			string pdf = File.ReadAllText(file, Encoding.ASCII);
+			Assert.Equal(3000, Regex.Matches(pdf, @"\\374").Count);
+		}
+		finally
+		{
+			Directory.Delete(folder, true);
 		}
 	}
 }
