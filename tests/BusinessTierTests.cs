@@ -203,6 +203,47 @@ namespace Tests
 		}
 
 		[Fact]
+		public void XcpMemoryMapEditedInTheOutputsIsWrittenToThatMap()
+		{
+			using (Form form = new Form())
+			{
+				XDevices x = Connect(form);
+				Func<int, SignalData> map = no => x.ListTree.AdditionalSignalDatas.First(sd => sd.IsXcpMemoryMapping && sd.ChannelNo == no);
+				Func<int, int> address = no => ((SELDAVIK.DeviceComponents.MemoryMap)x.Sensor.GetSensorRefFromObject(map(no))).Address;
+				int first = address(0), second = address(1);
+				// as the outputs' edit dialog: a clone of the second map is edited and written
+				var edited = (SELDAVIK.DeviceComponents.MemoryMap)x.Sensor.CloneEditObject(map(1));
+				edited.Address = second + 8;
+				x.Channel.SetOutput(map(1), edited, 1, null);
+				x.Device.ReloadModuleSettings(new List<ulong> { map(1).UUID });	// read back from the module
+				Assert.Equal(second + 8, address(1));
+				Assert.Equal(first, address(0));
+				edited.Address = second;
+				x.Channel.SetOutput(map(1), edited, 1, null);	// as the other tests find it
+				x.Device.Disconnect();
+			}
+		}
+
+		[Fact]
+		public void AngleSensorAssignedToSelectedChannelsIsStoredWithoutAUnit()
+		{
+			using (Form form = new Form())
+			{
+				XDevices x = Connect(form);
+				SignalData sd = AnalogIn(x, 5);
+				var sensor = (SELDAVIK.DeviceComponents.Sensor)x.Sensor.CloneEditObject(x.Sensor.GetSensorRefFromObject(sd));
+				sensor.SensorType.ActiveType = SELDAVIK.DeviceComponents.eSensorTypes.Angle1Wire;
+				sensor.PhysicalUnit = SELDAVIK.DeviceComponents.ePhysicalUnits.deg_m;
+				// as a sensor dropped on several selected rows: the rows are set in one multiple setting written at its end
+				x.MultipleSettingsBeginStandard();
+				x.Sensor.SetSensor(sd, sensor, false, false, 5, null);
+				x.MultipleSettingsEnd();
+				Assert.Equal(SELDAVIK.DeviceComponents.ePhysicalUnits.Unitless, ((SELDAVIK.DeviceComponents.Sensor)x.Sensor.GetSensorRefFromObject(Reread(x, sd))).PhysicalUnit);
+				x.Device.Disconnect();
+			}
+		}
+
+		[Fact]
 		public void SampleRateDomainIsSetOnlyOnAModuleThatListsIt()
 		{
 			using (Form form = new Form())
