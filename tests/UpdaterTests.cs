@@ -253,4 +253,20 @@ public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
 		Assert.Contains(net + "300", refused.Message);
 		Assert.Equal(address + ";" + net + "1-20;" + net + "*", CUtil.CommandLineArgs.IPs);
 	}
+
+	[Fact]
+	public void NetworkSettings_OkOnAModuleWhoseSettingsCannotBeRead_ClosesTheDialog()
+	{
+		// a module whose parameter views cannot be read (over TCP, as for an IP-file entry): the dialog gets no settings
+		ulong silent = m_Modules.OfType(m_Modules.Lines[0][1]).UUID + 1;
+		using (SELDAVIK.XUpdater.GUI.frmDialogNetworkSettings dialog = new SELDAVIK.XUpdater.GUI.frmDialogNetworkSettings { Uuid = silent, IsUdp = false })
+		{
+			bool closed = false;
+			dialog.FormClosed += (sender, e) => closed = true;
+			dialog.Show();
+			((IButtonControl)typeof(SELDAVIK.QuantumX_Assistant.GUI.frmDialogTemplate).GetField("btnOk", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog)).PerformClick();
+			Assert.True(closed);
+			Assert.False(dialog.Restart);
+		}
+	}
 }
