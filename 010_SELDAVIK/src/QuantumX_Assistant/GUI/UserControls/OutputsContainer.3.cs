@@ -329,7 +329,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 			if (m_Grid.EditMode)
 			{
 				// In edit mode only the editor's selected text is copied, without the marker. If
-				// the editor is not a GeneralEditor, an empty string is copied.
+				// nothing is selected or the editor is not a GeneralEditor, nothing is copied.
 				GeneralEditor editor = m_Grid.EditingControl as GeneralEditor;
 				if (editor != null)
 				{
@@ -365,7 +365,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 				}
 			}
 
-			Clipboard.SetText(names);
+			if (!string.IsNullOrEmpty(names))
+				Clipboard.SetText(names);
 		}
 
 		/// <summary>
