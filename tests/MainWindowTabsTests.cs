@@ -290,6 +290,34 @@ namespace Tests
 		}
 
 		[Fact]
+		public void NameCopiedWhileEditingWithNothingSelectedIsNoCrash()
+		{
+			using (frmMain form = NewMainForm())
+			{
+				XDevices x = NewXDevices(form);
+				var channels = Container<ChannelsContainer>(form, x);
+				channels.BuildActiveSignalList(Uuids(x));
+				var outputs = Container<OutputsContainer>(form, x);
+				outputs.BuildActiveSignalList(Uuids(x));
+				foreach (var (container, tab, row, column) in new[] {
+					((Control)channels, "m_TabChannels", Row(Grid(channels), sd => sd.IsAnalogInChannel), (int)frmMain.eMainGridCol.SignalName),
+					(outputs, "m_TabOutputs", Row(Grid(outputs), sd => sd.IsAnalogOutChannel), (int)OutputsContainer.eOutputsGridCol.Name) })
+				{
+					((ButtonItem)typeof(frmMain).GetField(tab, cPrivate).GetValue(form)).Checked = true;	// its tab is shown,
+					FpSpread grid = Grid(container);
+					grid.ActiveSheet.SetActiveCell(row, column);
+					grid.ActiveSheet.AddSelection(row, column, 1, 1);	// the clicked cell, which sets the context menu's items
+					grid.EditMode = true;
+					((TextBox)grid.EditingControl).Select(0, 0);	// the caret in the name, nothing selected
+
+					Click(container, "bixCopySignalName");		// the context menu's Copy: nothing to copy
+
+					grid.CancelCellEditing();
+				}
+			}
+		}
+
+		[Fact]
 		public void MainWindowItemsHaveCaptionsAndTheModuleTreeFillsItsPanel()
 		{
 			using (frmMain form = NewMainForm())
