@@ -185,6 +185,37 @@ public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
 	}
 
 	[Fact]
+	public void StartFlashing_AFileSystemImageOfTheUpdateDescription_IsWrittenWithoutAConditionsFile()
+	{
+		clModulInfo module = InGridRow(m_Modules.OfType(m_Modules.Lines[2][1]));
+		// the update description names a file-system image for this type; the package has no conditions file
+		List<clUpdateFile.clFile> files = m_Modules.Config.Module.First(m => m.ModuleType == module.SystemParameters.ModuleType).FirmwareFiles.File;
+		clUpdateFile.clFile rootfs = new clUpdateFile.clFile { Type = "APPLICATIONFS", File = "rootfs.img" };
+		files.Add(rootfs);
+		try
+		{
+			string dir = NewFirmwareFolder();
+			WriteZip(dir, "QX_3.2.zip", new Dictionary<string, string> { { "pImage", "FirmwareVersion=2.99.8" }, { "rootfs.img", "root file system" } });
+			module.FirmwareFile = "QX_3.2";
+
+			Assert.True(module.StartFlashing());
+			DateTime end = DateTime.Now.AddMinutes(3);
+			while (!module.BackgroundWorkerEndEvent.WaitOne(500) && DateTime.Now < end)
+			{
+				if (module.IsWaitingReboot)
+					module.BackgroundWorkerEvent.Set();
+			}
+
+			Assert.Empty(module.ErrorStatus.Message);
+			Assert.Equal("2.99.8", module.SystemParameters.Platform.FirmwareVersion);
+		}
+		finally
+		{
+			files.Remove(rootfs);
+		}
+	}
+
+	[Fact]
 	public void Rename_WritesTheNameThatTheModuleReportsBack()
 	{
 		clModulInfo module = m_Modules.OfType(m_Modules.Lines[2][1]);
