@@ -630,7 +630,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
           text += sheetView.GetText( rowNo, sheetView.ActiveColumnIndex ).Trim();
         }
       }
-      Clipboard.SetText( text );
+      if( !string.IsNullOrEmpty( text ) )
+        Clipboard.SetText( text );
     }
 
     private void bixPasteSignalName_Click( object sender, EventArgs e )
