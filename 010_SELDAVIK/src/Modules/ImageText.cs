@@ -97,9 +97,8 @@ namespace SELDAVIK.Modules
             {
                 return 1;
             }
-            // Throws when this Text is null; a null Text in the other object sorts before this
-            // one.
-            return m_Text.CompareTo(imageText.Text);
+            // A null Text sorts before any other text.
+            return String.Compare(m_Text, imageText.Text);
         }
 
         public void SetProperties(Image image, string text, Color foreColor)
