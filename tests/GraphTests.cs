@@ -125,6 +125,49 @@ public class GraphTests
 		return value.ToString(CultureInfo.CurrentCulture);
 	}
 
+	/// <summary> A block of samples t0, t0 + dt, ... and their values, as the measuring thread hands one channel over. </summary>
+	private static void Block(int first, int count, double dt, Func<double, double> value, out double[] x, out double[] y)
+	{
+		x = Enumerable.Range(first, count).Select(i => i * dt).ToArray();
+		y = x.Select(value).ToArray();
+	}
+
+	[Fact]
+	public void Single_shot_trigger_fires_on_short_blocks_and_exports_the_window_around_it()
+	{
+		// as the graph tab starts a single shot on a rising edge: window 2 s, 50 % pretrigger, blocks of 0.1 s at 100 Hz
+		var trigger = new SELDAVIK.DaqUtils.Trigger { Type = SELDAVIK.DaqUtils.Trigger.TriggerType.Rising, IsSingleShot = true, Level = 0, Hysteresis = 0, NumChannels = 1 };
+		trigger.Initialize();
+		int block = 0;
+		for (; block < 50 && !trigger.DataReady; block++)
+		{
+			Block(block * 10, 10, 0.01, t => t - 2.5, out double[] x, out double[] y);
+			trigger.AppendValues(new[] { x }, new[] { y });
+		}
+
+		Assert.True(trigger.DataReady);
+		trigger.GetValues(out double[][] xs, out double[][] ys, out double triggerPoint);
+		Assert.Equal(2.5, triggerPoint);
+		Assert.Equal(1.5, xs[0].First(), 9);
+		Assert.Equal(3.5, xs[0].Last(), 9);
+	}
+
+	[Fact]
+	public void Trigger_takes_the_last_x_value_when_the_x_channel_ends_before_the_trigger()
+	{
+		// Y-X mode, the X channel's block ends at 2.9 s, the trigger channel rises through 0 at 3 s; pretrigger "150%" of 1 s
+		var trigger = new SELDAVIK.DaqUtils.Trigger { Type = SELDAVIK.DaqUtils.Trigger.TriggerType.Rising, Level = 0, Hysteresis = 0, NumChannels = 2, TriggerIndex = 0, XChannelIndex = 1, TimeWindow = 1, PreTriggerPercentage = 150 };
+		trigger.Initialize();
+		Block(0, 41, 0.1, t => t - 3, out double[] x0, out double[] y0);
+		Block(0, 30, 0.1, t => 100 + t, out double[] x1, out double[] y1);
+
+		trigger.AppendValues(new[] { x0, x1 }, new[] { y0, y1 });
+
+		Assert.True(trigger.DataReady);
+		trigger.GetValues(out double[][] xs, out double[][] ys, out double triggerXValue);
+		Assert.Equal(y1.Last(), triggerXValue);
+	}
+
 	[Fact]
 	public void Graph_tab_starts_and_stops_beside_the_channels_tab()
 	{
