@@ -31,10 +31,10 @@ namespace SELDAVIK.Modules.Spread
 			float h = 0f;
 			SizeF textSize = SizeF.Empty;
 			StringFormat sf = null;
-			// Integer division of DPI by 96, so 120 DPI gives 1 and 192 DPI gives 2; fractional
-			// scaling is dropped.
-			int cxScale = (int)(g.DpiX / 96f);
-			int cyScale = (int)(g.DpiY / 96f);
+			// Device-context coordinates are already in pixels, so the scale stays 1 at every
+			// DPI.
+			int cxScale = 1;
+			int cyScale = 1;
 			bool b = false;
 			PlatformID os = Environment.OSVersion.Platform;
 			Version platformVersion = Environment.OSVersion.Version;
