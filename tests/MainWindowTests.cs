@@ -383,6 +383,91 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CompareGridsStillFollowEachOtherAfterTheSortIsChanged()
+		{
+			using (Form owner = new Form())
+			{
+				XDevices x = NewXDevices(owner);
+				List<ulong> uuids = x.UUIDs.OrderBy(u => u).Take(2).ToList();
+				x.Device.SetModuleName(uuids[0], "SaveB");
+				x.Device.SetModuleName(uuids[1], "SaveA");
+				string file = Path.GetTempFileName();
+				x.ExportDeviceXML(new List<ulong>(), file);
+
+				// as the load dialog's Compare opens it: the file's settings beside the connected modules
+				using (frmDialogCompareObjects dlg = new frmDialogCompareObjects(x) { UUID1 = uuids[0], File1 = file, UUID2 = uuids[1], Object2 = uuids.Select(u => x.Device.GetConnectedDeviceObject(u)).ToArray() })
+				{
+					dlg.Show();
+					Application.DoEvents();
+					var grid1 = (AdvPropertyGrid)Field(dlg, "propertyGrid1");
+					var grid2 = (AdvPropertyGrid)Field(dlg, "propertyGrid2");
+					grid1.PropertySort = ePropertySort.Alphabetical;	// the user sorts the left grid by name; the right one follows
+					Application.DoEvents();
+					Assert.Equal(ePropertySort.Alphabetical, grid2.PropertySort);
+
+					// the user clicks a row of the left grid: the right grid selects the same row
+					Node row = grid1.PropertyTree.Nodes.Cast<Node>().Last();
+					grid1.PropertyTree.SelectNode(row, DevComponents.AdvTree.eTreeAction.Mouse);
+					Assert.Equal(row.FullPath, grid2.PropertyTree.SelectedNode?.FullPath);
+				}
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void CanBusSettingsDialogRefusesAnEmptySamplePointInsteadOfCrashing()
+		{
+			using (frmMain form = NewMainWindow("ChannelsContainer"))
+			{
+				XDevices x = (XDevices)Field(form, "m_XDevices");
+				ChannelsContainer channels = (ChannelsContainer)Field(form, "m_ChannelsContainer");
+				channels.BuildActiveSignalList(x.UUIDs);
+				var grid = (FarPoint.Win.Spread.FpSpread)Field(channels, "m_Grid");
+				int row = Enumerable.Range(0, grid.ActiveSheet.RowCount).First(r => grid.ActiveSheet.Rows[r].Tag is SignalData sd && sd.IsCanInChannel);
+				var can = (SignalData)grid.ActiveSheet.Rows[row].Tag;
+				double? ratio = SELDAVIK.QuantumX.QXSystem.ReadConnector(can.UUID, can.ConnectorNo).CanBus.SamplePointRatio;
+				grid.ActiveSheet.SetActiveCell(row, 0);
+				grid.ActiveSheet.AddSelection(row, 0, 1, 1);
+
+				bool stayedOpen = false;
+				Exception thrown = null;	// an exception in the dialog's handlers would otherwise end in the crash dialog
+				ThreadExceptionEventHandler caught = (sender, e) => thrown = e.Exception;
+				Application.ThreadException += caught;
+				List<string> messages;
+				try
+				{
+					// the user clears the sample point, presses OK, reads the message and then cancels
+					messages = Answering(DialogResult.OK, () => Click(channels, "biCanBusSettings"), dialog =>
+					{
+						if (!(dialog is frmDialogCanBusSettings))
+							return false;
+						((Control)Field(dialog, "tbxSamplePointRatio")).Text = string.Empty;
+						dialog.BeginInvoke(new Action(() =>
+						{
+							((ButtonX)typeof(frmDialogTemplate).GetField("btnOk", cPrivate).GetValue(dialog)).PerformClick();
+							stayedOpen = dialog.Visible;
+							if (thrown != null)	// a close broken off by an exception leaves the buttons disabled and the dialog open
+								((Control)typeof(frmDialogTemplate).GetField("panel1", cPrivate).GetValue(dialog)).Enabled = true;
+							((ButtonX)typeof(frmDialogTemplate).GetField("btnCancel", cPrivate).GetValue(dialog)).PerformClick();
+							if (thrown != null)
+								dialog.Close();
+						}));
+						return true;
+					});
+				}
+				finally
+				{
+					Application.ThreadException -= caught;
+				}
+
+				Assert.Null(thrown);
+				Assert.Contains("The entered sample point ratio is not valid", messages);
+				Assert.True(stayedOpen);
+				Assert.Equal(ratio, SELDAVIK.QuantumX.QXSystem.ReadConnector(can.UUID, can.ConnectorNo).CanBus.SamplePointRatio);
+			}
+		}
+
+		[Fact]
 		public void PickingASensorEnablesSetSensor()
 		{
 			using (frmMain form = NewMainWindow("ChannelsContainer"))
