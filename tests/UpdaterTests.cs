@@ -185,6 +185,37 @@ public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
 	}
 
 	[Fact]
+	public void StartFlashing_AFileSystemImageOfTheUpdateDescription_IsWrittenWithoutAConditionsFile()
+	{
+		clModulInfo module = InGridRow(m_Modules.OfType(m_Modules.Lines[2][1]));
+		// the update description names a file-system image for this type; the package has no conditions file
+		List<clUpdateFile.clFile> files = m_Modules.Config.Module.First(m => m.ModuleType == module.SystemParameters.ModuleType).FirmwareFiles.File;
+		clUpdateFile.clFile rootfs = new clUpdateFile.clFile { Type = "APPLICATIONFS", File = "rootfs.img" };
+		files.Add(rootfs);
+		try
+		{
+			string dir = NewFirmwareFolder();
+			WriteZip(dir, "QX_3.2.zip", new Dictionary<string, string> { { "pImage", "FirmwareVersion=2.99.8" }, { "rootfs.img", "root file system" } });
+			module.FirmwareFile = "QX_3.2";
+
+			Assert.True(module.StartFlashing());
+			DateTime end = DateTime.Now.AddMinutes(3);
+			while (!module.BackgroundWorkerEndEvent.WaitOne(500) && DateTime.Now < end)
+			{
+				if (module.IsWaitingReboot)
+					module.BackgroundWorkerEvent.Set();
+			}
+
+			Assert.Empty(module.ErrorStatus.Message);
+			Assert.Equal("2.99.8", module.SystemParameters.Platform.FirmwareVersion);
+		}
+		finally
+		{
+			files.Remove(rootfs);
+		}
+	}
+
+	[Fact]
 	public void Rename_WritesTheNameThatTheModuleReportsBack()
 	{
 		clModulInfo module = m_Modules.OfType(m_Modules.Lines[2][1]);
@@ -252,5 +283,21 @@ public class UpdaterTests : IClassFixture<UpdaterTests.Modules>
 		ArgumentException refused = Assert.Throws<ArgumentException>(() => CUtil.CommandLineArgs.IPs = address + ";" + net + "300");
 		Assert.Contains(net + "300", refused.Message);
 		Assert.Equal(address + ";" + net + "1-20;" + net + "*", CUtil.CommandLineArgs.IPs);
+	}
+
+	[Fact]
+	public void NetworkSettings_OkOnAModuleWhoseSettingsCannotBeRead_ClosesTheDialog()
+	{
+		// a module whose parameter views cannot be read (over TCP, as for an IP-file entry): the dialog gets no settings
+		ulong silent = m_Modules.OfType(m_Modules.Lines[0][1]).UUID + 1;
+		using (SELDAVIK.XUpdater.GUI.frmDialogNetworkSettings dialog = new SELDAVIK.XUpdater.GUI.frmDialogNetworkSettings { Uuid = silent, IsUdp = false })
+		{
+			bool closed = false;
+			dialog.FormClosed += (sender, e) => closed = true;
+			dialog.Show();
+			((IButtonControl)typeof(SELDAVIK.QuantumX_Assistant.GUI.frmDialogTemplate).GetField("btnOk", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(dialog)).PerformClick();
+			Assert.True(closed);
+			Assert.False(dialog.Restart);
+		}
 	}
 }
