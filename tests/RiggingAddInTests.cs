@@ -30,7 +30,7 @@ namespace Tests
 
 		/// <summary>
 		/// The add-in as frmMain.LoadAddIn makes it (Add-ins beside the main program's folder; log, alert, colours,
-		/// container and ribbon tab), then wired as frmMain.5.cs wires it to the channel grid: the rows carry the
+		/// container and ribbon tab), then wired as frmMain.Tabs.cs wires it to the channel grid: the rows carry the
 		/// module's analog inputs, and DoSetSensor names a channel as ChannelsContainer.RiggingDoSetSensor does.
 		/// </summary>
 		static IAppAddInRigging LoadRiggingAddIn(Form host, RibbonControl ribbon, XDevices x, List<string> alerts)
