@@ -40,7 +40,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                 // The Signals tab reuses the channels container instead of creating its own, so
                 // signals and channels share one container object and one grid.
                 m_SignalsContainer = m_ChannelsContainer;
-                m_TabSignals = m_SignalsContainer.InjectRibbonTab2(menuBar);
+                m_TabSignals = m_SignalsContainer.InjectSignalsRibbonTab(menuBar);
                 // The tab's Tag holds its eTabulators key; tabItem_Click and the unload code cast
                 // Tag back to eTabulators, so every injected tab must carry one.
                 m_TabSignals.Tag = eTabulators.Signals;
@@ -284,7 +284,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             // For the shared object this removes the second, Signals ribbon tab and disposes it.
             if (m_SignalsContainer != null)
             {
-                m_SignalsContainer.RejectRibbonTab2(menuBar);
+                m_SignalsContainer.RejectSignalsRibbonTab(menuBar);
                 m_SignalsContainer.Dispose();
                 m_SignalsContainer = null;
             }

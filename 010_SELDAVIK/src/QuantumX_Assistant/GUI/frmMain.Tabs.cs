@@ -528,7 +528,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
         return;
       }
 
-      m_SignalsContainer.ShowContainer2( m_IsClosing );
+      m_SignalsContainer.ShowSignalsView( m_IsClosing );
     }
 
     private void ShowContainerFunctions()

@@ -193,7 +193,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             // A header cell with no value counts as expanded, so a group whose state was never
             // stored shows its rows.
             bool isExpandRows = (bool?)sheetView.RowHeader.Cells[rowNo, 0].Value ?? true;
-            bool isConnectorDashboardVisible = (m_RibbonTabItem2 != null) && m_RibbonTabItem2.Checked;
+            bool isConnectorDashboardVisible = (m_SignalsRibbonTabItem != null) && m_SignalsRibbonTabItem.Checked;
 
 			int channelGroup = -1;
 			ulong moduleUuid = 0;

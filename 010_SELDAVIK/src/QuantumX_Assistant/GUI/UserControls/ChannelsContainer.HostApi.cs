@@ -63,26 +63,26 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             return m_RibbonTabItem;
         }
 
-        public RibbonTabItem InjectRibbonTab2(RibbonControl ribbon)
+        public RibbonTabItem InjectSignalsRibbonTab(RibbonControl ribbon)
         {
             if (ribbon == null)
             {
                 return null;
             }
 
-            if (m_RibbonTabItem2 != null)
+            if (m_SignalsRibbonTabItem != null)
             {
-                m_RibbonTabItem2.CheckedChanged -= Tab_CheckedChanged;
+                m_SignalsRibbonTabItem.CheckedChanged -= Tab_CheckedChanged;
             }
 
             ribbonBarMergeContainer2.MergeRibbonBars(ribbon);
 
-            m_RibbonTabItem2 = ribbonBarMergeContainer2.RibbonTabItem;
-            m_RibbonTabItem2.Checked = false;
-            m_RibbonTabItem2.Panel.PerformLayout();
-            m_RibbonTabItem2.CheckedChanged += Tab_CheckedChanged;
+            m_SignalsRibbonTabItem = ribbonBarMergeContainer2.RibbonTabItem;
+            m_SignalsRibbonTabItem.Checked = false;
+            m_SignalsRibbonTabItem.Panel.PerformLayout();
+            m_SignalsRibbonTabItem.CheckedChanged += Tab_CheckedChanged;
 
-            return m_RibbonTabItem2;
+            return m_SignalsRibbonTabItem;
         }
 
         // Reject Device and Module tabs
@@ -116,21 +116,21 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             ribbonBarMergeContainer1.RemoveMergedRibbonBars(ribbon);
         }
 
-        public void RejectRibbonTab2(RibbonControl ribbon)
+        public void RejectSignalsRibbonTab(RibbonControl ribbon)
         {
             if (ribbon == null)
             {
                 return;
             }
 
-            if (m_RibbonTabItem2 != null)
+            if (m_SignalsRibbonTabItem != null)
             {
-                m_RibbonTabItem2.CheckedChanged -= Tab_CheckedChanged;
+                m_SignalsRibbonTabItem.CheckedChanged -= Tab_CheckedChanged;
             }
 
             // m_RibbonControl is shared by both tabs, so rejecting either tab clears it.
             m_RibbonControl = null;
-            m_RibbonTabItem2 = null;
+            m_SignalsRibbonTabItem = null;
             ribbonBarMergeContainer2.RemoveMergedRibbonBars(ribbon);
         }
         #endregion
@@ -244,7 +244,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 m_Grid.Focus();
 
                 // Column 7 is hidden in this view, so an active cell there moves to column 6.
-                // ShowContainer2 does the reverse.
+                // ShowSignalsView does the reverse.
                 if (sheet.ActiveColumnIndex == 7)
                 {
                     SetActiveCell(m_Grid, sheet.ActiveRowIndex, 6, false);
@@ -255,7 +255,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             }
         }
 
-        public void ShowContainer2(bool isClosing)
+        public void ShowSignalsView(bool isClosing)
         {
             bool isLayoutSuspended = m_Grid.IsLayoutSuspended;
             if (!isLayoutSuspended)
@@ -297,7 +297,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
             BringToFront();
 
-            m_RibbonTabItem2?.Panel.BringToFront();
+            m_SignalsRibbonTabItem?.Panel.BringToFront();
             ResumeThread();
 
             if (!isClosing)

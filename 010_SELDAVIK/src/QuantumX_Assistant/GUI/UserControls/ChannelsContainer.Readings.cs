@@ -254,8 +254,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       if (m_RibbonTabItem != null)
         m_RibbonTabItem.Panel.Enabled = bEnable;
 
-      if (m_RibbonTabItem2 != null)
-        m_RibbonTabItem2.Panel.Enabled = bEnable;
+      if (m_SignalsRibbonTabItem != null)
+        m_SignalsRibbonTabItem.Panel.Enabled = bEnable;
     }
 
     void m_XDevices_ChannelDataChanged (object sender, XDevices.ChannelDataChangedEventArgs e)

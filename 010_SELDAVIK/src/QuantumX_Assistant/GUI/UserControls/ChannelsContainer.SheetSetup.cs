@@ -428,7 +428,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             var isTedsEditable = m_AccessRights.EditTeds;
             // Copy commands depend only on whether one of the two ribbon tabs is checked. An
             // absent tab counts as unchecked.
-            var isDeviceVisible = (m_RibbonTabItem?.Checked ?? false) || ((m_RibbonTabItem2?.Checked) ?? false);
+            var isDeviceVisible = (m_RibbonTabItem?.Checked ?? false) || ((m_SignalsRibbonTabItem?.Checked) ?? false);
             var localSignalData = m_SelectionStates.SignalData0;
             // A negative bus load means no bus-load value is available for the selected signal.
             var isCanBusLoadAvailable = localSignalData != null && m_XDevices.Connector.GetCanBusLoad(m_SelectionStates.SignalData0) >= 0.0;

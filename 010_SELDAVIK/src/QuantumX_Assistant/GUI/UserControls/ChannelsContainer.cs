@@ -38,7 +38,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 		private bool m_ShowTurnedOffConnectors = true;
 		private bool m_IsSecondarySignalVisible = true;
 		private RibbonTabItem m_RibbonTabItem;
-		internal RibbonTabItem m_RibbonTabItem2;
+		internal RibbonTabItem m_SignalsRibbonTabItem;
 		private object m_SensorClipboard;
 		private object m_SignalClipboard;
 		private readonly SELDAVIKCheckedAdvTreeSystem m_SystemTreeView;
