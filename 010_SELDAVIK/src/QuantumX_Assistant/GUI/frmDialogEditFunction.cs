@@ -144,7 +144,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             CUtil.InitSheetView(m_Grid2.ActiveSheet, SELDAVIKHeaderRenderer.Default, (int)eSourcesGridCol.ColCount, 1, InitSheetView);
             
             CUtil.SetGridColor(m_Grid2, GlobalManager.Renderer as Office2007Renderer);
-            // Starts hidden. SetInputsInGrid2 opens it only for a dynamic PID function.
+            // Starts hidden. SetDynamicPidInputInGrid opens it only for a dynamic PID function.
             splitContainerSignals.Panel2Collapsed = true;
 
             m_GridMatrix = CUtil.CreateGrid("m_GridMatrix", splitContainerPropMatrix.Panel2, SetGridProperties, SetGridEvents);
@@ -283,7 +283,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             // afterwards makes m_Grid the target of the first source assignment.
             FillMatrixAndSetVisibility();
             SetInputsInGrid();
-            SetInputsInGrid2();
+            SetDynamicPidInputInGrid();
             SetActiveCell(m_Grid, 0, 0, true);            
 
             ResumeLayout();
@@ -570,7 +570,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             {
                 if (e.ChangedItem.PropertyDescriptor.PropertyType.Name == "ePidMode")
                 {
-                    SetInputsInGrid2();
+                    SetDynamicPidInputInGrid();
                 }
                 propertyGrid1.Refresh();
                 btnExpandAll.PerformClick();
@@ -612,7 +612,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             StoreInputsAndCopyOldSignalRefs();
 
             SetInputsInGrid();
-            SetInputsInGrid2();
+            SetDynamicPidInputInGrid();
             SetActiveCell(m_Grid, 0, 0, true);
 
             // A different math type can change which sources are offered, so the tree is rebuilt.
@@ -1292,7 +1292,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             m_Grid_Resize(m_Grid, EventArgs.Empty);
         }
 
-        private void SetInputsInGrid2() // DynamicPID
+        private void SetDynamicPidInputInGrid() // DynamicPID
         {
             // The second grid has exactly one row, the dynamic PID input, and is shown only while
             // the function uses dynamic PID.
@@ -1384,7 +1384,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             else // m_Grid2
             {
                 m_XDevices.Signal.SetSignalRefInInput(m_XDevices.Sensor.GetPidDynamicInput(m_Object), signalRefs);
-                SetInputsInGrid2();
+                SetDynamicPidInputInGrid();
             }
             CUtil.SetDefaultCursor(this);
         }
