@@ -883,7 +883,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                 m_IsGrid_Model_Selection_Changing = false;
             }
         }
-        private void m_Grid_Model_Selection_Changed2(object sender, SheetSelectionModelEventArgs e)
+        private void m_Grid2_Model_Selection_Changed(object sender, SheetSelectionModelEventArgs e)
         {
             if (!m_IsGrid_Model_Selection_Changing)
             {
@@ -982,8 +982,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             }
             else
             {
-                sheetView.Models.Selection.Changed -= m_Grid_Model_Selection_Changed2;
-                sheetView.Models.Selection.Changed += m_Grid_Model_Selection_Changed2;
+                sheetView.Models.Selection.Changed -= m_Grid2_Model_Selection_Changed;
+                sheetView.Models.Selection.Changed += m_Grid2_Model_Selection_Changed;
             }
 
             TextCellType cellType;
@@ -1184,7 +1184,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
             }
             else
             {
-                m_Grid_Model_Selection_Changed2(null, new SheetSelectionModelEventArgs(-1, -1, 0, 0));
+                m_Grid2_Model_Selection_Changed(null, new SheetSelectionModelEventArgs(-1, -1, 0, 0));
             }
         }
 

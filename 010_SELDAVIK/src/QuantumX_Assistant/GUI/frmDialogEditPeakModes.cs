@@ -545,7 +545,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
       }
     }
 
-    private void m_Grid_Model_Selection_Changed2(object sender, SheetSelectionModelEventArgs e)
+    private void m_Grid2_Model_Selection_Changed(object sender, SheetSelectionModelEventArgs e)
     {
       if (m_IsGrid_Model_Selection_Changing == false)
       {
@@ -628,8 +628,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
       }
       else
       {
-        sheetView.Models.Selection.Changed -= m_Grid_Model_Selection_Changed2;
-        sheetView.Models.Selection.Changed += m_Grid_Model_Selection_Changed2;
+        sheetView.Models.Selection.Changed -= m_Grid2_Model_Selection_Changed;
+        sheetView.Models.Selection.Changed += m_Grid2_Model_Selection_Changed;
       }
 
       // Columns
@@ -794,7 +794,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
       if (grid.Equals(m_Grid))
         m_Grid_Model_Selection_Changed(null, new SheetSelectionModelEventArgs(-1, -1, 0, 0));
       else
-        m_Grid_Model_Selection_Changed2(null, new SheetSelectionModelEventArgs(-1, -1, 0, 0));
+        m_Grid2_Model_Selection_Changed(null, new SheetSelectionModelEventArgs(-1, -1, 0, 0));
     }
 
     private void SetActiveCell(FpSpread grid, int newRow, int newColumn, bool isNewSelection)
