@@ -103,9 +103,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                 // ask for setting the target value
                 using (frmDialogEnterString frmDialog = new frmDialogEnterString())
                 {
-                    var dwa = (Image)Properties.Resources.A.Clone();
-                    dwa.Tag = "with_background";
-                    frmDialog.Image = dwa;
+                    var dialogImage = (Image)Properties.Resources.A.Clone();
+                    dialogImage.Tag = "with_background";
+                    frmDialog.Image = dialogImage;
                     frmDialog.Text = ctlChannelsContainer_Resources.Manual_target_value;
                     frmDialog.InfoText = ctlChannelsContainer_Resources.Enter_the_target_value_which_will_be_used_to_calculate_the_new_zero_value_for_each_of_the_selected_channels;
                     frmDialog.EditString = currentMeasVal.ToString();
@@ -212,9 +212,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             {
                 using (frmDialogEnterString frmDialog = new frmDialogEnterString())
                 {
-                    var dwa = (Image)Properties.Resources.A.Clone();
-                    dwa.Tag = "with_background";
-                    frmDialog.Image = dwa;
+                    var dialogImage = (Image)Properties.Resources.A.Clone();
+                    dialogImage.Tag = "with_background";
+                    frmDialog.Image = dialogImage;
                     frmDialog.Text = ctlChannelsContainer_Resources.Channel_name;
                     frmDialog.InfoText = ctlChannelsContainer_Resources.Please_specify_the_channel_name_for_the_TEDS;
                     frmDialog.EditString = m_XDevices.Sensor.GetSensorName(sensorObj);
@@ -480,11 +480,11 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                     if (sd != null)
                     {
                         // just for insurance of optical sensors
-                        object cSeI = m_XDevices.Sensor.CloneEditObject(checkSensorRef);
+                        object sensorCopy = m_XDevices.Sensor.CloneEditObject(checkSensorRef);
                         // Optical checks apply only to MXFS rows with an optical sensor. A
                         // detection range that is out of bounds aborts the whole assignment before
                         // any sensor is set.
-                        if (sd.IsMXFS && SensorHelper.IsOpticalSensor(cSeI))
+                        if (sd.IsMXFS && SensorHelper.IsOpticalSensor(sensorCopy))
                         {
                             string msg;
                             bool okRange = m_XDevices.Channel.IsDetectionRangeOk(sd, out msg);
@@ -497,15 +497,15 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                                 abortAssignment = true;
                                 break;
                             }
-                            bool okRefRange = m_XDevices.Sensor.IsRefWavelengthWithinDetectionRange(sd, cSeI);
-                            bool okRef = m_XDevices.Sensor.IsRefWavelengthSame(sd, cSeI);
+                            bool okRefRange = m_XDevices.Sensor.IsRefWavelengthWithinDetectionRange(sd, sensorCopy);
+                            bool okRef = m_XDevices.Sensor.IsRefWavelengthSame(sd, sensorCopy);
                             if (!okRefRange)
                             {
                                 // The out-of-range question is asked once. After a Yes, later rows
                                 // with the same issue proceed without asking.
                                 if (!askForRefWaveLengthChange)
                                 {
-                                    msg = m_XDevices.Sensor.ComposeRefWavelengthNotWithinDetectionRangeError(sd, cSeI);
+                                    msg = m_XDevices.Sensor.ComposeRefWavelengthNotWithinDetectionRangeError(sd, sensorCopy);
                                     msg += "<br/><br/>";
                                     msg += ctlChannelsContainer_Resources.Do_you_wish_to_proceed__the_reference_wavelength_will_not_be_changed_;
                                     if (CUtil.ShowMsgBox(msg, ctlChannelsContainer_Resources.Set_sensor_in_selection,
@@ -523,7 +523,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                                 // row and to every later row whose reference wavelength differs.
                                 if (!askForDetectionRange)
                                 {
-                                    msg = m_XDevices.Sensor.ComposeRefWavelengthNotSameError(sd, cSeI);
+                                    msg = m_XDevices.Sensor.ComposeRefWavelengthNotSameError(sd, sensorCopy);
                                     msg += "<br/><br/>";
                                     msg += ctlChannelsContainer_Resources.Do_you_wish_to_replace_the_reference_wavelength_of_the_channel;
                                     if (CUtil.ShowMsgBox(msg, ctlChannelsContainer_Resources.Set_sensor_in_selection,
@@ -535,7 +535,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                                 }
                                 if (needFiberWavelengthChange)
                                 {
-                                    m_XDevices.Connector.AddFiberChannelConfig(sd, cSeI);
+                                    m_XDevices.Connector.AddFiberChannelConfig(sd, sensorCopy);
                                 }
                             }
                         }
