@@ -376,41 +376,41 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         /// to correct the overflow values (if existing) with the float infinity or max overflow value
         /// </summary>
         /// <param name="uuid"></param>
-        /// <param name="timeStampse"></param>
-        /// <param name="valuese"></param>
-        private void TimeZeroingAndHandleOverflows(ulong uuid, double[] timeStampse, double[] valuese)
+        /// <param name="timeStamps"></param>
+        /// <param name="values"></param>
+        private void TimeZeroingAndHandleOverflows(ulong uuid, double[] timeStamps, double[] values)
         {
-            for (int i = 0; i < timeStampse.Length; i++)
+            for (int i = 0; i < timeStamps.Length; i++)
             {
                 // m_ZeroTime must already contain the uuid; otherwise the dictionary indexer
                 // throws KeyNotFoundException. EvaluateAndStoreZeroTimes fills it.
-                timeStampse[i] -= m_ZeroTime[uuid];
+                timeStamps[i] -= m_ZeroTime[uuid];
                 #region Correction of Overflow values
                 // NaN and infinities are mapped to the overflow magnitude first, so the range
                 // check below handles them like any other out-of-range value.
-                if (double.IsNaN(valuese[i]) || double.IsPositiveInfinity(valuese[i]))
+                if (double.IsNaN(values[i]) || double.IsPositiveInfinity(values[i]))
                 {
-                    valuese[i] = m_OverflowValue;
+                    values[i] = m_OverflowValue;
                 }
-                else if (double.IsNegativeInfinity(valuese[i]))
+                else if (double.IsNegativeInfinity(values[i]))
                 {
-                    valuese[i] = -m_OverflowValue;
+                    values[i] = -m_OverflowValue;
                 }
                 // Values at or beyond the overflow limit are either set to zero or clamped to plus
                 // or minus m_OverflowValue, keeping their sign.
-                if (System.Math.Abs(valuese[i]) >= m_OverflowValue)
+                if (System.Math.Abs(values[i]) >= m_OverflowValue)
                 {
                     if (m_OverflowAsZero)
                     {
-                        valuese[i] = 0.0;
+                        values[i] = 0.0;
                     }
-                    else if (valuese[i] >= 0.0)
+                    else if (values[i] >= 0.0)
                     {
-                        valuese[i] = m_OverflowValue;
+                        values[i] = m_OverflowValue;
                     }
                     else
                     {
-                        valuese[i] = -m_OverflowValue;
+                        values[i] = -m_OverflowValue;
                     }
                 }
                 #endregion
