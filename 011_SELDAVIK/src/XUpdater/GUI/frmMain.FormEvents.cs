@@ -321,7 +321,7 @@ namespace SELDAVIK.XUpdater.GUI
             m_Devices.ConnectionStateChanged += new clDevicesHelper.ConnectionStateChangedEventHandler(m_Devices_ConnectionStateChanged);
 
             m_ComboBoxListUpdateTimer.Enabled = false;
-            m_ComboBoxListUpdateTimer.Elapsed += new ElapsedEventHandler(mi_OnTimer);
+            m_ComboBoxListUpdateTimer.Elapsed += new ElapsedEventHandler(m_ComboBoxListUpdateTimer_Elapsed);
             m_ComboBoxListUpdateTimer.Interval = 1000; ///1000 ms = 1sek
         }
 

@@ -422,7 +422,7 @@ namespace SELDAVIK.XUpdater.GUI
         /// <summary>
         /// This debounce timer rebuilds the firmware combo lists after the watched files change.
         /// </summary>
-        public void mi_OnTimer(Object sender, ElapsedEventArgs e)
+        public void m_ComboBoxListUpdateTimer_Elapsed(Object sender, ElapsedEventArgs e)
         {
             // While writing (biWrite disabled) nothing is rebuilt. The deadline is pushed 5 s into
             // the future and the timer restarted, so the rebuild waits until writing ends.
@@ -493,7 +493,7 @@ namespace SELDAVIK.XUpdater.GUI
 
         /// <summary>
         /// This is called on a file watcher change. It locks the firmware columns and arms the
-        /// debounce timer. The rebuild itself happens in mi_OnTimer.
+        /// debounce timer. The rebuild itself happens in m_ComboBoxListUpdateTimer_Elapsed.
         /// </summary>
         private void setUpGridComboBoxFromFileWatcher()
         {
@@ -512,7 +512,7 @@ namespace SELDAVIK.XUpdater.GUI
                 {
                     try
                     {
-                        // The firmware cells stay locked until mi_OnTimer unlocks them after the
+                        // The firmware cells stay locked until m_ComboBoxListUpdateTimer_Elapsed unlocks them after the
                         // rebuild.
                         sheetview.Cells[row.Index, (int)eMainGridCol.ChkFirmWare].Locked = true;
                         sheetview.Cells[row.Index, (int)eMainGridCol.CbFirmWareFile].Locked = true;
