@@ -791,7 +791,7 @@ namespace SELDAVIK.XUpdater.GUI
 
                 m_FlashMessage.Image = null;
                 m_FlashMessage.SetStatusText += new frmFlash.SetStatusTextEventHandler(m_Devices_SetStatusText);
-                m_FlashMessage.EnableLableHandler += new frmFlash.eventEnableLableHandler(this.m_SetlblNoDisconnectWarningVisible);
+                m_FlashMessage.EnableLableHandler += new frmFlash.eventEnableLableHandler(this.SetNoDisconnectWarningVisible);
                 m_FlashMessage.SetClosedEvent += new frmFlash.SetClosedEventHandler(this.m_FlashFormClosed);
 
                 m_FlashMessage.Show(this);
@@ -833,7 +833,7 @@ namespace SELDAVIK.XUpdater.GUI
         /// <summary>
         /// called from clFlasher before new flash action starts
         /// </summary>
-        private void m_SetlblNoDisconnectWarningVisible(object sender, EventArgs e)
+        private void SetNoDisconnectWarningVisible(object sender, EventArgs e)
         {
             // The event value is a bool: true shows the blinking warning in place of ribbonBar2,
             // and false restores the ribbon bar and stops the timer.
@@ -843,7 +843,7 @@ namespace SELDAVIK.XUpdater.GUI
             {
                 _timerNoPowerOffMessage = new System.Windows.Forms.Timer();
                 _timerNoPowerOffMessage.Interval = _blinkFrequency;
-                _timerNoPowerOffMessage.Tick += new System.EventHandler(_timer_Tick);
+                _timerNoPowerOffMessage.Tick += new System.EventHandler(_timerNoPowerOffMessage_Tick);
             }
             Point p = this.lblBlink.Location;
             p.Y = 0;
@@ -866,7 +866,7 @@ namespace SELDAVIK.XUpdater.GUI
         /// <summary>
         /// Switches the highlight colore for the "Bitte Stromversorgung nicht unterbrechen" label
         /// </summary>
-        private void _timer_Tick(object sender, EventArgs e)
+        private void _timerNoPowerOffMessage_Tick(object sender, EventArgs e)
         {
             // Each tick toggles between no highlight and orange, so one on-and-off blink cycle
             // takes two timer intervals.
