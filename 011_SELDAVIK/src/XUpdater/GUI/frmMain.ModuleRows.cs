@@ -116,7 +116,7 @@ namespace SELDAVIK.XUpdater.GUI
             {
                 ct.Editable = false;
                 Hashtable fileList = mi.AvailableFileList; // List of all files on download service
-                List<string> availableFilesList = HashtableToArray(fileList);
+                List<string> availableFilesList = GetFirmwareFileChoices(fileList);
                 ct.Clear();
                 ct.Items = availableFilesList.ToArray();
 
@@ -274,7 +274,7 @@ namespace SELDAVIK.XUpdater.GUI
 
         #region Private Methods (16) 
 
-        private static List<string> HashtableToArray(Hashtable t)
+        private static List<string> GetFirmwareFileChoices(Hashtable t)
         {
             List<string> lst = new List<string>();
 
