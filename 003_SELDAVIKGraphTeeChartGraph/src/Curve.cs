@@ -338,19 +338,19 @@ namespace SELDAVIK.Graph.TeeChartGraph
 			int lyl = m_LastYValues.Length;
 			int xl = xValues.Length;
 			int yl = yValues.Length;
-			IAxis va = this.CustomVertAxis as IAxis;
+			IAxis vertAxis = this.CustomVertAxis as IAxis;
 
 			// Ranged mode recentres the axis around the newest sample only when that sample leaves
 			// the current range. For example, with range 10 and sample 42, the axis becomes 37 to
 			// 47.
-			if (va.AutoScaleMode == eAutoScaleMode.Ranged && !m_IsDummyCurve)
+			if (vertAxis.AutoScaleMode == eAutoScaleMode.Ranged && !m_IsDummyCurve)
 			{
 				double d = yValues[yl - 1];
-				if (d < va.Min || d > va.Max)
+				if (d < vertAxis.Min || d > vertAxis.Max)
 				{
-					d -= va.AutoScaleRange / 2;
-					va.Min = d;
-					va.Max = d + va.AutoScaleRange;
+					d -= vertAxis.AutoScaleRange / 2;
+					vertAxis.Min = d;
+					vertAxis.Max = d + vertAxis.AutoScaleRange;
 				}
 			}
 
@@ -381,36 +381,36 @@ namespace SELDAVIK.Graph.TeeChartGraph
 			}
 			m_IsXYMode = true;
 
-			int lxvl = m_LastXValues.Length;
-			int lyvl = m_LastYValues.Length;
-			int xvl = xValues.Length;
-			int yvl = yValues.Length;
-			IAxis va = this.CustomVertAxis as IAxis;
+			int lastXCount = m_LastXValues.Length;
+			int lastYCount = m_LastYValues.Length;
+			int newXCount = xValues.Length;
+			int newYCount = yValues.Length;
+			IAxis vertAxis = this.CustomVertAxis as IAxis;
 
-			if (va.AutoScaleMode == eAutoScaleMode.Ranged && !m_IsDummyCurve)
+			if (vertAxis.AutoScaleMode == eAutoScaleMode.Ranged && !m_IsDummyCurve)
 			{
 				// In XY mode the newest usable sample is the last one that has both an X and a Y
 				// value.
-				double d = yValues[Math.Min(xvl, yvl) - 1];
-				if (d < va.Min || d > va.Max)
+				double d = yValues[Math.Min(newXCount, newYCount) - 1];
+				if (d < vertAxis.Min || d > vertAxis.Max)
 				{
-					d -= va.AutoScaleRange / 2;
-					va.Min = d;
-					va.Max = d + va.AutoScaleRange;
+					d -= vertAxis.AutoScaleRange / 2;
+					vertAxis.Min = d;
+					vertAxis.Max = d + vertAxis.AutoScaleRange;
 				}
 			}
 
 			// X and Y streams may differ in length, so both are cut to the shorter combined
 			// length. The indices below then point at the last time value used from each stream.
-			int max = Math.Min(lxvl + xvl, lyvl + yvl);
-			int mxtnv = max - lxvl;
-			int mytnv = max - lyvl;
+			int max = Math.Min(lastXCount + newXCount, lastYCount + newYCount);
+			int takenXCount = max - lastXCount;
+			int takenYCount = max - lastYCount;
 			// Add a small buffer to the max visible range
-			double oldMaxTime = Math.Min(xTimeValues[mxtnv - 1], yTimeValues[mytnv - 1]) - (this.m_VisibleRangeInXAxisUnits + 0.0000001);
+			double oldMaxTime = Math.Min(xTimeValues[takenXCount - 1], yTimeValues[takenYCount - 1]) - (this.m_VisibleRangeInXAxisUnits + 0.0000001);
 
-			int xlv = GetValues(ref m_LastXTimeValues, ref m_LastXValues, xTimeValues, xValues,
+			int xTailLength = GetValues(ref m_LastXTimeValues, ref m_LastXValues, xTimeValues, xValues,
 				max, oldMaxTime);
-			int ylv = GetValues(ref m_LastYTimeValues, ref m_LastYValues, yTimeValues, yValues,
+			int yTailLength = GetValues(ref m_LastYTimeValues, ref m_LastYValues, yTimeValues, yValues,
 				max, oldMaxTime);
 
 			// In XY mode the points go straight to the series here, because SetValues returns
@@ -423,10 +423,10 @@ namespace SELDAVIK.Graph.TeeChartGraph
 
 			// The X and Y stream tails are appended after the series was filled, so they only take
 			// effect on the next append.
-			ResizeArrayAndAppendNewFromEnd(ref m_LastXTimeValues, xTimeValues, xlv);
-			ResizeArrayAndAppendNewFromEnd(ref m_LastXValues, xValues, xlv);
-			ResizeArrayAndAppendNewFromEnd(ref m_LastYTimeValues, yTimeValues, ylv);
-			ResizeArrayAndAppendNewFromEnd(ref m_LastYValues, yValues, ylv);
+			ResizeArrayAndAppendNewFromEnd(ref m_LastXTimeValues, xTimeValues, xTailLength);
+			ResizeArrayAndAppendNewFromEnd(ref m_LastXValues, xValues, xTailLength);
+			ResizeArrayAndAppendNewFromEnd(ref m_LastYTimeValues, yTimeValues, yTailLength);
+			ResizeArrayAndAppendNewFromEnd(ref m_LastYValues, yValues, yTailLength);
 		}
 
 		#endregion
