@@ -52,11 +52,11 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
             // reason.
             m_DeviceList[uuid] = QXSystem.ReadDevice(uuid);
           }
-          catch (Exception ex5)
+          catch (Exception ex)
           {
             m_XDevices.ProcessProblems(
               clsDevices_Resources.Reload_module_settings,
-              uuid, ex5, true);
+              uuid, ex, true);
           }
           // Notifications are re-subscribed even when the read failed, because ProcessProblems
           // handles the exception and the loop carries on with the next module.
@@ -88,9 +88,9 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
         // reflects whatever state the module ended up in.
         QXSystem.AssignDeviceDefaults(uuid);
       }
-      catch (Exception ex6)
+      catch (Exception ex)
       {
-        m_XDevices.ProcessProblems(clsDevices_Resources.Factory_settings, uuid, ex6, true);
+        m_XDevices.ProcessProblems(clsDevices_Resources.Factory_settings, uuid, ex, true);
       }
       oldStatusText = m_XDevices.DoGetStatusText();
       try
@@ -105,11 +105,11 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
           oldStatusText, uuid));
         m_DeviceList[uuid] = QXSystem.ReadDevice(uuid);
       }
-      catch (Exception ex5)
+      catch (Exception ex)
       {
         m_XDevices.ProcessProblems(
           clsDevices_Resources.Factory_settings + " (read)", 
-          uuid, ex5, true);
+          uuid, ex, true);
       }
 
       m_XDevices.ListTree.BuildInternalSignalLists();
@@ -234,10 +234,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
         QXSystem.AssignSampleRateDomain(uuid,
           sampleRateDomain);
       }
-      catch (Exception ex5)
+      catch (Exception ex)
       {
         m_XDevices.ProcessProblems("SetSampleRateDomain(assign)",
-          uuid, ex5, true);
+          uuid, ex, true);
       }
       try
       {
@@ -248,10 +248,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
           QXSystem.ReadSampleRateDomain(uuid)
             .ConvertToXML());
       }
-      catch (Exception ex6)
+      catch (Exception ex)
       {
         m_XDevices.ProcessProblems("SetSampleRateDomain(read)",
-          uuid, ex6, true);
+          uuid, ex, true);
       }
       // True is returned even when assign or read-back failed, because those failures are reported
       // through ProcessProblems; true only means a changed request was attempted.
@@ -404,10 +404,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
         QXSystem.AssignSampleRateSpeedMode(uuid,
           sampleRateSpeedMode);
       }
-      catch (Exception ex5)
+      catch (Exception ex)
       {
         m_XDevices.ProcessProblems("SetSampleRateSpeedMode(assign)",
-          uuid, ex5, true);
+          uuid, ex, true);
       }
       try
       {
@@ -424,10 +424,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
             QXSystem.ReadSampleRateSpeedMode(uuid).Clone();
         }
       }
-      catch (Exception ex6)
+      catch (Exception ex)
       {
         m_XDevices.ProcessProblems("SetSampleRateSpeedMode(read)",
-          uuid, ex6, true);
+          uuid, ex, true);
       }
     }
 
@@ -576,20 +576,20 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
         QXSystem.AssignFieldbusMode(uuid,
           fieldbusMode);
       }
-      catch (Exception ex5)
+      catch (Exception ex)
       {
         m_XDevices.ProcessProblems("SetFieldbusMode(assign)",
-          uuid, ex5, true);
+          uuid, ex, true);
       }
       try
       {
         systemView.FieldbusMode
           = QXSystem.ReadFieldbusMode(uuid);
       }
-      catch (Exception ex6)
+      catch (Exception ex)
       {
         m_XDevices.ProcessProblems("SetFieldbusMode(read)",
-          uuid, ex6, true);
+          uuid, ex, true);
       }
     }
 
@@ -700,10 +700,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
             {
               QXSystem.AssignOverloadDetectionModes(module.UUID, ovldModes);
             }
-            catch (Exception ex5)
+            catch (Exception ex)
             {
               m_XDevices.ProcessProblems("SetOverloadDetectionModes(assign)",
-                module.UUID, ex5, true);
+                module.UUID, ex, true);
             }
             try
             {
@@ -718,10 +718,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
                   = sensor.OverloadDetectionMode;
               }
             }
-            catch (Exception ex6)
+            catch (Exception ex)
             {
               m_XDevices.ProcessProblems("SetOverloadDetectionModes(read)",
-                module.UUID, ex6, true);
+                module.UUID, ex, true);
             }
           }
         }
