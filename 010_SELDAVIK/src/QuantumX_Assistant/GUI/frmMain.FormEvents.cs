@@ -734,7 +734,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
                     // didn't scan for devices
                     ResumeThread();
                 // The image is a clone made for this dialog and is disposed with it.
-                if (dlg.Image != null) dlg.Image.Dispose(); // issue 371542
+                if (dlg.Image != null) dlg.Image.Dispose();
                 dlg.Dispose();
                 dlg = null;
             }

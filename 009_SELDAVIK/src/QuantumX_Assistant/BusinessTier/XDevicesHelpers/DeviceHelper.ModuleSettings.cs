@@ -214,12 +214,12 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
       // A null sample-rate domain means the module has no such setting; returning false here
       // avoids dereferencing it and tells the caller nothing was set.
       if ((sampleRateDomainAs = dev.System.SampleRateDomain) == null) 
-        return false; // Bug 23958: Exception when using ctrl+z instead of ok
+        return false; // Exception when using ctrl+z instead of ok
       // A request the module does not list as a feature is refused rather than sent to the device,
       // so replaying stored settings on a different module type just returns false.
       if (!dev.ContainsFeature(0, sampleRateDomain.Request))
       {
-        return false; // Bug 24083: Exception when reproducing a measurement 
+        return false; // Exception when reproducing a measurement
       }
       if (sampleRateDomain.Request == sampleRateDomainAs.Request)
       {

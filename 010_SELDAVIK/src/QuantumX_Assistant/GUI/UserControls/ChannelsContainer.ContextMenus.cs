@@ -825,12 +825,12 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             // off.
             if (e.NewChecked.Checked)
             {
-                // #54225 CAN Busload
+                // CAN Busload
                 BusinessTier.XDevicesHelpers.CanBusLoadHelper.ActivateCanBusLoadPolling();
                 return;
             }
 
-            // #54225 CAN Busload
+            // CAN Busload
             BusinessTier.XDevicesHelpers.CanBusLoadHelper.DeactivateCanBusLoadPolling();
             this.EnableButtons(null);
         }

@@ -32,7 +32,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         private void biCopySensor_Click(object sender, EventArgs e)
         {
             if (CUtil.IsOneParentDisabled(sender)) return;
-            if (biCopySensor.Enabled == false) return;                      // #68640
+            if (biCopySensor.Enabled == false) return;
 
             var sheet = m_Grid.ActiveSheet;
             if (sheet.ActiveRow == null)
@@ -62,7 +62,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
             // Both paste entries are enabled together so the menu item and its counterpart stay in
             // step with the clipboard.
             biPasteSensor.Enabled = true;
-            bixPasteSensor.Enabled = true;    // #24070
+            bixPasteSensor.Enabled = true;
         }
 
         private void biZeroing_Click(object sender, EventArgs e)
@@ -468,7 +468,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                     // channel number. With the active row 12 and ChannelNo 3, c0 is 9 and rows 10 up
                     // to 9 + FiberChannelCount - 1 get their visibility updated.
                     var c0 = r - sd.ChannelNo;
-                    // Skip first FiberChannel because it isn't hidden, see #48108
+                    // Skip first FiberChannel because it isn't hidden
                     for (var i = c0 + 1; i < c0 + sd.FiberChannelCount; i++)
                     {
                         var row = (Row)rows[i];
@@ -734,7 +734,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         internal void biCopySignal_Click(object sender, EventArgs e)
         {
             if (CUtil.IsOneParentDisabled(sender)) return;
-            if (biCopySignal.Enabled == false) return;   // #68640
+            if (biCopySignal.Enabled == false) return;
             if (m_Grid.ActiveSheet.ActiveRow == null)
             {
                 return;
@@ -748,7 +748,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
         internal void biPasteSignal_Click(object sender, EventArgs e)
         {
             if (CUtil.IsOneParentDisabled(sender)) return;
-            if (bixPasteSignal.Enabled == false) return;                    // #68640
+            if (bixPasteSignal.Enabled == false) return;
             if (m_SignalClipboard == null)
             {
                 biPasteSignal.Enabled = false;
@@ -824,7 +824,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
 
             // Widths are adjusted only once the sheet has the full channel column layout, so
             // ChannelColumn indexes are valid.
-            if (sheet.ColumnCount != (int)ChannelColumn.Count)    // #25027
+            if (sheet.ColumnCount != (int)ChannelColumn.Count)
             {
                 return;
             }

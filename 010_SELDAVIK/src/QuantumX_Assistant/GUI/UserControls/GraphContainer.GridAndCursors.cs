@@ -220,7 +220,7 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
       m_CursorColor1.Color = m_Cursors[0].Pen.Color;
       m_CursorColor2.Color = m_Cursors[1].Pen.Color;
 
-      // #81237 - remove focus from all controls
+      // remove focus from all controls
       Control tChart = m_IGraph as TChart;
       tChart.Select();
       tChart.Focus();
