@@ -471,9 +471,8 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                     // Skip first FiberChannel because it isn't hidden
                     for (var i = c0 + 1; i < c0 + sd.FiberChannelCount; i++)
                     {
-                        var row = (Row)rows[i];
-                        var lsd = (SignalData)row.Tag;
-                        row.Visible = lsd.IsFiberChannelActive;
+                        var row = rows[i];
+                        row.Visible = ((SignalData)row.Tag).IsFiberChannelActive;
                     }
 
                     // Selection moves to the first fiber channel, which always stays visible, because
