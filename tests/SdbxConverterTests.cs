@@ -6,12 +6,12 @@ using Xunit;
 /// <summary>
 /// 007 SdbxConverter: exports a sensor database (.sdb, an SQLite file read through the OleDb
 /// stand-in) to the .sdbx text format. The database is the maker's shipped one, made from
-/// 004_SELDAVIKSensorDatabase/Data/Schema.sql with groups and sensors.
+/// SELDAVIK.SensorDatabase/Data/Schema.sql with groups and sensors.
 /// </summary>
 public class SdbxConverterTests
 {
 	private static readonly string ms_MakerDatabase = Path.Combine(Path.GetDirectoryName(typeof(SdbxConverterTests).Assembly.Location),
-		"..", "..", "004_SELDAVIKSensorDatabase", "Data", "SELDAVIKSensorDatabase.sdb");
+		"..", "..", "SELDAVIK.SensorDatabase", "Data", "SELDAVIKSensorDatabase.sdb");
 
 	[Fact]
 	public void Convert_WritesAboutGroupsAndSensorsAsText()

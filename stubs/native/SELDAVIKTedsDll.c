@@ -1,5 +1,5 @@
 /* Stand-in for SELDAVIKTedsDll.dll, SELDAVIK's native TEDS library, as 005 TedsDll calls it
- * (005_SELDAVIKTEDSDllSupport/src/NativeMethods.cs). Plain: it keeps one TEDS in memory (TID,
+ * (SELDAVIK.TEDSDllSupport/src/NativeMethods.cs). Plain: it keeps one TEDS in memory (TID,
  * basic info, templates, properties) and writes/reads it as a binary image of its own layout:
  *   [TID length][TID][8 bytes basic TEDS, bit packed][template count][manufacturer lo,hi, template id]...
  *   [name length][name][value length][value]... [0]
