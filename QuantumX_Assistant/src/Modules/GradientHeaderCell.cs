@@ -14,10 +14,6 @@ namespace SELDAVIK.Modules
 			float pictX=0, pictY=0, textX=0, textY=0, textW=0, textH=0, blockW=0, blockH=0, pictW=0, pictH=0, pictPadding=0;
 			SizeF sizeF = SizeF.Empty;
 			StringFormat format = null;
-		    // Device-context coordinates are already in pixels, so the scale factor stays 1 at
-		    // every DPI.
-		    int factorX = 1;
-		    int factorY = 1;
 			bool bVisualStyles = false;
 
 			System.PlatformID os = Environment.OSVersion.Platform;
@@ -53,19 +49,7 @@ namespace SELDAVIK.Modules
 					IntPtr hdc = g.GetHdc();
 					int state = pressed ? PBS_PRESSED : mouseOver ? PBS_HOT : PBS_NORMAL;
 
-					// Both the cell rectangle and the clip rectangle are scaled by the
-					// factor before the native call. A cell starting at X=10 is passed as
-					// left=10.
-					rectStruct.left = rectStruct.left * factorX;
-					rectStruct.top = rectStruct.top * factorY;
-					rectStruct.bottom = rectStruct.bottom * factorY;
-					rectStruct.right = rectStruct.right * factorX;
-
-					rectClipStruct.left = rectClipStruct.left * factorX;
-					rectClipStruct.top = rectClipStruct.top * factorY;
-					rectClipStruct.bottom = rectClipStruct.bottom * factorY;
-					rectClipStruct.right = rectClipStruct.right * factorX;
-
+					// Device-context coordinates are already in pixels, so the rectangles go as they are.
 					FarPoint.Win.VisualStyle.DrawThemeBackground(m_Theme.hTheme, hdc, BP_PUSHBUTTON, state, ref rectStruct, ref rectClipStruct);
 
 					g.ReleaseHdc(hdc);

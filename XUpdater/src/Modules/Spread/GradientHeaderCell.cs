@@ -31,10 +31,6 @@ namespace SELDAVIK.Modules.Spread
 			float h = 0f;
 			SizeF textSize = SizeF.Empty;
 			StringFormat sf = null;
-			// Device-context coordinates are already in pixels, so the scale stays 1 at every
-			// DPI.
-			int cxScale = 1;
-			int cyScale = 1;
 			bool b = false;
 			PlatformID os = Environment.OSVersion.Platform;
 			Version platformVersion = Environment.OSVersion.Version;
@@ -82,14 +78,7 @@ namespace SELDAVIK.Modules.Spread
 							stateId = 1;
 						}
 					}
-					myRect.left *= cxScale;
-					myRect.top *= cyScale;
-					myRect.bottom *= cyScale;
-					myRect.right *= cxScale;
-					myRect2.left *= cxScale;
-					myRect2.top *= cyScale;
-					myRect2.bottom *= cyScale;
-					myRect2.right *= cxScale;
+					// Device-context coordinates are already in pixels, so the rectangles go as they are.
 					VisualStyle.DrawThemeBackground(m_Theme.hTheme, dcHandle, 1, stateId, ref myRect, ref myRect2);
 					g.ReleaseHdc(dcHandle);
 					// The native call ignores the Graphics clip, so the clip is reset to the cell
