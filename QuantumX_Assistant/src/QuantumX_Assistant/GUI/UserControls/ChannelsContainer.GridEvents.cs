@@ -758,8 +758,6 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls
                     // Controls
                     m_SelectionStates.HasRowInSelectionNoSensor |= isOffFreeConnector;
                     m_SelectionStates.HasRowInSelectionSensor |= !isOffFreeConnector;
-                    m_SelectionStates.HasRowInSelectionIsochronousChannel |= hasMessages && !(isCanInModule || isFiberModule || isEtherCatRecModule);
-                    m_SelectionStates.HasRowInSelectionNormalChannel |= !hasMessages && !(isCanInModule || isFiberModule || isEtherCatRecModule);
                     m_SelectionStates.HasRowInSelectionAInSignal |= isAInModule;
                     m_SelectionStates.HasRowInSelectionCanInSignal |= isCanInModule;
                     m_SelectionStates.HasRowInSelectionEtherCatSignal |= isEtherCatRecModule;
