@@ -315,8 +315,9 @@ namespace SELDAVIK.QuantumX_Assistant.GUI.UserControls {
 				)
 			);
 			if(widthTreeLike < width) {
-				btnTreeExpandAll.Width += (width - widthTreeLike)/2;
-				btnTreeCollapseAll.Width += (width - widthTreeLike) - (width - widthTreeLike)/2;
+				int extraWidth = width - widthTreeLike;
+				btnTreeExpandAll.Width += extraWidth/2;
+				btnTreeCollapseAll.Width += extraWidth - extraWidth/2;
 			}
 			// The collapse button is anchored 4 px from the right and bottom of the title panel.
 			// The expand button sits 8 px to its left, matching the gap used in widthTreeLike.
