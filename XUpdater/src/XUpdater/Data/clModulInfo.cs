@@ -1443,10 +1443,9 @@ namespace SELDAVIK.XUpdater.Data
                 {
                 }
 
-                if (!doUpdate)
                 try
                 {
-                    if (m_SystemParameters.AnalogOut != null)
+                    if (!doUpdate && m_SystemParameters.AnalogOut != null)
                     {
                         // Output modus names are offset by 40000 in the same way. This check only
                         // runs when no input channel already needs an update.
