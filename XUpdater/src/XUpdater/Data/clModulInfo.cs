@@ -2137,17 +2137,16 @@ namespace SELDAVIK.XUpdater.Data
 
                                         if (m_FirmwareUpdateConditions != null)
                                         {
-
-                                        m_FirmwareUpdateConditions.Modules.RemoveAll(item => !(item.Conditions.System.ModuleType.Exists(itmstr => itmstr == m_SystemParameters.ModuleType.Split('_')[0]) && item.Conditions.System.Revision.Exists(itmstr => itmstr == m_SystemParameters.Revision)));
+                                            m_FirmwareUpdateConditions.Modules.RemoveAll(item => !(item.Conditions.System.ModuleType.Exists(itmstr => itmstr == m_SystemParameters.ModuleType.Split('_')[0]) && item.Conditions.System.Revision.Exists(itmstr => itmstr == m_SystemParameters.Revision)));
                                         
 
-                                        XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
-                                        ns.Add("", "");
-                                        XmlSerializer serializer = new XmlSerializer(typeof(FirmwareUpdateField));
-                                        TextWriter textWriter = new StreamWriter(Path.Combine(ExtractName, Settings.Default.FirmwareConditionsFiles));
-                                        serializer.Serialize(textWriter, m_FirmwareUpdateConditions, ns);
-                                        textWriter.Close();
-                                        matchFirmwareUpdateConditionsFile = new FileInfo(Path.Combine(ExtractName, Settings.Default.FirmwareConditionsFiles));
+                                            XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
+                                            ns.Add("", "");
+                                            XmlSerializer serializer = new XmlSerializer(typeof(FirmwareUpdateField));
+                                            TextWriter textWriter = new StreamWriter(Path.Combine(ExtractName, Settings.Default.FirmwareConditionsFiles));
+                                            serializer.Serialize(textWriter, m_FirmwareUpdateConditions, ns);
+                                            textWriter.Close();
+                                            matchFirmwareUpdateConditionsFile = new FileInfo(Path.Combine(ExtractName, Settings.Default.FirmwareConditionsFiles));
                                         }
 
                                         // Excluded package files are renamed to the fixed target
