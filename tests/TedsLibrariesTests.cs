@@ -108,6 +108,27 @@ public class TedsLibrariesTests
 
 	[Theory]
 	[InlineData(false)]
+	public void TedsConverter_UpdatingAnImageWithTheUnknownFilterCharacteristic_ClearsTheLowpassFilter(bool isThroughTheStoredImage)
+	{
+		var teds = new SELDAVIK.TEDS.Teds();
+		var parameters = new SELDAVIK.TEDS.SensorParameters();
+		parameters.SignalConditioning.SignalConditioningUsage = SELDAVIK.TEDS.eSignalConditioningUsage.LowpassFilterConfigured;
+		parameters.SignalConditioning.LowpassFilterCharact = eFilterCharacteristics.Bessel.ToString().ToUpperInvariant();
+		parameters.SignalConditioning.LowpassFilterFreq = 100;
+		byte[] image = teds.ConvertToBinaryTeds(parameters);
+		var converter = new TedsConverter();
+
+		// the filter switched off, as a caller passes the device's filter characteristic by its name
+		string filter = eFilterCharacteristics.unknown.ToString();
+		image = isThroughTheStoredImage ? converter.UpdateBinaryTedsImage("1400000012345678", image, filter, 0, double.NaN)
+		                                : converter.UpdateBinaryTedsImage("1400000012345678", image, "Rig 1", "V", filter, 0, double.NaN);
+
+		SELDAVIK.TEDS.SignalConditioning read = teds.ConvertFromBinaryTeds(image, "1400000012345678").SignalConditioning;
+		Assert.Equal(SELDAVIK.TEDS.eSignalConditioningUsage.None, read.SignalConditioningUsage & SELDAVIK.TEDS.eSignalConditioningUsage.LowpassFilterConfigured);
+	}
+
+	[Theory]
+	[InlineData(false)]
 	[InlineData(true)]
 	public void TedsHelper_EditTeds_ReadsAndUnlessReadOnlyWritesBack(bool isReadOnly)
 	{

@@ -1167,7 +1167,7 @@ namespace SELDAVIK.SensorDatabase
          sensorParameters.Identification.ChannelName = channelName;
          sensorParameters.Sensor.PhysUnit = outputUnit;
          filterCharacteristics = filterCharacteristics.ToUpperInvariant();
-         if (filterCharacteristics == eFilterCharacteristics.unknown.ToString())
+         if (filterCharacteristics == eFilterCharacteristics.unknown.ToString().ToUpperInvariant())
          {
             sensorParameters.SignalConditioning.SignalConditioningUsage &= ~eSignalConditioningUsage.LowpassFilterConfigured;
          }
