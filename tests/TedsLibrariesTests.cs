@@ -108,6 +108,7 @@ public class TedsLibrariesTests
 
 	[Theory]
 	[InlineData(false)]
+	[InlineData(true)]
 	public void TedsConverter_UpdatingAnImageWithTheUnknownFilterCharacteristic_ClearsTheLowpassFilter(bool isThroughTheStoredImage)
 	{
 		var teds = new SELDAVIK.TEDS.Teds();

@@ -1223,7 +1223,7 @@ namespace SELDAVIK.SensorDatabase
          }
          SignalConditioning sigCond = new SignalConditioning();
          filterCharacteristics = filterCharacteristics.ToUpperInvariant();
-         if (filterCharacteristics == eFilterCharacteristics.unknown.ToString())
+         if (filterCharacteristics == eFilterCharacteristics.unknown.ToString().ToUpperInvariant())
          {
             sigCond.SignalConditioningUsage &= ~eSignalConditioningUsage.LowpassFilterConfigured;
          }
