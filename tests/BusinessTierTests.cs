@@ -120,6 +120,18 @@ namespace Tests
 				sensor.Identification.SensorName = "Load cell " + DateTime.Now.Ticks % 1000;
 				x.Sensor.SetSensor(sd, sensor, false, false, 2, null);
 				Assert.Equal(sensor.Identification.SensorName, Reread(x, sd).SensorName);
+
+				// a CAN transmit channel copied from one output is set on the next one
+				ulong can = x.UUIDs.First(u => x.Device.DeviceList[u].System.ModuleType == "MX471B");
+				Func<int, SignalData> transmit = no => new SignalData(can, x.Device.DeviceList, SignalData.eChannelTypes.CanTransmit, 0, no, 0);
+				var before = (SELDAVIK.DeviceComponents.CanTransmitChannel)x.Sensor.CloneEditObject(transmit(1));
+				var copied = (SELDAVIK.DeviceComponents.CanTransmitChannel)x.Sensor.CloneEditObject(transmit(0));
+				copied.CanTransmitMsg.Identifier = 0x300;
+				x.Sensor.SetSensor(transmit(1), copied, false, false, 1, null);
+				x.Device.ReloadModuleSettings(new List<ulong> { can });	// read back from the module
+				var written = (SELDAVIK.DeviceComponents.CanTransmitChannel)x.Sensor.GetSensorRefFromObject(transmit(1));
+				Assert.Equal(0x300u, written.CanTransmitMsg.Identifier);
+				x.Channel.SetOutput(transmit(1), before, 1, null);	// as the other tests find it
 				x.Device.Disconnect();
 			}
 		}

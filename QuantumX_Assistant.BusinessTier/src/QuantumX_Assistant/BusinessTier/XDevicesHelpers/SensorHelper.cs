@@ -918,6 +918,33 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
 
               QXSystem.AssignEtherCatReceiveChannel(signalData.UUID, signalData.ConnectorNo, etherCatReceiveChannel);
             }
+            else if (isCanTransmitSensor)
+            {
+              CanTransmitChannel canTransmitChannel = (CanTransmitChannel) signalData.CanTransmitChannel.Clone();
+              if (!signalData.IsCanTransmitChannelActive)
+              {
+                channelActiveStatusChanged = true;
+                canTransmitChannel.Active = eActive.On;
+              }
+
+              canTransmitChannel.CanTransmitMsg.ConvertFromXML(((CanTransmitChannel) sensorObj).CanTransmitMsg.ConvertToXML());
+              canTransmitChannel.Input.ConvertFromXML(((CanTransmitChannel) sensorObj).Input.ConvertToXML());
+
+              QXSystem.AssignCanTransmitChannel(signalData.UUID, signalData.ConnectorNo, canTransmitChannel);
+            }
+            else if (isEtherCatTransmitSensor)
+            {
+              EtherCatTransmitChannel etherCatTransmitChannel = (EtherCatTransmitChannel) signalData.EtherCatTransmitChannel.Clone();
+              if (!signalData.IsEtherCatTransmitChannelActive)
+              {
+                channelActiveStatusChanged = true;
+                etherCatTransmitChannel.Active = eActive.On;
+              }
+
+              etherCatTransmitChannel.Input.ConvertFromXML(((EtherCatTransmitChannel) sensorObj).Input.ConvertToXML());
+
+              QXSystem.AssignEtherCatTransmitChannel(signalData.UUID, signalData.ConnectorNo, etherCatTransmitChannel);
+            }
             else if (isAnalogOutSensor)
             {
               AdditionalConnector additionalConnector = signalData.AdditionalConnector.Clone() as AdditionalConnector;
@@ -973,6 +1000,16 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier.XDevicesHelpers
               signalData.EtherCatReceiveChannel.ConvertFromXML(QXSystem
                 .ReadEtherCatReceiveChannel(signalData.UUID, signalData.ConnectorNo, signalData.ChannelNo)
                 .ConvertToXML());
+            }
+            else if (isCanTransmitSensor)
+            {
+              signalData.CanTransmitChannel.ConvertFromXML(QXSystem
+                .ReadCanTransmitChannel(signalData.UUID, signalData.ConnectorNo, signalData.ChannelNo).ConvertToXML());
+            }
+            else if (isEtherCatTransmitSensor)
+            {
+              signalData.EtherCatTransmitChannel.ConvertFromXML(QXSystem
+                .ReadEtherCatTransmitChannel(signalData.UUID, signalData.ConnectorNo, signalData.ChannelNo).ConvertToXML());
             }
             else if (isAnalogOutSensor)
             {
