@@ -788,12 +788,12 @@ namespace SELDAVIK.XUpdater.XAPI
 
                     if (QXFramework.LastResult == QXFramework.enError.ERR_SUCCESS && length > 0)
                     {
-                        // data is shrunk to the reply length. A later pass therefore offers the
-                        // framework a smaller buffer, and can get no result if its reply is longer
-                        // than an earlier one.
-                        Array.Resize<byte>(ref data, (int)length);
+                        // A copy cut to the reply length is parsed, so data keeps its full size
+                        // for the next scan.
+                        byte[] reply = data;
+                        Array.Resize<byte>(ref reply, (int)length);
 
-                        devices = Data.xmlParse<Data.clDataScanResult>.Parse(data);
+                        devices = Data.xmlParse<Data.clDataScanResult>.Parse(reply);
 
                         if (devices != null)
                         {
