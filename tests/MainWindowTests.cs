@@ -305,6 +305,7 @@ namespace Tests
 			using (frmMain form = NewMainWindow("ChannelsContainer", "GraphContainer"))
 			{
 				string output = null;
+				bool isCloseTried = false;
 				DateTime giveUp = DateTime.Now.AddMinutes(1);
 				Answering(DialogResult.Yes, () => Click(form, "biModuleFirewireTest"), dialog =>
 				{
@@ -313,7 +314,14 @@ namespace Tests
 					if ((bool)Field(dialog, "m_IsTestPerformed") || DateTime.Now > giveUp)
 					{
 						output = ((Control)Field(dialog, "rtbLogOutput")).Text;
+						dialog.GetType().GetField("m_IsDisabled", cPrivate).SetValue(dialog, false);	// a test that never ends would keep it open
 						dialog.Close();	// it stays open while a test runs
+						return false;
+					}
+					if ((bool)Field(dialog, "m_IsDisabled") && !isCloseTried)
+					{
+						isCloseTried = true;
+						dialog.Close();	// refused while the test runs, which goes on to its end
 						return false;
 					}
 					// the scan lists the testable modules below their gateways: one is checked, then Start

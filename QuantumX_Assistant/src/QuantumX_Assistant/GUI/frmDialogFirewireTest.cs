@@ -268,15 +268,15 @@ namespace SELDAVIK.QuantumX_Assistant.GUI
 		/// <param name="e"></param>
 		private void frmDialogFirewireTest_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Clear stored test infos
-			m_XDevices.FireWireTest.Clear();
-
 			// Leave if disabled
 			if (m_IsDisabled)
 			{
 				e.Cancel = true;
 				return;
 			}
+
+			// Clear stored test infos
+			m_XDevices.FireWireTest.Clear();
 
 			StopEventHandlers();
 
