@@ -305,15 +305,21 @@ namespace Tests
 			using (frmMain form = NewMainWindow("ChannelsContainer", "GraphContainer"))
 			{
 				string output = null;
+				ElementStyle grayed = null, gatewayStyle = null;
 				bool isCloseTried = false;
 				DateTime giveUp = DateTime.Now.AddMinutes(1);
 				Answering(DialogResult.Yes, () => Click(form, "biModuleFirewireTest"), dialog =>
 				{
 					if (!(dialog is frmDialogFireWireTest))
 						return false;
+					// the scan lists the testable modules below their gateways: one is checked, then Start
+					Node module = ((DevComponents.AdvTree.AdvTree)Field(dialog, "advTreeModuleList")).Nodes.Cast<Node>().SelectMany(n => n.Nodes.Cast<Node>()).FirstOrDefault(n => n.Enabled);
 					if ((bool)Field(dialog, "m_IsTestPerformed") || DateTime.Now > giveUp)
 					{
 						output = ((Control)Field(dialog, "rtbLogOutput")).Text;
+						// the gateway cannot be connected: its row is grey, and stays so when the test clears it
+						grayed = (ElementStyle)Field(dialog, "elementStyleGrayed");
+						gatewayStyle = module?.Parent.Style;
 						dialog.GetType().GetField("m_IsDisabled", cPrivate).SetValue(dialog, false);	// a test that never ends would keep it open
 						dialog.Close();	// it stays open while a test runs
 						return false;
@@ -324,8 +330,6 @@ namespace Tests
 						dialog.Close();	// refused while the test runs, which goes on to its end
 						return false;
 					}
-					// the scan lists the testable modules below their gateways: one is checked, then Start
-					Node module = ((DevComponents.AdvTree.AdvTree)Field(dialog, "advTreeModuleList")).Nodes.Cast<Node>().SelectMany(n => n.Nodes.Cast<Node>()).FirstOrDefault(n => n.Enabled);
 					if (module != null && !module.Checked)
 					{
 						module.SetChecked(true, DevComponents.AdvTree.eTreeAction.Mouse);
@@ -335,6 +339,7 @@ namespace Tests
 				});
 
 				Assert.Equal(2, output.Split('\n').Count(line => line.TrimEnd().EndsWith("receiver")));	// the run there and back
+				Assert.Same(grayed, gatewayStyle);
 			}
 		}
 

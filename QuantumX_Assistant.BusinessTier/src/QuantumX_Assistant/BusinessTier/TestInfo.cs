@@ -245,9 +245,10 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
       if (string.IsNullOrEmpty(m_ErrorText))
       {
         state = eProgressState.Value;
-        // When there is no error, the saved style is put back, and the saved fields are then
-        // cleared so the next error saves the style again.
-        if (m_OrgElementStyle == null || m_ErrorTextCell.Parent.Style != m_OrgElementStyle)
+        // When there is no error, a saved style is put back, and the saved fields are then
+        // cleared so the next error saves the style again. With nothing saved the row keeps the
+        // style it has, e.g. the one SetCheckState has just given it.
+        if (m_OrgElementStyle != null && m_ErrorTextCell.Parent.Style != m_OrgElementStyle)
         {
           m_ErrorTextCell.Parent.Style = m_OrgElementStyle;
           m_ErrorTextCell.Parent.StyleSelected = m_OrgElementStyleSelected;
