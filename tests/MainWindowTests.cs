@@ -305,7 +305,7 @@ namespace Tests
 			using (frmMain form = NewMainWindow("ChannelsContainer", "GraphContainer"))
 			{
 				string output = null;
-				ElementStyle grayed = null, gatewayStyle = null;
+				ElementStyle grayed = null, gatewayStyle = null, moduleStyle = null;
 				bool isCloseTried = false;
 				DateTime giveUp = DateTime.Now.AddMinutes(1);
 				Answering(DialogResult.Yes, () => Click(form, "biModuleFirewireTest"), dialog =>
@@ -320,6 +320,12 @@ namespace Tests
 						// the gateway cannot be connected: its row is grey, and stays so when the test clears it
 						grayed = (ElementStyle)Field(dialog, "elementStyleGrayed");
 						gatewayStyle = module?.Parent.Style;
+						if (module != null)
+						{	// a module the test fails on is red until its error is cleared, then as its check box has it
+							((TestInfo)module.DataKey).ErrorText = "Connection failed for module";
+							((TestInfo)module.DataKey).ErrorText = string.Empty;
+							moduleStyle = module.Style;
+						}
 						dialog.GetType().GetField("m_IsDisabled", cPrivate).SetValue(dialog, false);	// a test that never ends would keep it open
 						dialog.Close();	// it stays open while a test runs
 						return false;
@@ -340,6 +346,7 @@ namespace Tests
 
 				Assert.Equal(2, output.Split('\n').Count(line => line.TrimEnd().EndsWith("receiver")));	// the run there and back
 				Assert.Same(grayed, gatewayStyle);
+				Assert.Null(moduleStyle);
 			}
 		}
 

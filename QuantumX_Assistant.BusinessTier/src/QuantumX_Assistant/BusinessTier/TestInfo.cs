@@ -260,8 +260,9 @@ namespace SELDAVIK.QuantumX_Assistant.BusinessTier
       {
         state = eProgressState.Error;
         // The current style is saved only when the row is not already red, so a second error does
-        // not overwrite the saved style with the red one.
-        if (m_OrgElementStyle == null || m_ErrorTextCell.Parent.Style != ms_ElementStyleRed)
+        // not overwrite the saved style with the red one, and a row SetCheckState has just made red
+        // saves nothing and gets its style from SetCheckState again once the error is cleared.
+        if (m_ErrorTextCell.Parent.Style != ms_ElementStyleRed)
         {
           m_OrgElementStyle = m_ErrorTextCell.Parent.Style;
           m_OrgElementStyleSelected = m_ErrorTextCell.Parent.StyleSelected;
